@@ -1,0 +1,14 @@
+using NORDEMEX.eCommerce.Domain.Models.Common;
+
+namespace NORDEMEX.eCommerce.Domain.Enums
+{
+    /// <summary>
+    /// Implicit values: SearchByGroup is 0 and is the default.
+    /// </summary>
+    public enum ListingPageType
+    {
+        SearchByGroup,
+
+        SearchByString
+    }
+}

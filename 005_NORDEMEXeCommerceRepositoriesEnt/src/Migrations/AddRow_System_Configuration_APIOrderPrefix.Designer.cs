@@ -1,0 +1,28 @@
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class AddRow_System_Configuration_APIOrderPrefix : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_APIOrderPrefix));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "201705231200189_AddRow_System_Configuration_APIOrderPrefix"; }
+        }
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    public sealed partial class AddRow_System_Configuration_CustomerSpecificDeliveryOptions : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_CustomerSpecificDeliveryOptions));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201711031200237_AddRow_System_Configuration_CustomerSpecificDeliveryOptions"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

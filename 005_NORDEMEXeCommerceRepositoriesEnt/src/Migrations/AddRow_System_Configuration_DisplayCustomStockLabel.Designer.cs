@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class AddRow_System_Configuration_DisplayCustomStockLabel : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_DisplayCustomStockLabel));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201707111200193_AddRow_System_Configuration_DisplayCustomStockLabel"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class AddRow_System_Configuration_ProductListingDefaultPagingAndSorting : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_ProductListingDefaultPagingAndSorting));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201710081200211_AddRow_System_Configuration_ProductListingDefaultPagingAndSorting"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

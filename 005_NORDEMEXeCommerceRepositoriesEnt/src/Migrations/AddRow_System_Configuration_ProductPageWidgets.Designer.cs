@@ -1,0 +1,25 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    public sealed partial class AddRow_System_Configuration_ProductPageWidgets : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_ProductPageWidgets));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201711021200236_AddRow_System_Configuration_ProductPageWidgets"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

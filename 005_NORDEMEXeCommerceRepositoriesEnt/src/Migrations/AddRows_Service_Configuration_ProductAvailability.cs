@@ -1,0 +1,78 @@
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed class AddRows_Service_Configuration_ProductAvailability : DbMigration, IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRows_Service_Configuration_ProductAvailability));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "202402021200160_AddRows_Service_Configuration_ProductAvailability"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+
+        public override void Up()
+        {
+            Sql(
+                @"
+                IF NOT EXISTS (SELECT 1 FROM Service_Configuration WHERE ServiceName = 'ProductAvailability')
+                BEGIN
+                	INSERT INTO Service_Configuration (
+                		ServiceType,
+                		ServiceName,
+                		[Enabled],
+                		PurgeNoOfDays,
+                		DateTimeStamp,
+                		LatestServiceUpdateDateTimeStamp,
+                		LoggingEnabled,
+                		IntervalMinutes,
+                		UpdateDateTimeOnFailure,
+                		Flag,
+                		Alert,
+                		FetchRecordsByTypeFlag)
+                VALUES
+                	('TradePlace','ProductAvailability',1,14,GETDATE(),GETDATE(),1,0,1,'I', 0, 'D')
+                END
+            ");
+
+            Sql(@"
+                IF NOT EXISTS (SELECT 1 FROM Service_Configuration WHERE ServiceName = 'OrderPlacement')
+                BEGIN
+                    INSERT INTO Service_Configuration (
+                        ServiceType,
+                        ServiceName,
+                        [Enabled],
+                        PurgeNoOfDays,
+                        DateTimeStamp,
+                        LatestServiceUpdateDateTimeStamp,
+                        LoggingEnabled,
+                        IntervalMinutes,
+                        UpdateDateTimeOnFailure,
+                        Flag,
+                        Alert,
+                        FetchRecordsByTypeFlag)
+                VALUES
+                    ('TradePlace','OrderPlacement',1,14,GETDATE(),GETDATE(),1,0,1,'I', 0, 'D')
+                END
+            ");
+        }
+        
+        public override void Down()
+        {
+        }
+    }
+}

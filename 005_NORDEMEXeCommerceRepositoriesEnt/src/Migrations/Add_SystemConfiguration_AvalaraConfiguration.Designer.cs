@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class Add_SystemConfiguration_AvalaraConfiguration : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_SystemConfiguration_AvalaraConfiguration));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201810081200258_Add_SystemConfiguration_AvalaraConfiguration"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class Add_SystemConfiguration_Fields : IMigrationMetadata
+    {
+        
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_SystemConfiguration_Fields));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202002111200090_Add_SystemConfiguration_Fields"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

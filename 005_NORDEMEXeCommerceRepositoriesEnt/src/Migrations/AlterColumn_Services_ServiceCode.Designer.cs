@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class AlterColumn_Services_ServiceCode : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumn_Services_ServiceCode));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201702031200185_AlterColumn_Services_ServiceCode"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

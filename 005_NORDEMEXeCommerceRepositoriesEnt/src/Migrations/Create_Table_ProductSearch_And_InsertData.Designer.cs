@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class Create_Table_ProductSearch_And_InsertData : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Create_Table_ProductSearch_And_InsertData));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201701301200181_Create_Table_ProductSearch_And_InsertData"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class NonClusteredIndexes : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(NonClusteredIndexes));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "20160112311200081_NonClusteredIndexes"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    public sealed partial class UpdateRow_System_Configuration_UKReviews : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(UpdateRow_System_Configuration_UKReviews));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201710271200233_UpdateRow_System_Configuration_UKReviews"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class Update_DVLA_SystemConfiguration : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Update_DVLA_SystemConfiguration));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201906131200091_Update_DVLA_SystemConfiguration"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class Update_SystemConfiguration_AuthorizeNet_Add_Surcharge : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Update_SystemConfiguration_AuthorizeNet_Add_Surcharge));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201810221200262_Update_SystemConfiguration_AuthorizeNet_Add_Surcharge"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

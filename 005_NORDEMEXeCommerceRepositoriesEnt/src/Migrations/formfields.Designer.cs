@@ -1,0 +1,23 @@
+namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public sealed partial class formfields : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(formfields));
+        
+        string IMigrationMetadata.Id {
+            get { return "201508011200039_formfields"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}
