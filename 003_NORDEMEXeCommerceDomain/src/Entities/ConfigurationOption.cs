@@ -4,7 +4,6 @@ namespace NORDEMEX.eCommerce.Domain.Entities
     using System.Collections.Generic;
 
     using NORDEMEX.Common.Domain;
-    using NORDEMEX.Common.Infrastructure.Extensions;
 
     /// <summary>
     /// A configuration option shared by many products. Its product list starts empty.

@@ -1,4 +1,3 @@
-using NORDEMEX.eCommerce.Domain.Models.Common;
 using System.ComponentModel;
 
 namespace NORDEMEX.eCommerce.Domain.Enums

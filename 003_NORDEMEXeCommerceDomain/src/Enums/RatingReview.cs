@@ -1,4 +1,3 @@
-using NORDEMEX.eCommerce.Domain.Models.Common;
 
 namespace NORDEMEX.eCommerce.Domain.Enums
 {

@@ -1,0 +1,35 @@
+using System;
+using NORDEMEX.eCommerce.Domain.Extensions;
+using Xunit;
+
+namespace NORDEMEX.Tests.Domain
+{
+    public class UtilityExtensionsTests
+    {
+        [Fact]
+        public void StringRulesTrimCutAndParse()
+        {
+            Assert.Equal("abc", "  abcdef ".TrimContent(3));
+            Assert.Equal("", ((string)null).StringNullToEmpty());
+            Assert.Equal(0, "x1".StringNullToInt());
+            Assert.Equal(123.4m, "123.456".StringNullToDecimal(5));
+            Assert.Equal(1.01m, "1.005".StringNullToDecimal(0, true, 2));
+        }
+
+        [Fact]
+        public void PastDeliveryDateMovesToTomorrow()
+        {
+            Assert.True(DateTime.Now.AddDays(-3).GetDeliveryDate() > DateTime.Now);
+            var future = DateTime.Now.AddDays(5);
+            Assert.Equal(future, future.GetDeliveryDate());
+        }
+
+        [Fact]
+        public void SafeHtmlFragmentDropsScript()
+        {
+            var safe = "<b>ok</b><script>alert(1)</script>".GetSafeHtmlFragment();
+            Assert.Contains("<b>ok</b>", safe);
+            Assert.DoesNotContain("script", safe);
+        }
+    }
+}
