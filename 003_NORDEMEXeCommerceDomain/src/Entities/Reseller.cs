@@ -102,5 +102,6 @@ namespace NORDEMEX.eCommerce.Domain.Entities
         public virtual decimal Longitude { get; set; }
         public virtual String MediaPath { get; set; }
         public virtual String LocationId { get; set; }
+        public virtual string LocationList { get; set; }
     }
 }

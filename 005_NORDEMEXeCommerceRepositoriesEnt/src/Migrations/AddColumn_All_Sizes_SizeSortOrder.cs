@@ -3,7 +3,6 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     using System.CodeDom.Compiler;
     using System.Data.Entity.Migrations;
 
-    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AddColumn_All_Sizes_SizeSortOrder : DbMigration
     {
         public override void Up()

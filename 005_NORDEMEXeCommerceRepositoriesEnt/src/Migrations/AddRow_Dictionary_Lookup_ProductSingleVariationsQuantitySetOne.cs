@@ -1,4 +1,3 @@
-using NORDEMEX.Common.Utils;
 using System;
 using System.Data.Entity.Migrations;
 

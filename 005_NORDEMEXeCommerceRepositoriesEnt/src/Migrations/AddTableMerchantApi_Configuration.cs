@@ -6,7 +6,6 @@ using System.Resources;
     
 namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 {
-    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AddTableMerchantApi_Configuration : DbMigration, IMigrationMetadata
     {
         string IMigrationMetadata.Id

@@ -3,7 +3,6 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Add_Custom_Table_Settings : DbMigration
     {
         public override void Up()

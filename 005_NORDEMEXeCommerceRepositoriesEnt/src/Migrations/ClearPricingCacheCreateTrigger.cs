@@ -3,7 +3,6 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     using System.Data.Entity.Migrations;
     using System.CodeDom.Compiler;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class ClearPricingCacheCreateTrigger : DbMigration
     {
         public override void Up()

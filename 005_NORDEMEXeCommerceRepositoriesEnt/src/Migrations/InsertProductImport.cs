@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Infrastructure;
 
 namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 {

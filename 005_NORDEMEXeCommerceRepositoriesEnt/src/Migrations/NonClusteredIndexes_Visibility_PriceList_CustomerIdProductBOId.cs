@@ -1,7 +1,6 @@
 namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 {
     using System.Data.Entity.Migrations;
-    using NORDEMEX.Common.Utils;
 
     public partial class NonClusteredIndexes_Visibility_PriceList_CustomerIdProductBOId : DbMigration
     {

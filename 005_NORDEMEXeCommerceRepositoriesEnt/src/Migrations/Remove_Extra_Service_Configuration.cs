@@ -2,7 +2,6 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 {
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Remove_Extra_Service_Configuration : DbMigration
     {
         public override void Up()

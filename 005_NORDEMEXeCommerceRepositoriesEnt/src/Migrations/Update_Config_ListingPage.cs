@@ -2,7 +2,6 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 {
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Update_Config_ListingPage : DbMigration
     {
         public override void Up()

@@ -1,0 +1,9 @@
+using NORDEMEX.Common.Repositories;
+using NORDEMEX.eCommerce.Domain.Entities;
+
+namespace NORDEMEX.eCommerce.Repositories
+{
+    public interface IDataExchangeAuditRepository : IGenericRepository<DataExchangeAudit>
+    {
+    }
+}

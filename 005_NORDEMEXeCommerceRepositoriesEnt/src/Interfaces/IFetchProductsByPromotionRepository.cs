@@ -1,0 +1,6 @@
+namespace NORDEMEX.eCommerce.Repositories
+{
+    public interface IFetchProductsByPromotionRepository
+    {
+    }
+}

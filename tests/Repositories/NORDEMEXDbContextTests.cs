@@ -1,0 +1,29 @@
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.ModelConfiguration;
+using System.Linq;
+using NORDEMEX.eCommerce.Repositories.EntityFramework;
+using Xunit;
+
+namespace NORDEMEX.Tests.Repositories
+{
+    public class NORDEMEXDbContextTests
+    {
+        [Fact]
+        public void ModelBuildsFromEveryConfigurationWithoutDatabase()
+        {
+            // The SQL Server 2008 manifest is given, so building the model opens no connection.
+            var info = new DbContextInfo(typeof(NORDEMEXDbContext), new DbProviderInfo("System.Data.SqlClient", "2008"));
+            using (var context = (NORDEMEXDbContext)info.CreateInstance())
+            {
+                var entities = context.ObjectContext.MetadataWorkspace.GetItems<EntityType>(DataSpace.CSpace).Select(e => e.Name);
+                var configured = typeof(NORDEMEXDbContext).Assembly.GetTypes()
+                    .Where(t => t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(EntityTypeConfiguration<>))
+                    .Select(t => t.BaseType.GetGenericArguments()[0].Name).ToList();
+                Assert.Equal(140, configured.Count);
+                Assert.Empty(configured.Except(entities));
+                Assert.Contains("create table [dbo].[Product_Detail]", context.ObjectContext.CreateDatabaseScript());
+            }
+        }
+    }
+}
