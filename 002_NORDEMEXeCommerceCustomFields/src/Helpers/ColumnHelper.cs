@@ -391,6 +391,27 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
             customColumnSettingRepository.SaveChanges();
         }
 
+        private void DropCustomColumnSettings(CustomColumn customColumn)
+        {
+            List<CustomColumnSetting> customColumnSettings = customColumnSettingRepository.Query.Where(s => s.TableName == customColumn.TableName && s.ColumnName == customColumn.ColumnName).ToList();
+
+            foreach (CustomColumnSetting customColumnSetting in customColumnSettings) customColumnSettingRepository.Delete(customColumnSetting);
+
+            customColumnSettingRepository.SaveChanges();
+        }
+
+        /// <summary>
+        /// Removes the settings of every column of a table, as when the table itself is dropped.
+        /// </summary>
+        public void DropAllCustomColumnSettings(string tableName)
+        {
+            List<CustomColumnSetting> customColumnSettings = customColumnSettingRepository.Query.Where(s => s.TableName == tableName).ToList();
+
+            foreach (CustomColumnSetting customColumnSetting in customColumnSettings) customColumnSettingRepository.Delete(customColumnSetting);
+
+            customColumnSettingRepository.SaveChanges();
+        }
+
         public bool DisplayColumn1Exist(CustomColumn customColumn)
         {
             // An empty value or "0" both mean no display column is chosen.

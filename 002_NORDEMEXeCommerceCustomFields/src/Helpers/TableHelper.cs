@@ -9,14 +9,12 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
     using NORDEMEX.eCommerce.Domain;
 
     using NORDEMEX.eCommerce.Domain.Extensions;
-    using NORDEMEX.eCommerce.Models;
     using NORDEMEX.eCommerce.Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
     using System;
 
     using NORDEMEX.eCommerce.CustomFields.Models.CustomTableUpdate;
     using NORDEMEX.eCommerce.CustomFields.Entities;
-    using NORDEMEX.eCommerce.CustomFields.Models.BindLinkTable;
     using MIROZO.eCommerce.CustomFields.Entities;
     using NORDEMEX.eCommerce.CustomFields.Models;
 
@@ -466,6 +464,16 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
             sql.AppendLine("DROP TRIGGER[dbo].[" + EscapeIdentifier(GetTriggerName(tableName)) + "]");
             sql.AppendLine("END;");
             dbContextReadOnly.Database.ExecuteSqlCommand(sql.ToString());
+        }
+
+        private void DropCustomTableSettings(string tableName, CustomTableConfigType configType)
+        {
+            var customTableSettings = customTableSettingRepository.Query.Where(s => s.TableName == tableName && s.ConfigType == configType).ToList();
+
+            foreach (var customTableSetting in customTableSettings)
+                customTableSettingRepository.Delete(customTableSetting);
+
+            customTableSettingRepository.SaveChanges();
         }
 
         private void UpdateCustomTableTriggerSettings(string tableName, string content)

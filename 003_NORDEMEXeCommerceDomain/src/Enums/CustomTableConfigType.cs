@@ -7,8 +7,8 @@ namespace NORDEMEX.eCommerce.Domain.Enums
     public enum CustomTableConfigType
     {
         DisplayColumn = 1,
-        SortColumn = 2,
+        DisplaySortColumn = 2,
         DisplayRecord = 3,
-        Trigger = 4
+        TriggerContent = 4
     }
 }

@@ -2,6 +2,7 @@ using log4net;
 using Microsoft.Security.Application;
 using System;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
 namespace NORDEMEX.eCommerce.Domain.Extensions
 {
@@ -156,6 +157,34 @@ namespace NORDEMEX.eCommerce.Domain.Extensions
         {
             // Strips scripts and unsafe markup with the AntiXSS sanitizer.
             return Sanitizer.GetSafeHtmlFragment(value);
+        }
+
+        /// <summary>
+        /// Replace special characters with space
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static string ReplaceSpecialCharsWithSpace(this string value)
+        {
+            // As the database function of the same name: the text is trimmed, runs of spaces
+            // become one, then every character but a-z, A-Z, 0-9 and space becomes a space.
+            return value == null ? null : Regex.Replace(RemoveDoubleSpaces(value), "[^a-zA-Z0-9 ]", " ");
+        }
+
+        /// <summary>
+        /// Remove special characters
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static string ReplaceSpecialChars(this string value)
+        {
+            // As above, but the special characters are removed, so "INV-0000" gives "INV0000".
+            return value == null ? null : Regex.Replace(RemoveDoubleSpaces(value), "[^a-zA-Z0-9 ]", "");
+        }
+
+        private static string RemoveDoubleSpaces(string value)
+        {
+            return Regex.Replace(value.Trim().Replace("\r\n", " "), " {2,}", " ");
         }
     }
 }

@@ -5,7 +5,6 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
-    using NORDEMEX.eCommerce.Domain.Infrastructure.Logging;
     using NORDEMEX.eCommerce.ShippingApi.Models;
     using NORDEMEX.eCommerce.ShippingApi.Models.Configurations;
 

@@ -3,7 +3,6 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
     using System;
     using System.Linq;
     using NORDEMEX.eCommerce.Domain.Entities;
-    using NORDEMEX.eCommerce.Domain.Entities.Notification;
     using NORDEMEX.eCommerce.ShippingApi.Models;
     using NORDEMEX.eCommerce.ShippingApi.Models.Configurations;
 
