@@ -764,6 +764,19 @@ namespace NORDEMEX.eCommerce.Integration.Services
         }
 
         /// <summary>
+        /// Pushes the pending web orders to SAP B1. Run by the facade's caller beside Execute; the
+        /// enabled "ExportSalesOrderV3" configuration and the licence limit decide what is sent.
+        /// </summary>
+        public Response ExportSalesOrderV3()
+        {
+            SalesOrderManagementNORDEMEXSapB1v3 salesOrderManagement = new SalesOrderManagementNORDEMEXSapB1v3(ECommerceConnectionString);
+
+            var result = salesOrderManagement.ExportSalesOrderV3();
+
+            return result;
+        }
+
+        /// <summary>
         /// The partner, contact and address collections are passed through untouched. orderId goes
         /// with them, and the confirmation comes straight from the manager.
         /// </summary>

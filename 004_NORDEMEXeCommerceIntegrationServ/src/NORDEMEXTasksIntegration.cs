@@ -7,7 +7,6 @@ using NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
 using log4net;
-using NORDEMEX.eCommerce.Domain.Models;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 
 namespace NORDEMEX.eCommerce.Integration.Services

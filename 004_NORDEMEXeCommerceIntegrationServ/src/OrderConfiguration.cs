@@ -15,7 +15,7 @@ public class OrderConfiguration
 	public OrderConfiguration()
 	{
 		// Only the column has a default. All the flags start false.
-		this.DisplayProductColumn = SearchJsonProductColumn.ProductName;
+		this.DisplayProductColumn = SearchJsonProductColumn.ProductDetailName;
 	}
 
 	/// <summary>

@@ -27,12 +27,9 @@ using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Repositories;
 
 
-using NORDEMEX.eCommerce.Domain.CommonCommandTypes.Request;
-using NORDEMEX.eCommerce.Domain.CommonCommandTypes.Response;
 
 
 
-using NORDEMEX.eCommerce.Integration.Services.Helpers.Entities.Sage;
 
 
 using NORDEMEX.eCommerce.Repositories.EntityFramework;

@@ -52,6 +52,7 @@ namespace NORDEMEX.eCommerce.Domain.Entities
         public virtual decimal? TotalValue { get; set; }
         public virtual string TransferFlag { get; set; }
         public virtual OrderType? OrderType { get; set; }
+        public virtual OrderStatusType? OrderStatusType { get; set; }
         /// <summary>
         /// Not nullable, so a new header has SeriesId 0 until a series is assigned.
         /// </summary>

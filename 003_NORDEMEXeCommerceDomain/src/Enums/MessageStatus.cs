@@ -20,6 +20,8 @@ namespace NORDEMEX.eCommerce.Domain.Enums
 
         ParcelWeightAndBox,
 
-        ProductDeliveryServiceError
+        ProductDeliveryServiceError,
+
+        None
     }
 }

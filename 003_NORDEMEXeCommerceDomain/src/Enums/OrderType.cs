@@ -77,9 +77,55 @@ namespace NORDEMEX.eCommerce.Domain.Enums
         ConsignmentOrder = 19,
 
         /// <summary>
-        /// Highest value; new kinds should take 21 onward.
+        /// New kinds take 21 onward.
         /// </summary>
         [Description("Make or built to order")]
-        MakeOrBuiltToOrder = 20
+        MakeOrBuiltToOrder = 20,
+
+        [Description("Handheld Order")]
+        MyPlaceHandheldOrder = 21,
+
+        [Description("Back Office Order")]
+        BackOfficeOrder = 22,
+
+        [Description("Extended Share Basket")]
+        ExtendedShareBasket = 23,
+
+        [Description("Standing Order Definition")]
+        StandingOrderDefinition = 24,
+
+        [Description("Standing Order Web")]
+        StandingOrderWeb = 25,
+
+        [Description("Standing Order Call")]
+        StandingOrderCall = 26,
+
+        [Description("Purchase Order")]
+        PurchaseOrder = 27,
+
+        /// <summary>
+        /// Orders, Both and EnquirySheet name order series and delivery services rather than one
+        /// order's kind.
+        /// </summary>
+        [Description("Orders")]
+        Orders = 28,
+
+        [Description("Both")]
+        Both = 29,
+
+        [Description("Enquiry Sheet")]
+        EnquirySheet = 30,
+
+        [Description("Quote")]
+        Quote = 31,
+
+        [Description("Commercial")]
+        Commercial = 32,
+
+        [Description("Credit Card Order")]
+        CreditCardOrder = 33,
+
+        [Description("Reorder")]
+        Reorder = 34
     }
 }

@@ -2,30 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.eCommerce.Domain.QueryObjects.Projections;
 using NORDEMEX.eCommerce.Integration.Services.Models;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using System.Linq.Expressions;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.eCommerce.Domain.QueryObjects.Filters;
 using NORDEMEX.eCommerce.Utils;
-using NORDEMEX.eCommerce.Service.Services.Common;
-using NORDEMEX.Web.Authentication;
-using System.Linq.Dynamic;
 using System.Globalization;
 using System.Net;
 using NORDEMEX.eCommerce.Integration.Services.Management;
-using NORDEMEX.eCommerce.Integration.Services.BusinessObjects;
 using NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v2;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v3;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
-using NORDEMEX.eCommerce.Integration.Services.SageCRMEpicorv1;
-using NORDEMEX.eCommerce.Integration.Services.Sage200v1;
-using NORDEMEX.eCommerce.CustomFields.DTOs;
-using NORDEMEX.eCommerce.CustomFields.Enums;
-using NORDEMEX.eCommerce.CustomFields.Services;
-using NORDEMEX.Common.Services.Common;
 using Newtonsoft.Json;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Common
@@ -1115,7 +1103,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
             var getSalesOrderHeaderResponse = integration.GetSalesOrderHeader(customerAccount, userName, month);
             if (getSalesOrderHeaderResponse == null) return orders;
 
-            ArrayOfGetSalesOrderHeadersResponseTypeRowRow[] sageOrders = getSalesOrderHeaderResponse.SageResult;
+            NORDEMEX.eCommerce.Integration.Services.Sagev1000.ArrayOfGetSalesOrderHeadersResponseTypeRowRow[] sageOrders = getSalesOrderHeaderResponse.SageResult;
             if (sageOrders != null)
             {
                 if (sageOrders.Any())
@@ -1432,7 +1420,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
             var getSalesOrderLinesResponse = integration.GetSalesOrderLines(orderNumber.ToString());
             if (getSalesOrderLinesResponse == null) return orderLines;
 
-            ArrayOfGetSalesOrderLinesResponseTypeRowRow[] sageOrderLines = getSalesOrderLinesResponse.SageResult;
+            NORDEMEX.eCommerce.Integration.Services.Sagev1000.ArrayOfGetSalesOrderLinesResponseTypeRowRow[] sageOrderLines = getSalesOrderLinesResponse.SageResult;
             if (sageOrderLines != null)
             {
                 if (sageOrderLines.Any())
@@ -1641,7 +1629,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
             var transactionResponse = integration.GetSalesTransactions(customerAccount, userName, month);
             if (transactionResponse == null) return null;
 
-            ArrayOfGetSalesTransactionsResponseTypeRowRow[] sageResponse = transactionResponse.SageResult;
+            NORDEMEX.eCommerce.Integration.Services.Sagev1000.ArrayOfGetSalesTransactionsResponseTypeRowRow[] sageResponse = transactionResponse.SageResult;
 
             if (sageResponse != null)
             {

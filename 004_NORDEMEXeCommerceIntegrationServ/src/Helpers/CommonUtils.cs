@@ -24,7 +24,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
     using System.Xml.Serialization;
     using GoogleMaps.LocationServices;
     using Management;
-    using Management.CommonClasses;
+    using static Management.CommonClasses;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     #endregion
@@ -352,7 +352,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
         /// <summary>
         /// Turns a comma-separated list of EmailType names into a comma-separated address list
         /// taken from companyDetail. Names that do not parse are skipped, and null input gives "".
-        /// Example: "Sales,User" gives the sales address, then ",", then UserEmail.
+        /// Example: "CompanyEmailSales,UserEmailAddress" gives the sales address, then ",", then UserEmail.
         /// </summary>
         public static string EmailAddress(string emailType, CompanyDetail companyDetail, string UserEmail = "")
         {
@@ -370,34 +370,34 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 
                 foreach (string type in emailTypeArr)
                 {
-                    // Enum.TryParse is case-sensitive here and does not trim, so " Sales" after a
+                    // Enum.TryParse is case-sensitive here and does not trim, so " CompanyEmailSales" after a
                     // comma-space does not match.
                     if (Enum.TryParse(type, out emailTypeEnum))
                     {
                         switch (emailTypeEnum)
                         {
-                            case EmailType.Enquiries:
+                            case EmailType.CompanyEmailEnquiries:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailEnquiries : ("," + companyDetail.CompanyEmailEnquiries);
                                 break;
-                            case EmailType.Support:
+                            case EmailType.CompanyEmailSupport:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailSupport : ("," + companyDetail.CompanyEmailSupport);
                                 break;
-                            case EmailType.Sales:
+                            case EmailType.CompanyEmailSales:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailSales : ("," + companyDetail.CompanyEmailSales);
                                 break;
-                            case EmailType.Info:
+                            case EmailType.CompanyEmailInfo:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailInfo : ("," + companyDetail.CompanyEmailInfo);
                                 break;
-                            case EmailType.Accounts:
+                            case EmailType.CompanyEmailAccounts:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailAccounts : ("," + companyDetail.CompanyEmailAccounts);
                                 break;
-                            case EmailType.SalesBcc1:
+                            case EmailType.CompanyEmailSalesBcc1:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailSalesBcc1 : ("," + companyDetail.CompanyEmailSalesBcc1);
                                 break;
-                            case EmailType.SalesBcc2:
+                            case EmailType.CompanyEmailSalesBcc2:
                                 strBccAddress += strBccAddress == "" ? companyDetail.CompanyEmailSalesBcc2 : ("," + companyDetail.CompanyEmailSalesBcc2);
                                 break;
-                            case EmailType.User:
+                            case EmailType.UserEmailAddress:
                                 strBccAddress += strBccAddress == "" ? UserEmail : ("," + UserEmail);
                                 break;
                             default:
@@ -410,7 +410,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             return strBccAddress;
         }
         /// <summary>
-        /// Loads the AutoEmail template whose ItemDescription equals emailType and resolves its
+        /// Loads the email template whose ItemDescription equals emailType and resolves its
         /// address fields. A missing template makes wcObj null, and that surfaces as an
         /// ApplicationException.
         /// </summary>
@@ -421,7 +421,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             try
             {
                 wcObj = webContentRepository.Query.Where(
-                                     s => s.ContentType == WebContentType.AutoEmail && s.ItemDescription == emailType).FirstOrDefault();
+                                     s => s.ContentType == WebContentType.EmailTemplates && s.ItemDescription == emailType).FirstOrDefault();
                 webContentData.Content = wcObj.Content;
                 webContentData.Email_From = EmailAddress(wcObj.Email_From, companyDetail, UserEmail);
                 webContentData.Email_To = EmailAddress(wcObj.Email_To, companyDetail, UserEmail);
@@ -457,7 +457,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             communicationData.SubjectText = emailSubject;
             communicationData.MessageText = htmlData;
             communicationData.CommunicationStatus = (int)CommunicationStatusType.New;
-            communicationData.CommunicationType = (int)CommunicationType.AutoEmail;
+            communicationData.CommunicationType = (int)CommunicationType.B2BRegistrationEmail;
             communicationData.UserName = manageuser.UserName;
             communicationData.EmailAddress = manageuser.UserEmailAddress;
             SendMail(communicationRepository, communicationData, emailSubject, htmlData, companyDetails, webContentData);
@@ -471,7 +471,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             htmlData = htmlData.Replace("@OrderNo", OrderNo);
             htmlData = htmlData.Replace("@Emailaddress", companyDetail.CompanyEmailSales);
             communicationData.CommunicationStatus = (int)CommunicationStatusType.New;
-            communicationData.CommunicationType = (int)CommunicationType.OrderFailure;
+            communicationData.CommunicationType = (int)CommunicationType.OrderFailureNotification;
             communicationData.SubjectText = "Email Notification on Order Failure";
             communicationData.MessageText = htmlData;
             communicationData.UserName = companyDetail.CompanyEmailSales;
@@ -578,7 +578,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             htmlData = htmlData.Replace("@OrderNo", OrderNo);
             htmlData = htmlData.Replace("@Emailaddress", companyDetail.CompanyEmailSales);
             communicationData.CommunicationStatus = (int)CommunicationStatusType.New;
-            communicationData.CommunicationType = (int)CommunicationType.OrderReSent;
+            communicationData.CommunicationType = (int)CommunicationType.OrderReSentNotification;
             communicationData.SubjectText = "Order Re-sent Notification";
             communicationData.MessageText = htmlData;
             communicationData.UserName = companyDetail.CompanyEmailSales;

@@ -99,4 +99,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
         public static string ErrorMessageDocType = "<!DOCTYPE ErrorMessage SYSTEM \"TradeXML.dtd\">";
         public static string SuccessMessageDocType = @"<!DOCTYPE TradeplaceMessage SYSTEM ""http://xml.tradeplace.com/schemas/TradeXML/2.0.0/TradeXML.dtd"">";
     }
+
+    /// <summary>
+    /// Service names as the import jobs look up their Service_Configuration row; the same text as
+    /// the matching MESSAGETYPE_ constants.
+    /// </summary>
+    public static class ServiceConfigNames
+    {
+        public const string ImportPricePointers = Consts.MESSAGETYPE_IMPORTPRICEPOINTERS;
+    }
 }

@@ -1,10 +1,9 @@
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Integration.Services.Management;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v3;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using NORDEMEX.eCommerce.Repositories.EntityFramework.Web;
 using NORDEMEX.eCommerce.Utils;
 using NORDEMEX.eCommerce.Domain.Enums;
 using System;

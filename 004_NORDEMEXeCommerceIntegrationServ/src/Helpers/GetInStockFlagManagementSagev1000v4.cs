@@ -4,7 +4,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
     using NORDEMEX.eCommerce.Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
     using NORDEMEX.eCommerce.Integration.Services.Management;
-    using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+    using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
     using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
     using NORDEMEX.eCommerce.Repositories;
     using NORDEMEX.eCommerce.Repositories.EntityFramework;

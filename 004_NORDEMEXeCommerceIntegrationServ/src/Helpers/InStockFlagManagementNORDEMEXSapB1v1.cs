@@ -2,7 +2,7 @@ using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Management;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;

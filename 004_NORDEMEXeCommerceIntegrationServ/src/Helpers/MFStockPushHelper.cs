@@ -8,7 +8,7 @@ using System.Xml;
 using System.Text;
 using NORDEMEX.eCommerce.Domain.Extensions;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using Consts = NORDEMEX.eCommerce.Integration.Services.tradePlaceConsts.Consts;
+using Consts = NORDEMEX.eCommerce.Integration.Services.Helpers.Consts;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Integration.Services.Management;

@@ -6,10 +6,9 @@ using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Management;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.eCommerce.Repositories.Exceptions;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
 using System;
@@ -26,6 +25,7 @@ using System.Xml.Serialization;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 {
+    using Common = NORDEMEX.Common;
     internal class ProductManagementNORDEMEXSapB1v2 : ManagementBase
     {
         private IProductDetailRepository productDetailRepository { get; set; }

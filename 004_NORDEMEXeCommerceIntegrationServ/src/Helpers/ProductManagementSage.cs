@@ -1,11 +1,10 @@
 using log4net;
-using NORDEMEX.Common.Helpers;
 using NORDEMEX.eCommerce.CustomFields;
 using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Management;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;

@@ -15,7 +15,7 @@ using System.Data;
 using System.Data.Entity.Core;
 using NORDEMEX.eCommerce.Domain.Enums;
 
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 
@@ -437,11 +437,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 												productAssociationRepository, colourRepository, sizeGroupingRepository, sizeRepository,
 												configurationOptionRepository,
 												currencyList, systemConfigurationRepository, defaultProductData,
-												ecommerceControl: ecommerceControl, companyDetail: companyDetail,
-												systemConfigurationList: systemConfigurations,
+												eCommerceControl: ecommerceControl, companyDetail: companyDetail,
+												productBOSysConfigs: systemConfigurations,
 												erpCredentials: erpCredentials,
-												m_stockImageRootDirectory: Path.Combine(GetSystemPhysicalPath(systemConfigurationRepository), "All_Media", "Product_Media"),
-												logMessage: ref myMsgLog, overrideImageDeletion: false, mustDetailAllDelete: false);
+												productImagePath: Path.Combine(GetSystemPhysicalPath(systemConfigurationRepository), "All_Media", "Product_Media"),
+												msgLog: ref myMsgLog, importExcel: false, isTechnicalSearch: false);
 											if (!string.IsNullOrEmpty(myMsgLog))
 											{
 												MessageLog.AppendLine("<b style='color: red;'>" + myMsgLog + "</b>");
@@ -534,7 +534,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 								MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
 								//Start update server side cache
 								result = GetCommonUtils().UpdateWebData(ref MessageLog, addedRecordIDs,
-										isValidStatus: true, triggerUpdateCache: true);
+										bCache: true, bProductIndex: true);
 								//End update server side cache
 
 							}

@@ -1,7 +1,6 @@
 using AuthorizeNet.Api.Contracts.V1;
 using AuthorizeNet.Api.Controllers;
 using AuthorizeNet.Api.Controllers.Bases;
-using AuthorizeNet.Util;
 using log4net;
 using log4net.Repository.Hierarchy;
 using NORDEMEX.eCommerce.Utils;

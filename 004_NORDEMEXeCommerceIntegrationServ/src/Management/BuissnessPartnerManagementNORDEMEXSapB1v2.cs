@@ -11,6 +11,7 @@ using System.Data.Entity.Core;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.ServiceModel.Channels;
 using System.Xml;
 

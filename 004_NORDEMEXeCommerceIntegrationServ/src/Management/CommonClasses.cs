@@ -728,7 +728,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             /// </summary>
             public SearchJsonProductData()
             {
-                SearchJsonProductColumn = Domain.Enums.SearchJsonProductColumn.Code;
+                SearchJsonProductColumn = Domain.Enums.SearchJsonProductColumn.ProductDetailCode;
                 DisplayContentLength = 100;
             }
             public Domain.Enums.SearchJsonProductColumn SearchJsonProductColumn { get; set; }

@@ -152,8 +152,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 {
                     try
                     {
-                        Sagev1000v3Integration oSage1000v3Integration;
-
                         //-- Update datetimestamp
                         DateTime strLatestUpdateDate = new DateTime(1900, 01, 01);
                         // With no fromDate the request falls back to the last update date stored
@@ -194,7 +192,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         MessageLog.AppendLine("<b style='color: red;'> Failed GetCustomerMedia request." + ex + "</b><br>");
                     }
 
-                    oSage1000v3Integration = new Sagev1000v3Integration(ECommerceConnectionString);
+                    Sagev1000v3Integration oSage1000v3Integration = new Sagev1000v3Integration(ECommerceConnectionString);
 
                     //-- Handle  Reply messages
 

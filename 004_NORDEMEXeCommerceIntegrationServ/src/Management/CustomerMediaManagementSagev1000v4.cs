@@ -6,11 +6,9 @@ using AutoMapper;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using System.Reflection;
 using System.Data.Entity;
-using NORDEMEX.eCommerce.Repositories.EntityFramework.Helpers;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
-using NORDEMEX.eCommerce.Repositories.EntityFramework.ValueConversions;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Entities;
 using System.Reflection;
 using NORDEMEX.eCommerce.Domain.Enums;

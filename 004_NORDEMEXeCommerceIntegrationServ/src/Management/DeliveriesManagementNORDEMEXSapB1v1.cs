@@ -1,5 +1,4 @@
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Domain.Exceptions;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using log4net;
 using System;

@@ -10,6 +10,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.Text;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

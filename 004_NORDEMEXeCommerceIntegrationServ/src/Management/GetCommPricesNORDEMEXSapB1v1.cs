@@ -10,6 +10,7 @@ using System.Data.Entity.Core;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.ServiceModel.Channels;
 using System.Text;
 using System.Xml;

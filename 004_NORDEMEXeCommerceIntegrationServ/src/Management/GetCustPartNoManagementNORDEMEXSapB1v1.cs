@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 

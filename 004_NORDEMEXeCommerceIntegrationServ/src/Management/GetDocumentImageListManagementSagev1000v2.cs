@@ -10,7 +10,6 @@ using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v2;
 using NORDEMEX.Common.Domain;
 using System.Web;
-using NORDEMEX.eCommerce.Exceptions;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

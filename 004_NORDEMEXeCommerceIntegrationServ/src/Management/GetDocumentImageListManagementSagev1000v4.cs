@@ -5,7 +5,6 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
-using NORDEMEX.eCommerce.Repositories.EntityFramework.ValueConversions;
 using System.Data.Entity;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

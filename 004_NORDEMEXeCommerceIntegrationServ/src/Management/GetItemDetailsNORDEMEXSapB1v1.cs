@@ -11,6 +11,7 @@ using NORDEMEX.eCommerce.Domain.Enums;
 using System.Web.Script.Serialization;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
@@ -229,7 +230,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     /********START OF CW_DATA EXCHANGE MESSAGE RECORD UPDATE PROCESS********************/
                     GetCommonUtils().UpdateSystemConfigurationAndDataExchange(success, sc, requestXMLString, sapErrorResponse, startDate,
                                             previousServiceUpdateDateTime, dataExchange, ref sapDescription, dataExchangeRepository,
-                                            dataExchangeAuditRepository, serviceConfigurationRepository, dataExchangeMessageRepository, systemConfigurationRepository, tariffDataExchange_2BUpdated: true);
+                                            dataExchangeAuditRepository, serviceConfigurationRepository, dataExchangeMessageRepository, systemConfigurationRepository, updateDate: true);
                     // Appends whatever the helper left in sapDescription unless it equals the
                     // whole message so far.
                     if (statusDescription.ToString() != sapDescription) statusDescription.AppendLine(sapDescription);

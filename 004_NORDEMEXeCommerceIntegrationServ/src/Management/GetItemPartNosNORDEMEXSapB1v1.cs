@@ -11,6 +11,7 @@ using NORDEMEX.eCommerce.Domain.Enums;
 using System.Web.Script.Serialization;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
@@ -236,7 +237,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     /********START OF CW_DATA EXCHANGE MESSAGE RECORD UPDATE PROCESS********************/
                     GetCommonUtils().UpdateSystemConfigurationAndDataExchange(success, sc, requestXMLString, sapErrorResponse, startDate,
                                             previousServiceUpdateDateTime, dataExchange, ref sapDescription, dataExchangeRepository, 
-                                            dataExchangeAuditRepository, serviceConfigurationRepository, dataExchangeMessageRepository, systemConfigurationRepository, tariffDataExchange_2BUpdated: true);
+                                            dataExchangeAuditRepository, serviceConfigurationRepository, dataExchangeMessageRepository, systemConfigurationRepository, updateDate: true);
                     // Adds the helper's returned description to the message unless it equals the
                     // message text so far.
                     if (statusDescription.ToString() != sapDescription) statusDescription.AppendLine(sapDescription);

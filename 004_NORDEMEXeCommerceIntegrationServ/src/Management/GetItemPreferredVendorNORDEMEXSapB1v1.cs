@@ -9,6 +9,7 @@ using System.Text;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

@@ -17,7 +17,6 @@ using System.ServiceModel;
 
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain;
-using NORDEMEX.eCommerce.Domain.QueryablePropertyMaps;
 using NORDEMEX.eCommerce.Domain.Enums;
 
 #endregion

@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
-using CommonClasses = NORDEMEX.eCommerce.Utils.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.eCommerce.Integration.Services.MapExtensions;
-using NORDEMEX.eCommerce.Utils.Extensions;
-using NORDEMEX.eCommerce.Domain.ViewModel;
 using System.Reflection;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.Common.Repositories;

@@ -338,8 +338,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // fields copied in the constructor stay at those defaults too.
             if (mode != null)
             {
-                // BOSystemId is a fixed constant and is only set when the row exists.
-                erpCredentials.BOSystemId = "astute";
+                erpCredentials.BOSystemId = mode.SystemConfigColumn1;
                 erpCredentials.EndPoint = mode.SystemConfigColumn2;
                 erpCredentials.UserName = mode.SystemConfigColumn3;
                 erpCredentials.Password = mode.SystemConfigColumn4;

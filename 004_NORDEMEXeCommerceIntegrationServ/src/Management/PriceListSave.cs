@@ -12,11 +12,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.WebUI.Data;
 using System.Reflection;
 using System.Globalization;
 using System.ServiceModel;
-using NORDEMEX.eCommerce.Integration.Services.WhiteLabels;
 using NORDEMEX.Common;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

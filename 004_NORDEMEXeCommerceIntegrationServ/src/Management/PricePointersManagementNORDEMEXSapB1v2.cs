@@ -9,10 +9,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     using System.Linq;
     using System.Reflection;
     using System.Web.Security;
-    using CommonClasses;
+    using static CommonClasses;
     using Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
-    using NORDEMEX.eCommerce.Domain.Exceptions;
     using Repositories;
     using log4net;
     using NORDEMEX.eCommerce.Repositories.EntityFramework;

@@ -5,6 +5,7 @@ using System.ServiceModel;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Domain.Entities;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Utils;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;

@@ -6,6 +6,7 @@ using log4net;
 using System.Reflection;
 using System.Data.Entity;
 using NORDEMEX.eCommerce.Domain.Entities;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;

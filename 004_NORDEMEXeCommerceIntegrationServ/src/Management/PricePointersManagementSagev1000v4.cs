@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using System.Data.Entity;
-using NORDEMEX.Common.Utils;
-using Extensions = NORDEMEX.Common.Utils.Extensions;
-using NORDEMEX.Services.ServiceHelpers;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Domain.Entities;
@@ -18,7 +15,7 @@ using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
 using System.Web.Script.Services;
 using log4net;
 
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
@@ -80,7 +77,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // ServiceType is upper-cased before the compare, but the literal on the right is mixed
             // case. With no match the call returns success with a "not enabled" message, so a
             // disabled service is not reported as a failure.
-            ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.FirstOrDefault(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000v4" && sc.ServiceName == "ImportPricePointers");
+            Domain.Entities.ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.FirstOrDefault(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000v4" && sc.ServiceName == "ImportPricePointers");
             if (serviceConfiguration == null)
             {
                 response.Success = true;

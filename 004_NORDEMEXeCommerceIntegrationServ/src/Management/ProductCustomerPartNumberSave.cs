@@ -9,7 +9,7 @@ using log4net;
 using NORDEMEX.eCommerce;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Helpers.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

@@ -9,8 +9,7 @@ using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using CommonClasses;
-using NORDEMEX.eCommerce.Integration.Services.DALVOVO;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using System.ServiceModel;
 using System.Web.Services.Protocols;
 

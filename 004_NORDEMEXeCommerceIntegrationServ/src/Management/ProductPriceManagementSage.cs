@@ -1,6 +1,7 @@
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
     using NORDEMEX.eCommerce.Domain.Entities;
+    using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
     using NORDEMEX.eCommerce.Domain.Enums;
     using NORDEMEX.eCommerce.Integration.Services.Helpers;
     using NORDEMEX.eCommerce.Integration.Services.Sagev1000;
@@ -189,7 +190,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             MessageLog.Clear();
 
             //get the relevant service config
-            ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000" && sc.ServiceName == Constants.ImportPriceList).FirstOrDefault();
+            ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000" && sc.ServiceName == Consts.MESSAGETYPE_IMPORTPRICELIST).FirstOrDefault();
 
             // Only an enabled Sagev1000 configuration for the price list import allows the job to
             // run. Without one, no DataExchange record is created.
@@ -246,7 +247,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 dataExchange.FailedAttempts = 0;
                 dataExchange.DateTimeStamp = DateTime.Now;
                 // The DataExchange record stores the update date from which this run starts.
-                dataExchange.LastUpdateTimeStamp = commonUtils.GetLastUpdateDateServiceConfiguration(Constants.ImportPriceList, "Sagev1000");
+                dataExchange.LastUpdateTimeStamp = commonUtils.GetLastUpdateDateServiceConfiguration(Consts.MESSAGETYPE_IMPORTPRICELIST, "Sagev1000");
                 dataExchange.ServiceConfigurationId = serviceConfiguration.Id;
                 dataExchangeRepository.Add(dataExchange);
                 dataExchangeRepository.SaveChanges();
@@ -270,7 +271,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         // call only.
                         if (!fromDate.HasValue)
                         {
-                            updateFrmDate = commonUtils.GetLastUpdateDateServiceConfiguration(Constants.ImportPriceList, "Sagev1000");
+                            updateFrmDate = commonUtils.GetLastUpdateDateServiceConfiguration(Consts.MESSAGETYPE_IMPORTPRICELIST, "Sagev1000");
                         }
                         else
                         {
@@ -463,7 +464,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     // Price pointers are imported here only when no enabled Sagev1000 user import
                     // configuration exists, in any of its three versions. This runs whether or not
                     // the price import succeeded.
-                    ServiceConfiguration serviceConfiguration1 = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000" && (sc.ServiceName == Constants.ImportUsers || sc.ServiceName == Constants.ImportUsersV2 || sc.ServiceName == Constants.ImportUsersV3)).FirstOrDefault();
+                    ServiceConfiguration serviceConfiguration1 = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000" && (sc.ServiceName == Consts.MESSAGETYPE_IMPORTUSERS || sc.ServiceName == Consts.MESSAGETYPE_IMPORTUSERSV2 || sc.ServiceName == Consts.MESSAGETYPE_IMPORTUSERSV3)).FirstOrDefault();
                     if (serviceConfiguration1 == null)
                     {
                         SageIntegration sageIntegration = new SageIntegration(ECommerceConnectionString);

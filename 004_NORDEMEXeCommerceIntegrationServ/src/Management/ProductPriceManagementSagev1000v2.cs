@@ -8,8 +8,6 @@ using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.Common.Domain;
-using NORDEMEX.eCommerce.Exceptions;
-using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
 using System.Collections.Generic;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

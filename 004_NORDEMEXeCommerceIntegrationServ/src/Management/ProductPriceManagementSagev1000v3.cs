@@ -11,7 +11,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

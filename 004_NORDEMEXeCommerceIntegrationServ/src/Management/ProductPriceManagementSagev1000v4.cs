@@ -104,7 +104,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         /// <param name="fromDate"></param>
         public Response ImportPriceLists(DateTime? fromDate, string customerAccount, string uniqueId, string priceListName)
         {
-            ServiceConfiguration serviceConfiguration;
+            Domain.Entities.ServiceConfiguration serviceConfiguration;
 
             Response sr = new Response();
             sr.Success = false;

@@ -3,19 +3,13 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Transactions;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
-using NORDEMEX.eCommerce.Utils.Common;
-using NORDEMEX.eCommerce.Utils.DataConversionHelper;
-using NORDEMEX.eCommerce.CustomFields.CustomFields;
-using NORDEMEX.eCommerce.CustomFields.CustomFields.Fields;
-using NORDEMEX.eCommerce.Utils.JSON;
 using System.Text.RegularExpressions;
 using System.Web;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

@@ -1,12 +1,11 @@
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
     using log4net;
-    using NORDEMEX.Common.Utils;
     using NORDEMEX.eCommerce.CustomFields;
     using NORDEMEX.eCommerce.Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
     using NORDEMEX.eCommerce.Integration.Services.Common;
-    using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
+    using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
     using NORDEMEX.eCommerce.Repositories;
     using NORDEMEX.eCommerce.Utils;
     using System;
@@ -59,7 +58,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             GroupName = productDetail.ProductGroup.Trim(),
                             GroupDescription = productDetail.ProductGroup.Trim(),
                             GroupBuyingScheme = "",
-                            ProductLayoutType = ProductLayoutType.ProductListDefaultView,
+                            ProductLayoutType = ProductLayoutType.Default,
                         };
 
                         groupRepository.Add(productGroup);
@@ -81,7 +80,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 DateTimeStamp = DateTime.Now,
                                 SubGroupName = productDetail.SubGroup.Trim(),
                                 SubGroupDescription = productDetail.SubGroup.Trim(),
-                                ProductLayoutType = ProductLayoutType.ProductListDefaultView,
+                                ProductLayoutType = ProductLayoutType.Default,
                             };
                         ;
 
@@ -158,7 +157,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 GroupName = productDetail.ProductGroup1.Trim(),
                                 GroupDescription = productDetail.ProductGroup1.Trim(),
                                 GroupBuyingScheme = "",
-                            ProductLayoutType = ProductLayoutType.ProductListDefaultView,
+                            ProductLayoutType = ProductLayoutType.Default,
                         };
 
                             groupRepository.Add(productGroup);
@@ -221,7 +220,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 DateTimeStamp = DateTime.Now,
                                 GroupName = productDetail.ProductGroup2.Trim(),
                                 GroupDescription = productDetail.ProductGroup2.Trim(),
-                                ProductLayoutType = ProductLayoutType.ProductListDefaultView,
+                                ProductLayoutType = ProductLayoutType.Default,
                             };
 
                             groupRepository.Add(productGroup);
@@ -275,7 +274,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 GroupName = productDetail.ProductGroup3.Trim(),
                                 GroupDescription = productDetail.ProductGroup3.Trim(),
                                 GroupBuyingScheme = "",
-                                ProductLayoutType = ProductLayoutType.ProductListDefaultView,
+                                ProductLayoutType = ProductLayoutType.Default,
                             };
 
                             groupRepository.Add(productGroup);

@@ -1,18 +1,16 @@
 using log4net;
-using MailChimp.Errors;
 using NORDEMEX.Common;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.CustomFields;
 using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Domain.Entities;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
 using RestSharp;
 using RestSharp.Authenticators;
 using RestSharp.Extensions;
-using ServiceStack;
-using ServiceStack.Text;
 using System;
 using System.Drawing;
 using System.IO;
@@ -140,7 +138,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                     productDetail.Brand.BrandName.Trim() + "/";
                         // DocumentMediaExists receives mediaLibrary; the later lookups rely on its
                         // Name being set when a file is found.
-                        filePath = this.DocumentMediaExists(productImagePath + "\\" + productDetail.Brand.BrandName.Trim(),
+                        filePath = DocumentMediaExists(productImagePath + "\\" + productDetail.Brand.BrandName.Trim(),
                                                 filePath,
                                                 productDocumentCode,
                                                 mediaLibrary
@@ -431,7 +429,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         // gives "/Media/Images/Acme/".
                         mediaLibrary.FolderPath = parentProductImageMedia.FolderPath +
                                                     productDetail.Brand.BrandName.Trim() + "/";
-                        filePath = this.MediaExists(productImagePath + "\\" + productDetail.Brand.BrandName.Trim(),
+                        filePath = MediaExists(productImagePath + "\\" + productDetail.Brand.BrandName.Trim(),
                                                 filePath,
                                                 productImageCode,
                                                 mediaLibrary
@@ -443,7 +441,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     if (string.IsNullOrEmpty(filePath))
                     {
                         mediaLibrary.FolderPath = parentProductImageMedia.FolderPath;
-                        filePath = this.MediaExists(productImagePath,
+                        filePath = MediaExists(productImagePath,
                                                 filePath,
                                                 productImageCode,
                                                 mediaLibrary

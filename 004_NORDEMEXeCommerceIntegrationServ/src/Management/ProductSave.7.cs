@@ -8,7 +8,7 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.Common;
 using NORDEMEX.eCommerce.Utils;
-using NORDEMEX.eCommerce.Domain.Enums.ProductMediaTypes;
+using static NORDEMEX.eCommerce.Domain.Enums.ProductMediaTypes;
 using NORDEMEX.eCommerce.Repositories;
 
 
@@ -29,7 +29,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 //If the product multiple image already exits then do not save that
                 //for save images multiple images in product detail
-                if (!productMediaRepository.Query.Any(x => x.ProductDetailId == productDetail.Id && x.MediaId > 0 && x.MediaLibrary != null && x.MediaLibrary.Name.ToLower().Trim().Replace(x.MediaLibrary.FileType, "") == productDetailImageName.ToLower().Trim() && x.ProductMediaType == (int)EnumProductMediaType.Images))
+                if (!productMediaRepository.Query.Any(x => x.ProductDetailId == productDetail.Id && x.MediaId > 0 && x.MediaLibrary != null && x.MediaLibrary.Name.ToLower().Trim().Replace(x.MediaLibrary.FileType, "") == productDetailImageName.ToLower().Trim() && x.ProductMediaType == (int)EnumProductMediaType.ProductImages))
                 {
                     // Looks up the image by name under the parent image's folder. The brand name
                     // and isBrandFolderExists decide which folder is searched.
@@ -40,11 +40,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         savealternateImageLink.ProductDetailId = productDetail.Id;
                         savealternateImageLink.MediaId = alternateProductImageMedia.Id;
                         savealternateImageLink.MediaLibrary = alternateProductImageMedia;
-                        savealternateImageLink.ProductMediaType = (int)EnumProductMediaType.Images;
+                        savealternateImageLink.ProductMediaType = (int)EnumProductMediaType.ProductImages;
                         // Sequence is the count of this detail's links of the same media type plus
                         // one. For example, three image links give 4. Gaps left by deleted links
                         // are not filled, so two links can end up with the same number.
-                        savealternateImageLink.ProductMediasequence = productMediaRepository.Query.Where(x => x.ProductDetailId == productDetail.Id && x.ProductMediaType == (int)EnumProductMediaType.Images).Count() + 1; ;
+                        savealternateImageLink.ProductMediasequence = productMediaRepository.Query.Where(x => x.ProductDetailId == productDetail.Id && x.ProductMediaType == (int)EnumProductMediaType.ProductImages).Count() + 1; ;
                         savealternateImageLink.DateTimeStamp = DateTime.Now;
                         productMediaRepository.Add(savealternateImageLink);
                         // Each link is saved at once, so the next call counts it when it works out

@@ -3,17 +3,15 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using System.Security.Cryptography;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.Common;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 using NORDEMEX.eCommerce.Repositories;
 using ProductDetail = NORDEMEX.eCommerce.Domain.Entities.ProductDetail;
-using ProductImage = NORDEMEX.eCommerce.Domain.Entities.ProductImage;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEXFileMan = NORDEMEX.eCommerce.Utils;
 using NORDEMEXCom = NORDEMEX.Common;
 
 using NORDEMEX.eCommerce.Integration.Services.Properties;
-using NORDEMEX.eCommerce.Utils.Mobile;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using System.Web;
 using NORDEMEX.Common.Repositories;
@@ -456,8 +454,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 // The map is registered on the static AutoMapper configuration on every call,
                 // before the mapping that depends on it. Members map by matching name.
-                AutoMapper.Mapper.CreateMap<NORDEMEX.eCommerce.Integration.Services.Management.Common.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>();
-                NORDEMEX.eCommerce.Domain.Entities.ProductDetail devProduct = AutoMapper.Mapper.Map<NORDEMEX.eCommerce.Integration.Services.Management.Common.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>(product);
+                AutoMapper.Mapper.CreateMap<NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>();
+                NORDEMEX.eCommerce.Domain.Entities.ProductDetail devProduct = AutoMapper.Mapper.Map<NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>(product);
                 return devProduct;
             }
             catch (Exception ex)
@@ -479,8 +477,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 // Same static map registration as MapManagementProductToProduct. Both methods
                 // produce the same ProductDetail mapping.
-                AutoMapper.Mapper.CreateMap<NORDEMEX.eCommerce.Integration.Services.Management.Common.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>();
-                NORDEMEX.eCommerce.Domain.Entities.ProductDetail devProductDetail = AutoMapper.Mapper.Map<NORDEMEX.eCommerce.Integration.Services.Management.Common.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>(product);
+                AutoMapper.Mapper.CreateMap<NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>();
+                NORDEMEX.eCommerce.Domain.Entities.ProductDetail devProductDetail = AutoMapper.Mapper.Map<NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses.ManagementProductDetail, NORDEMEX.eCommerce.Domain.Entities.ProductDetail>(product);
                 return devProductDetail;
             }
             catch (Exception ex)

@@ -1,21 +1,18 @@
 using System;
 using NORDEMEX.eCommerce.Domain.Entities;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Helpers.Classes;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using System.IO;
 using NORDEMEXSap = NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using SageApi = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
-using SageB1Api = NORDEMEX.eCommerce.Integration.Services.Helpers.Classes;
 using DBtype = NORDEMEX.eCommerce.Domain.Entities;
 using System.Net.Mail;
 using System.Security.Cryptography.X509Certificates;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.Common.Web.Helpers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using NORDEMEX.Common.Repositories.EntityFramework;
 using log4net;
 using System.Data.Common;
 

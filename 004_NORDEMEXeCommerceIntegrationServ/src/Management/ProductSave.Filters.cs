@@ -1,8 +1,9 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Entities;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using System.Collections.Generic;
 using System.Data.Entity.Core;

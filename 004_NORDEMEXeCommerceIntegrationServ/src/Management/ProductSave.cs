@@ -1,27 +1,17 @@
 using AutoMapper;
 using log4net;
 using Newtonsoft.Json;
-using NORDEMEX.Business;
-using NORDEMEX.Business.Managements;
-using NORDEMEX.Business.Managements.DTO;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.eCommerce.Domain.Entities.Custom;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Domain.Enums.ProductMedia;
-using NORDEMEX.eCommerce.Domain.Enums.ProductMediaTypes;
-using NORDEMEX.eCommerce.Domain.Enums.VisibilityGroupType;
-using NORDEMEX.eCommerce.Domain.Variables;
+using static NORDEMEX.eCommerce.Domain.Enums.ProductMediaTypes;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.eCommerce.Services.Management.CustomDTO;
 using NORDEMEX.eCommerce.Utils;
-using NORDEMEX.Web.API.Variables;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core;
 using System.Linq;
 using System.Reflection;
 using System.Web.Security;
-using MembershipProvider = NORDEMEX.eCommerce.Domain.Variables.MembershipProvider;
 using NORDEMEX.eCommerce.Integration.Services.Management;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
@@ -258,11 +248,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             // The item spec file is only imported during an Excel import; manual
                             // and other documents are imported in both cases.
                             if (importExcel && !string.IsNullOrEmpty(productDetail.ItemSpecFile))
-                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ItemSpecFile, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.ItemSpecFile, ref msgLog);
+                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ItemSpecFile, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.Specification, ref msgLog);
                             if (!string.IsNullOrEmpty(productDetail.ProductManualDocument))
-                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ProductManualDocument, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.ProductManual, ref msgLog);
+                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ProductManualDocument, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.Manual, ref msgLog);
                             if (!string.IsNullOrEmpty(productDetail.ProductOtherDocument))
-                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ProductOtherDocument, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.OtherDocument, ref msgLog);
+                                SaveProductNonImageMediaInformation(productDocumentFolder, productDetail, productDetail.ProductOtherDocument, productMediaRepository, mediaLibrarysRepository, EnumProductMediaType.Other, ref msgLog);
                         }
                         else
                         {

@@ -14,7 +14,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Xml.Linq;
 using NORDEMEX.eCommerce.Utils;
-using static NORDEMEX.eCommerce.Integration.Services.Productsv2.ProductESB;
 using System.Data.Entity.Core;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
@@ -244,7 +243,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         ModifiedDate = uom.ModifiedDate
                                     };
 
-                                    eCommerce.Integration.Services.Productsv2.ProductESB.ProductUOMSave productUOMSave = new Productsv2.ProductESB.ProductUOMSave(this.ECommerceConnectionString);
+                                    ProductUOMSave productUOMSave = new ProductUOMSave(this.ECommerceConnectionString);
 
                                     // SaveProductUOMDetails returns its messages through this
                                     // string, and they are logged as errors even when the row

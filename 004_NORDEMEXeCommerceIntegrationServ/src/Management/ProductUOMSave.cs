@@ -8,12 +8,11 @@ using System.Reflection;
 using log4net;
 
 using NORDEMEX.Common;
-using NORDEMEX.Common.Utils;
 using NORDEMEX.eCommerce;
 using NORDEMEX.eCommerce.Utils;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Helpers.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

@@ -4,7 +4,11 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
+using NORDEMEX.eCommerce.Utils;
+using System;
+using System.Linq;
 using System.Reflection;
+using NORDEMEX.eCommerce.Integration.Services.Helpers;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
@@ -33,6 +37,46 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             this.dataExchangeRepository = new DataExchangeRepository(nordemexDbContext);
             this.dataExchangeAuditRepository = new DataExchangeAuditRepository(nordemexDbContext);
             this.serviceConfigurationRepository = new ServiceConfigurationRepository(nordemexDbContext);
+        }
+
+        /// <summary>
+        /// Sets the order exchanges of the serviceType's configurations (all types when none is
+        /// given) that are still InProgress back to Pending, so the next export run sends those
+        /// orders again, and notes the reset in each one's audit.
+        /// </summary>
+        public Response PurgeInProgressDataExchange(string serviceType)
+        {
+            Response response = new Response();
+            try
+            {
+                var serviceConfigurationIds = serviceConfigurationRepository.Query
+                    .Where(sc => string.IsNullOrEmpty(serviceType) || sc.ServiceType.ToUpper() == serviceType.ToUpper())
+                    .Select(sc => sc.Id).ToList();
+                var inProgressDataExchanges = dataExchangeRepository.Query
+                    .Where(d => serviceConfigurationIds.Contains(d.ServiceConfigurationId) && d.Status == DataExchangeStatusType.InProgress && d.OrderId != null)
+                    .ToList();
+                foreach (var dataExchange in inProgressDataExchanges)
+                {
+                    dataExchange.Status = DataExchangeStatusType.Pending;
+                    dataExchange.DataExchangeAudits.Add(new DataExchangeAudit
+                    {
+                        AuditMessage = "In-progress export of order " + dataExchange.OrderId + " set back to Pending.",
+                        DateTimeStamp = DateTime.Now
+                    });
+                }
+                dataExchangeRepository.SaveChanges();
+
+                response.Success = true;
+                response.Message = "Number of in-progress data exchanges set back to Pending : " + inProgressDataExchanges.Count;
+                logger.Info(response.Message);
+            }
+            catch (Exception ex)
+            {
+                response.Success = false;
+                response.Message = "PurgeInProgressDataExchange : " + ex.GetException();
+                logger.Error(response.Message);
+            }
+            return response;
         }
     }
 }

@@ -7,6 +7,7 @@ using System.ServiceModel;
 using log4net;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sagev1000;

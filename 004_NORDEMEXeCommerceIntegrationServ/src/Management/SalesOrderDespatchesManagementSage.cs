@@ -258,7 +258,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         }
 
                                         communicationData.CommunicationStatus = (int)eCommerce.Domain.Enums.CommunicationStatusType.Active;
-                                        communicationData.CommunicationType = (int)eCommerce.Domain.Enums.CommunicationType.Email;
+                                        communicationData.CommunicationType = (int)eCommerce.Domain.Enums.CommunicationType.OrderDespatchNotification;
                                         communicationData.SubjectText = subject;
                                         communicationData.MessageText = body;
                                         communicationData.UserName = mandespatchDetailOBj.UserName;

@@ -316,7 +316,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         // customer. SendMail's result decides whether this row
                                         // counts as added or failed.
                                         communicationData.CommunicationStatus = (int)CommunicationStatusType.Queued;
-                                        communicationData.CommunicationType = (int)CommunicationType.SentToCustomer;
+                                        communicationData.CommunicationType = (int)CommunicationType.OrderDespatchNotification;
                                         communicationData.SubjectText = subject;
                                         communicationData.MessageText = bodyText;
                                         communicationData.UserName = userInfo.UserName;

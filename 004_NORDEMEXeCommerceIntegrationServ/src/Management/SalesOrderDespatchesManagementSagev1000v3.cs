@@ -13,7 +13,7 @@ using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v3;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Helpers.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using ServiceClient = NORDEMEX.eCommerce.Integration.Services.Sage1000v3.ServiceClient;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
@@ -276,7 +276,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                                         //send mail...
                                         communicationData.CommunicationStatus = (int)CommunicationStatusType.Brodcast;
-                                        communicationData.CommunicationType = (int)CommunicationType.Email;
+                                        communicationData.CommunicationType = (int)CommunicationType.OrderDespatchNotification;
                                         communicationData.SubjectText = subject;
                                         communicationData.MessageText = content;
                                         communicationData.UserName = despatchDetails.UserName;
@@ -455,12 +455,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         : despatchDetails.EcommerceOrder.OrderReference.Trim();
 
                 var siteType = string.Empty;
-                // Every order type other than HigherRepMarketPlace is treated as
-                // CustomerMarketPlace here.
-                if (despatchDetails.EcommerceOrder.OrderType == OrderType.HigherRepMarketPlace)
-                    siteType = OrderType.HigherRepMarketPlace.ToString();
+                // Every order type other than Ebay is treated as Amazon here.
+                if (despatchDetails.EcommerceOrder.OrderType == OrderType.Ebay)
+                    siteType = OrderType.Ebay.ToString();
                 else
-                    siteType = OrderType.CustomerMarketPlace.ToString();
+                    siteType = OrderType.Amazon.ToString();
 
                 ChannelUtility.ShippingDetails shippingDetail = new ChannelUtility.ShippingDetails()
                 {
@@ -498,8 +497,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (!string.IsNullOrEmpty(sageDetail.UserCode))
                 {
                     // The match on UserCode ignores case and surrounding spaces, and only accepts
-                    // users with no AccountNo.
-                    User user = userRepository.Query.Where(s => (s.UserName.ToLower().Trim() == sageDetail.UserCode.ToLower().Trim()) && s.AccountNo == null ).FirstOrDefault();
+                    // users with no Account.
+                    User user = userRepository.Query.Where(s => (s.UserName.ToLower().Trim() == sageDetail.UserCode.ToLower().Trim()) && s.Account == null ).FirstOrDefault();
                     if (user != null)
                     {
                         // Loads all open marketplace orders (Ordered or Processed, with a
@@ -508,7 +507,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         var historyHeaders = userOrderHistoryHeaderRepository.Query.Where(uohh => 
                         (!string.IsNullOrEmpty(uohh.OrderReference)) && 
                         (uohh.OrderStatusType == OrderStatusType.Ordered || uohh.OrderStatusType == OrderStatusType.Processed) &&
-                        (uohh.OrderType == OrderType.CustomerMarketPlace || uohh.OrderType == OrderType.HigherRepMarketPlace))
+                        (uohh.OrderType == OrderType.Amazon || uohh.OrderType == OrderType.Ebay))
                             .ToList();
                         var mappedHistorys = MapHistoryHeaderToManagementHistoryHeader(historyHeaders);
                         // The references are rewritten on the mapped copies, not on the entities.

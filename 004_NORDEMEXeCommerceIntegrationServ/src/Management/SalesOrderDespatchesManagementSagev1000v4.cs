@@ -9,7 +9,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     using System;
     using System.ServiceModel;
     using System.Linq;
-    using Helpers = NORDEMEX.eCommerce.Integration.Services.CommonClasses;
+    using Helpers = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
     using System.Reflection;
     using System.Data.Entity.Core;
 
@@ -244,7 +244,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     // UpdateSystemConfigurationAndDataExchange as the latest
                                     // timestamp.
                                     DateTime.TryParse(item.DespatchChangeDate, out currentDateTimeStamp);
-                                    Helpers.ManagementWebContent mWebCont = GetCommonUtils().GetEmailContent("Order Despatch", webContentRepository, companyDetail,orderDetails.EmailAddress);
+                                    ManagementWebContent mWebCont = GetCommonUtils().GetEmailContent("Order Despatch", webContentRepository, companyDetail,orderDetails.EmailAddress);
 
                                     string messageToSend = mWebCont.Content;
                                     // An empty template counts as a failure for this row. The log
@@ -267,7 +267,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         }
 
                                         communicationData.CommunicationStatus = (int)CommunicationStatusType.InProgress;
-                                        communicationData.CommunicationType = (int)CommunicationType.Email;
+                                        communicationData.CommunicationType = (int)CommunicationType.OrderDespatchNotification;
                                         communicationData.SubjectText = subject;
                                         communicationData.MessageText = messageToSend;
                                         communicationData.UserName = orderDetails.UserName;

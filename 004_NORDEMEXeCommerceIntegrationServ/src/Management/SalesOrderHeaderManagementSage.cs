@@ -2,11 +2,11 @@ using log4net;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using System;
 using System.ServiceModel;
-using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 using System.Reflection;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
+    using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
     class SalesOrderHeaderManagementSage : ManagementBase
     {
         public Common.ArrayOfGetSalesOrderHeadersResponseTypeRowRow[] m_getSOrderHeadersResponseType { get; set; }

@@ -8,7 +8,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     using NORDEMEX.eCommerce.Integration.Services.Helpers;
     using System.ServiceModel;
     using System.Security;
-    using NORDEMEX.eCommerce.Utils.Filter.Sage;
 
     /// <summary>
     /// Wraps the web service's GetSalesOrderHeaders call for one customer and keeps the returned

@@ -4,11 +4,9 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
 using log4net;
 using System.Reflection;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
-using Exceptions = NORDEMEX.eCommerce.Utils.Exceptions;
 using System.ServiceModel;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

@@ -1,12 +1,10 @@
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using NORDEMEX.eCommerce.Repositories.DTO.SalesOrderHistory;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using log4net;
 using System;
 using System.Reflection;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
-using NORDEMEX.eCommerce.Domain.Entities.Order;
 using System.Web.Security;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management

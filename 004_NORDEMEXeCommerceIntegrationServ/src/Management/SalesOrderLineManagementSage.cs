@@ -7,10 +7,10 @@ using System.Reflection;
 using log4net;
 using System.ServiceModel.Description;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
+    using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
     class SalesOrderLineManagementSage : ManagementBase
     {
         public Common.ArrayOfGetSalesOrderLinesResponseTypeRowRow[] m_getSOrderLinesResponseType { get; set; }

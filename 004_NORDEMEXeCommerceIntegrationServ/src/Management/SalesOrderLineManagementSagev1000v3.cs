@@ -4,11 +4,9 @@ using System.Data.Odbc;
 using System.Reflection;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.eCommerce.Repositories.Web;
 using log4net;
 using NORDEMEX.Common;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v3;
-using NORDEMEX.eCommerce.Domain.Sage1000v3Entities;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

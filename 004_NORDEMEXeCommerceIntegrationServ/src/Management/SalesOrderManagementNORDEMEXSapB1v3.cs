@@ -4,7 +4,6 @@ using NORDEMEX.eCommerce.CustomFields.Helpers;
 using NORDEMEX.eCommerce.CustomFields.Models.CoreTableUpdate;
 using NORDEMEX.eCommerce.CustomFields.Models.CustomTableUpdate;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.CustomFields;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using NORDEMEX.eCommerce.Repositories;
@@ -17,10 +16,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.Xml;
-using CommunicationChannelType = NORDEMEX.eCommerce.Domain.Enums.CommunicationChannelType;
-using CommunicationMessageStatusType = NORDEMEX.eCommerce.Domain.Enums.CommunicationMessageStatusType;
-using DataExchangeMessageStatusType = NORDEMEX.eCommerce.Domain.Enums.DataExchangeMessageStatusType;
 using DataExchangeStatusType = NORDEMEX.eCommerce.Domain.Enums.DataExchangeStatusType;
 using LicenseApiResponse = NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1.LicenseApiResponse;
 
@@ -1162,7 +1159,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             string emailAddress = "";
             // Only the first record returned for this end-user id is used to build the business
             // partner.
-            DisplayRecord customFieldsResponseMgtApi = coreTableHelper.GetLinkTableRecords("U_EndUser", filter: endUserId.ToString(), isAdmin: false, pageSize:20);
+            DisplayRecord customFieldsResponseMgtApi = coreTableHelper.GetLinkTableRecords("U_EndUser", searchTerm: "", searchIds: endUserId.ToString(), isAdmin: false, page: 1, size: 20);
             if (customFieldsResponseMgtApi != null && customFieldsResponseMgtApi.UpdateRecordModelInput != null && customFieldsResponseMgtApi.UpdateRecordModelInput.Records != null
                 && customFieldsResponseMgtApi.UpdateRecordModelInput.Records.Any())
             {
@@ -1225,7 +1222,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // record was found above, emailAddress is still an empty string here.
             var endUserAddressIds = coreTableHelper.GetIntegerColumnValues("U_EndUser", "U_EmailAddress", "U_ShipToAddress", emailAddress, dbContext);
             var addressIds = string.Join(",", endUserAddressIds);
-            DisplayRecord customFieldsResponseMgtApiAddress = coreTableHelper.GetLinkTableRecords("U_ShipToAddress", filter: addressIds, isAdmin: false, pageSize: 20);
+            DisplayRecord customFieldsResponseMgtApiAddress = coreTableHelper.GetLinkTableRecords("U_ShipToAddress", searchTerm: "", searchIds: addressIds, isAdmin: false, page: 1, size: 20);
             if (customFieldsResponseMgtApiAddress != null && customFieldsResponseMgtApiAddress.UpdateRecordModelInput != null && customFieldsResponseMgtApiAddress.UpdateRecordModelInput.Records != null
                && customFieldsResponseMgtApiAddress.UpdateRecordModelInput.Records.Any())
             {

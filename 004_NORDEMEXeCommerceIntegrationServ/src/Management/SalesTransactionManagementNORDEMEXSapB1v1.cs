@@ -5,13 +5,13 @@ using System.Web.Security;
 using System.Text;
 using System.Reflection;
 using log4net;
-using Common = NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
+    using Common = NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
     /// <summary>
     /// Fetches sales transactions through the SAP B1 integration client rather than the Sage
     /// service.

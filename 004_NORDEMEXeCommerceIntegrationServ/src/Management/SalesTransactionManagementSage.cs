@@ -5,10 +5,10 @@ using System.Web.Security;
 using System.Configuration.Provider;
 using System.Reflection;
 using log4net;
-using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
+    using Common = NORDEMEX.eCommerce.Integration.Services.Sagev1000;
     class SalesTransactionManagementSage : ManagementBase
     {
         public Common.ArrayOfGetSalesTransactionsResponseTypeRowRow[] m_getSalesTransactionsResponseType { get; set; }

@@ -1,7 +1,6 @@
 using log4net;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v2;
-using NORDEMEX.eCommerce.Utils.Filter.Sage;
 using System;
 using System.Reflection;
 using System.ServiceModel;

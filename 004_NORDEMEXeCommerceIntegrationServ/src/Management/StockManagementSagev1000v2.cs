@@ -1,6 +1,5 @@
 using System;
 using System.Web.Security;
-using NORDEMEX.eCommerce.Integration.Services.Extensions;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 
 using Sage1000v2 = NORDEMEX.eCommerce.Integration.Services.Sage1000v2;

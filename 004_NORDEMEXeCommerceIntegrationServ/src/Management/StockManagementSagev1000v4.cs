@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.Web.Security;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
-using NORDEMEX.eCommerce.Domain.Models.DataExchange;
-using NORDEMEX.eCommerce.Domain.Models;
 using NORDEMEX.eCommerce.Utils;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
 using System.ServiceModel;

@@ -15,7 +15,7 @@ using System.ServiceModel;
 using System.Xml;
 using log4net;
 using System.ServiceModel.Channels;
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {

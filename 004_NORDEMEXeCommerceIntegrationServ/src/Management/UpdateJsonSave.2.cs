@@ -1,9 +1,7 @@
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.eCommerce.Domain.Models;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.eCommerce.Repositories.EntityFramework.Parameters;
 using NORDEMEX.eCommerce.Utils;
 using System;
 using System.Collections.Generic;
@@ -98,7 +96,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                          where pl.ProductLinkPrimaryRecordFlag == "Y"
 
                          join ulr in urlLookupRepository.Query on pd.Id equals ulr.EntityId into agj
-                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.Product.ToString()
+                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.product.ToString()
                                                                                     && ulr.GroupId == pl.GroupId
                                                                                     && ulr.IsActive == true)
 
@@ -185,7 +183,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                          where pl.ProductLinkPrimaryRecordFlag == "Y"
 
                          join ulr in urlLookupRepository.Query on pd.Id equals ulr.EntityId into agj
-                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.Product.ToString()
+                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.product.ToString()
                                                                                     && ulr.GroupId == pl.GroupId
                                                                                     && ulr.IsActive == true)
                          select new { Slug = ulr.Slug, ProductDetailCode = pd.ProductDetailCode, ProductDetailName = pd.ProductDetailName, GtinNumber = pd.GtinNumber, Id = pd.Id, isBuild = pd.ProductBuild == null ? false : true }
@@ -268,7 +266,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                          join pl in productLinkRepository.Query on pd.Id equals pl.ProductDetailId
                          where !string.IsNullOrEmpty(pd.ProductDetailName) && !string.IsNullOrEmpty(pd.ProductDetailCode) && pl.ProductLinkPrimaryRecordFlag == "Y"
                          join ulr in urlLookupRepository.Query on pd.Id equals ulr.EntityId into agj
-                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.Product.ToString()
+                         from ulr in agj.Where(ulr => ulr.EntityName == Domain.Enums.UrlLookupEntityName.product.ToString()
                                                                                     && ulr.GroupId == pl.GroupId
                                                                                     && ulr.IsActive == true)
 

@@ -1,4 +1,4 @@
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
@@ -62,7 +62,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 // A translation is used only when it exists for this language and
                                 // its name is not empty. Otherwise the trimmed group name stays.
                                 var langgroup =
-                                    langId.Where(l => l.EntityId == item.GroupId && l.LanguageId == lan.Id)
+                                    langId.Where(l => l.EntityId == item.Id && l.LanguageId == lan.Id)
                                         .FirstOrDefault();
 
                                 if (langgroup != null)
@@ -70,16 +70,16 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     display = string.IsNullOrEmpty(langgroup.Name) ? display : langgroup.Name;
                                 }
 
-                                foreach (var urlLookup in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.Group.ToString() && s.IsActive))
+                                foreach (var urlLookup in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.group.ToString() && s.IsActive))
                                 {
                                     // Counts the same active Group lookups as the loop above. When
                                     // a group has more than one, each entry is prefixed with its
                                     // type of goods, as in "Tools > Drills", so the slugs can be
                                     // told apart. With exactly one, the plain name is used.
-                                    if (item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.Group.ToString() && s.IsActive).Count() > 1)
+                                    if (item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.group.ToString() && s.IsActive).Count() > 1)
                                     {
                                         var itempType = string.IsNullOrEmpty(urlLookup.TypeofGood.TypeofGoodsName) ? string.Empty : urlLookup.TypeofGood.TypeofGoodsName.Trim();
-                                        var itemp = itempLng.Where(l => l.EntityId == urlLookup.TypeofGood.TypeofGoodsId && l.LanguageId == lan.Id).FirstOrDefault();
+                                        var itemp = itempLng.Where(l => l.EntityId == urlLookup.TypeofGood.Id && l.LanguageId == lan.Id).FirstOrDefault();
                                         if (itemp != null)
                                         {
                                             itempType = string.IsNullOrEmpty(itemp.Name) ? itempType : itemp.Name;
@@ -134,9 +134,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                 foreach (var item in groups)
                 {
-                    foreach (var urlLookup in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.Group.ToString() && s.IsActive))
+                    foreach (var urlLookup in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.group.ToString() && s.IsActive))
                     {
-                        if (item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.Group.ToString() && s.IsActive).Count() > 1)
+                        if (item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.group.ToString() && s.IsActive).Count() > 1)
                         {
                             // The type of goods name is used untranslated and untrimmed here,
                             // unlike the per-language files.

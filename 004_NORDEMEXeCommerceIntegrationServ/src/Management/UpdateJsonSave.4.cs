@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Script.Serialization;
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
@@ -52,12 +52,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             if (itemNameLan != null)
                                 itemName = string.IsNullOrEmpty(itemNameLan.Name) ? itemName : itemNameLan.Name;
 
-                            foreach (var item1 in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.SubGroup.ToString() && s.IsActive))
+                            foreach (var item1 in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.subgroup.ToString() && s.IsActive))
                             {
                                 // When a subgroup has more than one active link, the full path
                                 // tells the entries apart; with two links, each shows as
                                 // "TypeOfGoods > Group > SubGroup" with its own slug.
-                                var itemname1 = item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.SubGroup.ToString() && s.IsActive).Count();
+                                var itemname1 = item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.subgroup.ToString() && s.IsActive).Count();
                                 if (itemname1 > 1)
                                 {
                                     var groupName = string.IsNullOrEmpty(item1.Group.GroupName) ? string.Empty : item1.Group.GroupName.Trim();
@@ -101,9 +101,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 List<JsonSlugData> jsondata = new List<JsonSlugData>();
                 foreach (var item in subSections)
                 {
-                    foreach (var item1 in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.SubGroup.ToString() && s.IsActive))
+                    foreach (var item1 in item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.subgroup.ToString() && s.IsActive))
                     {
-                        var itemname1 = item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.SubGroup.ToString() && s.IsActive).Count();
+                        var itemname1 = item.UrlLookups.Where(s => s.EntityName == UrlLookupEntityName.subgroup.ToString() && s.IsActive).Count();
                         if (itemname1 > 1)
                         {
                             // Untranslated names are used here, and they are not trimmed, unlike

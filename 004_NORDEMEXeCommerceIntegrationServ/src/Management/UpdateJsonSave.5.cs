@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 using NORDEMEX.eCommerce.Utils;
 using System.Collections.Concurrent;
 using NORDEMEX.eCommerce.Domain.Entities;
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 namespace NORDEMEX.eCommerce.Integration.Services.Management
 {
     public partial class UpdateJsonSave : ManagementBase
@@ -49,7 +49,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         foreach (Brand item in pd)
                         {
                             var BrandName = string.IsNullOrEmpty(item.BrandName) ? string.Empty : item.BrandName.Trim();
-                            var brandlanguagedescription = itemslanguagedescriptions.Where(ld => ld.EntityId == item.EntityId && ld.LanguageId == lan.Id).FirstOrDefault();
+                            var brandlanguagedescription = itemslanguagedescriptions.Where(ld => ld.EntityId == item.Id && ld.LanguageId == lan.Id).FirstOrDefault();
 
                             // A translation with an empty name falls back to the trimmed base
                             // brand name, which itself is empty when the brand has no name.

@@ -4,7 +4,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     using System.Collections.Generic;
     using System.Linq;
     using System.Web.Script.Serialization;
-    using CommonClasses;
+    using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
     using NORDEMEX.eCommerce.Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
     using NORDEMEX.eCommerce.Integration.Services.Helpers;
@@ -58,7 +58,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 // Each active slug of the TypeofGoods entity kind adds its own
                                 // entry, so one product type can appear several times with the
                                 // same display name. A type with no such slug adds nothing.
-                                foreach (var slug in item.UrlLookups.Where(s => s.EntityName == eCommerce.Domain.Enums.UrlLookupEntityName.TypeofGoods.ToString() && s.IsActive))
+                                foreach (var slug in item.UrlLookups.Where(s => s.EntityName == eCommerce.Domain.Enums.UrlLookupEntityName.typeofgood.ToString() && s.IsActive))
                                 {
                                     jsonData.Add(new JsonSlugData { display = name, Slug = slug.Slug.Trim() });
                                 }
@@ -92,7 +92,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                 foreach (var item in typeofGroups)
                 {
-                    foreach (var slug in item.UrlLookups.Where(s => s.EntityName == eCommerce.Domain.Enums.UrlLookupEntityName.TypeofGoods.ToString() && s.IsActive))
+                    foreach (var slug in item.UrlLookups.Where(s => s.EntityName == eCommerce.Domain.Enums.UrlLookupEntityName.typeofgood.ToString() && s.IsActive))
                     {
                         jsonData.Add(new JsonSlugData { display = item.TypeofGoodsName.Trim(), Slug = slug.Slug.Trim() });
                     }

@@ -104,15 +104,15 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         // Web address entries are matched by the entity type text "Group" and by
                         // comparing keys as strings. They are removed and saved before the group
                         // itself is deleted.
-                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityType == "Group" && s.EntityKey.ToString() == aid.GroupId.ToString()).ToList();
+                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityName == "Group" && s.EntityId.ToString() == aid.Id.ToString()).ToList();
                         if (urlLookups.Any())
                         {
                             foreach (var urlLookup in urlLookups)
-                                urlLookupRepository.Delete(urlLookup.UrlLookupId);
+                                urlLookupRepository.Delete(urlLookup);
                             urlLookupRepository.SaveChanges();
                         }
 
-                        groupRepository.Delete(aid.GroupId);
+                        groupRepository.Delete(aid);
 
                     });
                         // Group deletions are queued inside the loop and saved once here, so
@@ -130,15 +130,15 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     {
                         // The entity type text must be "SubGroup" exactly, as stored in the web
                         // address table.
-                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityType == "SubGroup" && s.EntityKey.ToString() == aig.SubGroupId.ToString()).ToList();
+                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityName == "SubGroup" && s.EntityId.ToString() == aig.Id.ToString()).ToList();
                         if (urlLookups.Any())
                         {
                             foreach (var urlLookup in urlLookups)
-                                urlLookupRepository.Delete(urlLookup.UrlLookupId);
+                                urlLookupRepository.Delete(urlLookup);
                             urlLookupRepository.SaveChanges();
                         }
 
-                        subgroupRepository.Delete(aig.SubGroupId);
+                        subgroupRepository.Delete(aig);
                     });
                         subgroupRepository.SaveChanges();
                 }
@@ -151,17 +151,17 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     {
                         // The entity type text here is "TypeofGood", singular, and must match the
                         // stored value.
-                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityType == "TypeofGood" && s.EntityKey.ToString() == aij.TypeofGoodsId.ToString()).ToList();
+                        var urlLookups = urlLookupRepository.Query.Where(s => s.EntityName == "TypeofGood" && s.EntityId.ToString() == aij.Id.ToString()).ToList();
                         if (urlLookups.Any())
                         {
                             urlLookups.ForEach(urlLookup =>
                             {
-                                urlLookupRepository.Delete(urlLookup.UrlLookupId);
+                                urlLookupRepository.Delete(urlLookup);
                             });
                             urlLookupRepository.SaveChanges();
                         }
 
-                        typeofGoodsRepository.Delete(aij.TypeofGoodsId);
+                        typeofGoodsRepository.Delete(aij);
 
                     });
                         typeofGoodsRepository.SaveChanges();
@@ -227,31 +227,31 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (!string.IsNullOrEmpty(searchjsonconfig.SystemConfigColumn6))
                 {
                     // Matching ignores case and surrounding spaces. Any value not listed below,
-                    // including a misspelt one, selects Description.
+                    // including a misspelt one, selects AllThree.
                     switch (searchjsonconfig.SystemConfigColumn6.ToLower().Trim())
                     {
                         case "productdetailcode":
-                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductCode;
+                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductDetailCode;
                             break;
                         case "productdetailname":
-                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductName;
+                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductDetailName;
                             break;
                         case "gtinnumber":
-                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.GTINNumber;
+                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.GtinNumber;
                             break;
                         case "productdetailcodeandproductdetailname":
-                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductCodeAndProductName;
+                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.ProductDetailCodeAndProductDetailName;
                             break;
                         default:
-                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.Description;
+                            systemConfigObj.SearchJsonProductColumn = SearchJsonProductColumn.AllThree;
                             break;
                     }
                 }
                 if (!string.IsNullOrEmpty(searchjsonconfig.SystemConfigColumn7))
                 {
-                    // The content length only applies when the column resolved to Description. For
+                    // The content length only applies when the column resolved to AllThree. For
                     // the other columns, Column7 is ignored.
-                    if (systemConfigObj.SearchJsonProductColumn == SearchJsonProductColumn.Description)
+                    if (systemConfigObj.SearchJsonProductColumn == SearchJsonProductColumn.AllThree)
                     {
                         // TryParse sets length to 0 when the text is not a whole number, so the
                         // check below skips it. Zero and negative values are skipped too, so

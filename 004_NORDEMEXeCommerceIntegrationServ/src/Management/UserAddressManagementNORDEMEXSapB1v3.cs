@@ -7,14 +7,14 @@ using NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1;
 using System.IO;
 using System.Reflection;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.Xml.Serialization;
 using log4net;
-using NORDEMEX.eCommerce.Common.Extensions;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using System.Data.Entity;
-using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Helpers.CommonClasses;
+using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Enums;
 using AutoMapper;
 

@@ -6,7 +6,6 @@ using AutoMapper;
 using log4net;
 
 using NORDEMEX.eCommerce.Repositories;
-using CommonClasses = NORDEMEX.eCommerce.Repositories.Functions;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Utils;

@@ -1,7 +1,7 @@
 using NORDEMEX.Common;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v4;
 using NORDEMEX.eCommerce.Repositories;
@@ -77,7 +77,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
             MessageLog.Clear();
 
-            ServiceConfiguration serviceConfiguration =
+            Domain.Entities.ServiceConfiguration serviceConfiguration =
                 serviceConfigurationRepository.Query.FirstOrDefault(
                     sc =>
                         sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000v4" &&

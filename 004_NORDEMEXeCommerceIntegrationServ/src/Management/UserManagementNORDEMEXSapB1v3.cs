@@ -1,6 +1,6 @@
 using System;
 using log4net;
-using CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Repositories;
@@ -8,6 +8,7 @@ using System.Linq;
 using System.Data.Entity;
 using AutoMapper;
 using System.ServiceModel;
+using ServiceConfiguration = NORDEMEX.eCommerce.Domain.Entities.ServiceConfiguration;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using System.IO;

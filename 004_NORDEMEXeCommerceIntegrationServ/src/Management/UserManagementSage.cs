@@ -2,7 +2,6 @@ using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sagev1000;
 using NORDEMEX.eCommerce.Repositories;

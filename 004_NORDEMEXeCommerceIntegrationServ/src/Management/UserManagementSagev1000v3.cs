@@ -2,7 +2,7 @@ using log4net;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.CommonClasses;
+using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services.Sage1000v3;
 using NORDEMEX.eCommerce.Repositories;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Data.Entity;
 using System.Linq;
-using NORDEMEX.Common.Breeze;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
@@ -24,9 +23,6 @@ using System.Security.Cryptography;
 using System.Web;
 
 using NORDEMEX.Common.Repositories;
-using NORDEMEX.eCommerce.CustomFields.Attributes.Product;
-using NORDEMEX.Common.Breeze.Exception;
-using NORDEMEX.Common.Utilities;
 
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management
@@ -143,7 +139,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             int failedCount = 0;
             int failedUpdateCounter = 0;
 			MessageLog.Clear();
-            ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.FirstOrDefault(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000v4" && sc.ServiceName == "ImportUsers");
+            Domain.Entities.ServiceConfiguration serviceConfiguration = serviceConfigurationRepository.Query.FirstOrDefault(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "Sagev1000v4" && sc.ServiceName == "ImportUsers");
             if (serviceConfiguration == null)
             {
                 respResult.Success = true;
@@ -165,7 +161,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // A Started record for this service acts as a run lock. One younger than a day stops
             // this run. An older one is treated as left over from a run that never finished and is
             // deleted so the import can go ahead.
-            DataExchange dataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == (int)DataExchangeStatusType.Started);
+            DataExchange dataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == DataExchangeStatusType.Started);
             if (dataExchange != null)
             {
 
@@ -431,7 +427,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     // Price pointers are imported whenever the service client was obtained, even
                     // when GetUsers returned nothing.
                     MessageLog.AppendLine("<b style='color: green;'>Started ImportPricePointers.</b></br>");
-                    var delresult = objVL3Integration.ImportPricePointers();
+                    var delresult = objVL3Integration.ImportPricePointers(null);
                     if (delresult != null)
                     {
                         MessageLog.AppendLine("<b style='color: green;'>Completed running ImportPricePointers.</b></br>");

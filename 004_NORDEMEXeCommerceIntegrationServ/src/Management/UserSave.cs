@@ -8,8 +8,6 @@ using System.Web;
 using log4net;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Repositories;
-using NORDEMEX.Common.Security;
-using NORDEMEX.Common.Types;
 using NORDEMEX.Common.Repositories;
 using NORDEMEX.eCommerce.Utils;
 using NORDEMEX.eCommerce.Integration.Services.Common;

@@ -67,7 +67,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Configuration
             // Cascade is off, so deleting a header that still has lines or data-exchange rows
             // fails until those rows are removed; the second semicolon is an empty statement.
             HasMany(x => x.UserOrderHistoryLines).WithRequired(x => x.UserOrderHistoryHeaderDetail).HasForeignKey(x => x.OrderId).WillCascadeOnDelete(false); ;
-            HasMany(x => x.DataExchanges).WithRequired(x => x.UserOrderHistoryHeaderDetail).HasForeignKey(x => x.OrderId).WillCascadeOnDelete(false); 
+            HasMany(x => x.DataExchanges).WithOptional(x => x.UserOrderHistoryHeaderDetail).HasForeignKey(x => x.OrderId).WillCascadeOnDelete(false); 
             // StoreCredit.OrderId is nullable, so credits are not tied to an order and can also
             // hang off a User.
             HasMany(x => x.StoreCredits).WithOptional(x => x.Order).HasForeignKey(x => x.OrderId);

@@ -1,4 +1,3 @@
-using NORDEMEX.TradePlace.REST.API.Handlers;
 using NORDEMEX.TradePlace.REST.API.Helpers;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacementRequest;
@@ -19,7 +18,7 @@ namespace NORDEMEX.TradePlace.REST.API.Controllers
             OrderPlacementHelper helper = new OrderPlacementHelper(request);
 
             if (request == null)
-                return helper.GetHttpResponseXMLMessage(OrderPlacementErrorCode.InvalidRequest());
+                return helper.GetHttpResponseXMLMessage(OrderPlacementErrorCode.InvalidRequest(0));
             else
             {
 

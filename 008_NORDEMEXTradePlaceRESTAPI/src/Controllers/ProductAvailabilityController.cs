@@ -1,4 +1,3 @@
-using NORDEMEX.TradePlace.REST.API.Handlers;
 using NORDEMEX.TradePlace.REST.API.Helpers;
 using NORDEMEX.TradePlace.REST.API.Models.ProductAvailability;
 using NORDEMEX.TradePlace.REST.API.Models.ProductAvailabilityReply;

@@ -60,7 +60,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         /// Copies only the id, codes, stock flag, product type and SKU. Every other ProductDetail
         /// field keeps its default.
         /// </summary>
-        public static List<ProductDetail> MapProductDetailToEntity(List<TradePlaceRequestedProductItem> products)
+        public static List<ProductDetail> MapProductDetailToEntity(List<TradePlaceRequestedProductItems> products)
         {
             return products.Select(s => new ProductDetail { Id = s.ProductDetailId, ProductBO = new ProductBackOfficeLink { ProductBOCode = s.ProductBOCode }, ProductDetailCode = s.ProductDetailCode, ProductDetailStockAvailableFlag = s.ProductDetailStockAvailableFlag, ProductType = s.ProductType, ProductDetailSKUCode = s.ProductDetailSKUCode }).ToList();
         }
@@ -69,11 +69,11 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         /// Lazy iterator: rows are read only while the caller enumerates. The reader must stay open
         /// until then, and one pass uses it up.
         /// </summary>
-        public IEnumerable<TradePlaceRequestedProductItem> MapProductItems(SqlDataReader rdr)
+        public IEnumerable<TradePlaceRequestedProductItems> MapProductItems(SqlDataReader rdr)
         {
             while (rdr.Read())
             {
-                yield return new TradePlaceRequestedProductItem
+                yield return new TradePlaceRequestedProductItems
                 {
                     ProductDetailId = rdr["ProductDetailId"].GetValueOrDefault<int>()
                    ,

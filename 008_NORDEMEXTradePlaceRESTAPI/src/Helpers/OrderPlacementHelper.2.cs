@@ -1,25 +1,12 @@
 using Newtonsoft.Json;
-using NORDEMEX.Common.APIHelper;
-using NORDEMEX.Common.Helpers;
-using NORDEMEX.Common.LogInjection;
-using NORDEMEX.eCommerce.Common.Helpers;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.eCommerce.Domain.Entities.StockModels;
-using NORDEMEX.eCommerce.Integration.Services.B1;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.ShippingApi.Models;
-using NORDEMEX.Library.Extensions;
-using NORDEMEX.TradePlace.REST.API.Helpers.NORDEMEXEntities;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement.PurchaseOrderModel;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacementReply;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacementRequest;
-using NORDEMEX.TradePlace.REST.API.ViewModels.OrderPlacement;
 using NORDEMEX.Web;
-using NORDEMEX.Web.Helpers;
-using NORDEMEX.Web.Helpers.Magento;
-using NORDEMEX.Web.Utils;
-using NORDEMEX.Web.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -188,16 +175,16 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                             basket.DeliveryAddress = GetShippingFromAddress(basket);
                         }
 
-                        // This call only works out delivery cost at a non-checkout stage. The
-                        // surcharge and the available shipping rates are filled in through the ref
-                        // arguments.
+                        // The services are checked against the user's delivery address, outside
+                        // telesales. The shipping VAT rate (kept in deliverySurCharge) and the
+                        // available shipping rates are filled in through the ref arguments.
                         var carriers = GetDeliveryServices(
                             basket,
                             basket.DeliveryAddress.Country,
                             basket.DeliveryAddress.UserPostCode,
                             eCommerceControl,
-                            calculateOnlyDeliveryCost: true,
-                            deliverySurCharge: ref deliverySurCharge,
+                            chkUserDeliveryAddress: true,
+                            shippingVatRate: ref deliverySurCharge,
                             accountRepository: accountRepository,
                             currencyRatesRepository: currencyRatesRepository,
                             userOrderBasketLineRepository: userOrderBasketLineRepository,
@@ -206,14 +193,14 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                             postCodeGroupLineRepository: postCodeGroupLineRepository,
                             userOrderBasketHeaderRepository: userOrderBasketHeaderRepository,
                             packagingGroupRepository: packagingGroupRepository,
-                            isCheckOut: false,
-                            deliveryAddress: basket.DeliveryAddress,
-                            shippingServiceTypeFilter: null,
-                            line1: basket.DeliveryAddress.UserAdd1,
-                            deliveryNickName: basket.DeliveryAddress.DeliveryCode,
-                            availableShippingRates: ref availableShippingRates,
-                            isAPICall: false,
-                            isFirstCalculation: true);
+                            telesales: false,
+                            deliveryServiceAddress: basket.DeliveryAddress,
+                            avalaraDeliveryAddress: null,
+                            shipToAddressLine1: basket.DeliveryAddress.UserAdd1,
+                            deliveryCode: basket.DeliveryAddress.DeliveryCode,
+                            LorviViaShippingRates: ref availableShippingRates,
+                            isEstimateDeliveryOptions: false,
+                            isCalApiRate: true);
 
                         // The model starts with the goods VAT returned by the carrier calculation.
                         // That VAT is copied back to the basket after the delivery steps.
@@ -254,7 +241,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                         else
                             basket.DeliveryChargeId = null;
 
-                        // The same surcharge, available rates and delivery address as in the
+                        // The same shipping VAT rate, available rates and delivery address as in the
                         // carrier lookup are passed here, so the charge matches what was offered.
                         AssignDeliveryChargeValues(
                             model,
@@ -271,9 +258,9 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                             carrierAssignmentRuleRepository: carrierAssignmentRuleRepository,
                             userAddressRepository: userAddressRepository,
                             userOrderBasketHeaderRepository: userOrderBasketHeaderRepository,
-                            availableShippingRates: availableShippingRates,
-                            deliveryNickName: basket.DeliveryAddress.DeliveryCode,
-                            calculateOnlyDeliveryCost: true);
+                            LorviViaShippingRates: availableShippingRates,
+                            deliveryCode: basket.DeliveryAddress.DeliveryCode,
+                            basketPage: true);
 
                         var deliveryDateCalendar = new DeliveryDateCalendar();
                         // Valid holiday delivery dates are put on the calendar and are also passed
@@ -449,7 +436,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         /// Builds the reply envelope and header from the request. The sales document number starts
         /// at 0, and the processing date uses the local server clock.
         /// </summary>
-        private TradeplaceMessage GetInitialResponse(OrderPlacementReply orderPlacementReply)
+        private Models.OrderPlacementReply.TradeplaceMessage GetInitialResponse(OrderPlacementReply orderPlacementReply)
         {
 
             // The header is filled only when the reply and its header exist. Otherwise the reply
@@ -526,7 +513,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 }
             }
 
-            return new TradeplaceMessage
+            return new Models.OrderPlacementReply.TradeplaceMessage
             {
                 ProductionMode = Request.ProductionMode,
                 Xmlns = Constants.NameSpace,

@@ -11,19 +11,14 @@ using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Integration.Services;
 using Order = NORDEMEX.eCommerce.Domain.Entities.UserOrderBasketHeader;
 using NORDEMEX.Common.Repositories;
-using NORDEMEX.eCommerce.Domain.Models;
-using NORDEMEX.Common.Emails;
 using NORDEMEX.eCommerce.Domain;
-using NORDEMEX.Common.Configuration;
-using NORDEMEX.Common.Emails.Extensions;
-using NORDEMEX.Common.Web;
 
 namespace NORDEMEX.TradePlace.REST.API.Helpers
 {
     public partial class OrderPlacementHelper : BaseHelper
     {
         #region Private Methods
-        private void MapOrderPlacementHeaderAndLines(TradeplaceMessage response, List<OrderPlacementRequestLineItem> orderPlacementRequestLineItem, UserOrderHistoryHeaderDetail historyHeader, User user)
+        private void MapOrderPlacementHeaderAndLines(Models.OrderPlacementReply.TradeplaceMessage response, List<OrderPlacementRequestLineItem> orderPlacementRequestLineItem, UserOrderHistoryHeaderDetail historyHeader, User user)
         {
             // OrderType, OrderDate and DeliveryDate are read with .Value, so the history header
             // must have all three set or this throws.
@@ -119,7 +114,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             // back to "TD", the same code as a trade order.
             switch (orderType)
             {
-                case OrderType.MyPlaceTradeOrder:
+                case OrderType.TradeOrders:
                     return "TD";
                 case OrderType.MyPlaceHandheldOrder:
                     return "HD";
@@ -137,7 +132,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     return "PO";
                 case OrderType.ConsignmentOrder:
                     return "CO";
-                case OrderType.ManufactureToOrder:
+                case OrderType.MakeOrBuiltToOrder:
                     return "MTO";
                 default:
                     return "TD";
@@ -204,7 +199,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             // New baskets start with status "I", as editable trade orders with all charges and
             // totals at zero. Values are filled in once lines exist.
             userOrderBasketHeader.OrderStatus = "I";
-            userOrderBasketHeader.OrderType = OrderType.MyPlaceTradeOrder;
+            userOrderBasketHeader.OrderType = OrderType.TradeOrders;
             userOrderBasketHeader.EnteredBy = user.Id;
             // The series number is drawn from the Orders series whatever OrderType is set above.
             userOrderBasketHeader.SeriesId = GetSeriesId(OrderType.Orders);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NORDEMEX.Common.Helpers;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services.Management;
@@ -18,22 +17,8 @@ using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
 
 namespace NORDEMEX.TradePlace.REST.API.Helpers
 {
-    public class OrderPlacementHelper : BaseHelper
+    public partial class OrderPlacementHelper : BaseHelper
     {
-        private IBomBuildRepository bomBuildRepository;
-        private IUserOrderBasketLineRepository userOrderBasketLineRepository;
-        private IUserOrderHistoryLineRepository userOrderHistoryLineRepository;
-        private IUserAddressRepository userAddressRepository;
-        private ICustomerTypeLinkRepository customerTypeLinkRepository;
-        private IOrderSeriesRepository orderSeriesRepository;
-        private CompanyDetail companyDetail;
-        private User user;
-        private ERPCredentials ERPCredentials;
-        private ShippingSettingsConfiguration ShippingSettingsConfiguration;
-        private List<ApiVatCode> VatCodes;
-        private string freeDeliveryContent;
-        private TradeplaceMessage Request;
-
         /// <summary>
         /// Moves items to basket header
         /// </summary>

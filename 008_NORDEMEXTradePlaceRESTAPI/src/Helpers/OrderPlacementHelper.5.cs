@@ -3,6 +3,7 @@ using NORDEMEX.eCommerce.Integration.Services;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
+using PurchaseOrderModel = NORDEMEX.TradePlace.REST.API.Models.OrderPlacement.PurchaseOrderModel;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacementRequest;
 using System;
 using System.Collections.Generic;

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.Common.Web.Status;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Domain.Common;
 using NORDEMEX.eCommerce.Repositories;
 using System.Data.SqlTypes;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
+using PurchaseOrderModel = NORDEMEX.TradePlace.REST.API.Models.OrderPlacement.PurchaseOrderModel;
 
 namespace NORDEMEX.TradePlace.REST.API.Helpers
 {

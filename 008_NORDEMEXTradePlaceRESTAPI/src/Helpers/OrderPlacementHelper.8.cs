@@ -8,6 +8,7 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.ShippingApi;
 using NORDEMEX.eCommerce.ShippingApi.Models;
 using NORDEMEX.TradePlace.REST.API.Models.OrderPlacement;
+using PurchaseOrderModel = NORDEMEX.TradePlace.REST.API.Models.OrderPlacement.PurchaseOrderModel;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.TradePlace.REST.API;
 using NORDEMEX.TradePlace.REST.API.Models;

@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 
 using NORDEMEX.TradePlace.REST.API.Models;
 using NORDEMEX.eCommerce.Domain.Entities;
-using NORDEMEX.TradePlace.REST.API.Helpers.ErrorHelpers;
-using NORDEMEX.eCommerce.Shipping;
 using NORDEMEX.eCommerce.Domain.Enums;
 using System.Xml.Schema;
 using NORDEMEX.eCommerce.Repositories;
@@ -17,8 +15,6 @@ using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using System.Data.Entity;
 using System.Globalization;
 using System.Data;
-using NORDEMEX.eCommerce.Services.Integration;
-using NORDEMEX.eCommerce.Services.Integration.ServicesConfig;
 
 namespace NORDEMEX.TradePlace.REST.API.Helpers
 {

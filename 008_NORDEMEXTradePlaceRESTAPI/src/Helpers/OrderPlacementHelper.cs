@@ -116,7 +116,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     TradeplaceMessageRP.OrderPlacementReplyHeader.WithHeaderError(OrderPlacementErrorCode.CustomerNotExist(Request.BusinessMessage.OrderPlacementRequest.OrderPlacementRequestHeader.PurchaseOrderNumber, PHeader.CustomerCode.CustomerCodeQualifier));
                     // Each request line still gets a reply line, so the reply keeps one line for
                     // each line sent.
-                    this.BuildEmptyLineItem(Lines, TradeplaceMessageRP);
+                    BuildEmptyLineItem(Lines, TradeplaceMessageRP);
                 }
 
                 if (next)
@@ -159,7 +159,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 // Any failure becomes an internal error on the header, with an empty reply line
                 // for each request line, so the caller always gets a reply.
                 TradeplaceMessageRP.OrderPlacementReplyHeader.WithHeaderError(OrderPlacementErrorCode.InternalError(PHeader.PurchaseOrderNumber, ex));
-                this.BuildEmptyLineItem(Lines, TradeplaceMessageRP);
+                BuildEmptyLineItem(Lines, TradeplaceMessageRP);
             }
             finally
             {

@@ -13,6 +13,7 @@ using Material = NORDEMEX.TradePlace.REST.API.Models.ProductAvailabilityReply.Ma
 using System.Linq;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
+using NORDEMEX.eCommerce.Integration.Services.Management;
 
 namespace NORDEMEX.TradePlace.REST.API.Helpers
 {
@@ -179,10 +180,10 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         /// Runs the availability procedure over every request line and returns one item per row it
         /// yields.
         /// </summary>
-        public SearchResult GetProductsAvailability()
+        public MFStockSearchResult GetProductsAvailability()
         {
             ProductAvailabilityRequest productAvailabilityRequest = Request.BusinessMessage.ProductAvailabilityRequest;
-            SearchResult result = new SearchResult();
+            MFStockSearchResult result = new MFStockSearchResult();
             using (SqlConnection SqlConnection = Connection.CreateSqlConnection(eCommerceConnectionString))
             {
                 try
@@ -234,7 +235,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         public void GetProductAvailabilityLines(Models.ProductAvailabilityReply.TradeplaceMessage response, NORDEMEX.eCommerce.Domain.Entities.Account account)
         {
             ProductAvailabilityReplyLineItems productAvailabilityReplyLineItems = response.BusinessMessage.ProductAvailabilityReply.ProductAvailabilityReplyLineItems;
-            SearchResult searchResult = GetProductsAvailability();
+            MFStockSearchResult searchResult = GetProductsAvailability();
             // Without an account, the user stays null and stock is looked up with no user.
             if (account != null)
             {
@@ -245,7 +246,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             if (Request.BusinessMessage.ProductAvailabilityRequest.ProductAvailabilityRequestLineItems.Count() > searchResult.GenericItems.Count())
             {
                 List<ProductAvailabilityRequestLineItem> requestProducts = Request.BusinessMessage.ProductAvailabilityRequest.ProductAvailabilityRequestLineItems.ToList();
-                List<TradePlaceRequestedProductItem> responseProducts = searchResult.GenericItems.ToList();
+                List<TradePlaceRequestedProductItems> responseProducts = searchResult.GenericItems.ToList();
                 List<ProductAvailabilityRequestLineItem> mismatchedProducts = requestProducts.Where(requestItem => !responseProducts.Any(responseItem => responseItem.Material == requestItem.Material.Text)).ToList();
                 if (mismatchedProducts.Any())
                 {
@@ -257,7 +258,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             {
                 List<NORDEMEX.eCommerce.Domain.Entities.ProductDetail> productDetails = MapProductDetailToEntity(searchResult.GenericItems.ToList());
                 List<StockDetail> stockDetails = GetStockDetails(productDetails, searchResult.GenericItems.ToList(), user);
-                foreach (TradePlaceRequestedProductItem productData in searchResult.GenericItems)
+                foreach (TradePlaceRequestedProductItems productData in searchResult.GenericItems)
                 {
                     int confirmedQuantity = 0;
                     // Stock is matched on the product detail ID, and the first match wins. A
@@ -340,7 +341,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             return BOProductCode;
         }
 
-        public List<StockDetail> GetStockDetails(List<NORDEMEX.eCommerce.Domain.Entities.ProductDetail> productDetails, List<TradePlaceRequestedProductItem> tradePlaceRequestedProductItems, User user)
+        public List<StockDetail> GetStockDetails(List<NORDEMEX.eCommerce.Domain.Entities.ProductDetail> productDetails, List<TradePlaceRequestedProductItems> tradePlaceRequestedProductItems, User user)
         {
             List<StockDetail> stockDetails = new List<StockDetail>();
             ERPCredentials eRPCredentials = managementBase.ERPCredentials;

@@ -73,7 +73,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                 response.Message = MessageLog.ToString();
                 return response;
             }
-            var dataExchangeRunning = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == DataExchangeStatus.InProgress);
+            var dataExchangeRunning = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == Domain.Enums.DataExchangeStatusType.InProgress);
             if (dataExchangeRunning != null)
             {
                 // An InProgress exchange older than one day is treated as abandoned and deleted so
@@ -128,7 +128,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                 // The DataExchange is saved before the post so that a concurrent run sees it as
                 // InProgress and stops at the running check.
                 model = new DataExchange();
-                GetCommonUtils().InitializeDataExchange(model, ComponentOperationType.SendCategoryData.ToString(), ComponentType.ChannelUtility.ToString());
+                GetCommonUtils().InitializeDataExchange(model, Consts.MESSAGETYPE_SendCategoryData, "ChannelUtility");
                 model.ServiceConfigurationId = serviceConfiguration.Id;
                 dataExchangeRepository.Add(model);
                 dataExchangeRepository.SaveChanges();

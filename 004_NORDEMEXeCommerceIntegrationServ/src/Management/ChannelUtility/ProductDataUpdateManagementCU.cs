@@ -6,8 +6,6 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
-using NORDEMEX.eCommerce.Utils.Payment.Sage;
-using NORDEMEXWebUtils;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -119,7 +117,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                 return response;
             }
 
-            var existingDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == Domain.Enums.DataExchangeStatus.Running);
+            var existingDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == Domain.Enums.DataExchangeStatusType.Running);
 
             if (existingDataExchange != null)
             {

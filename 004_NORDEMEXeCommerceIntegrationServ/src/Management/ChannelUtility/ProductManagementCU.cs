@@ -101,10 +101,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
             #endregion Service Configuration
 
             #region Check dataEchange
-            // A data exchange in status D1 for this service marks a run in progress. It blocks
+            // A data exchange in status InProgress for this service marks a run in progress. It blocks
             // overlapping runs for one day. After that it is treated as abandoned and deleted so
             // this run can go ahead.
-            DataExchange helperDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && (int)d.Status == (int)NORDEMEX.eCommerce.Domain.Enums.DataExchangeStatus.D1);
+            DataExchange helperDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && (int)d.Status == (int)NORDEMEX.eCommerce.Domain.Enums.DataExchangeStatusType.InProgress);
             if (helperDataExchange != null)
             {
                 // If the marker is older than 24 hours (stamp plus one day is before now), it is

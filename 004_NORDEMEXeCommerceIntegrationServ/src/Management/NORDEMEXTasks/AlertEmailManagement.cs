@@ -1,9 +1,7 @@
 using NORDEMEX.eCommerce.CustomFields;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.DigitalOrderService;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
-using NORDEMEX.eCommerce.Integration.Services.Import;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
@@ -199,7 +197,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                                 var communicationSubject = companyDetail.CompanyName + " - " + CdataExchange.ServiceConfiguration.ServiceName;
                                 var emailData = new CommunicationData();
                                 emailData.CommunicationStatus = (int)CommunicationStatusType.Processing;
-                                emailData.CommunicationType = (int)CommunicationType.Alert;
+                                emailData.CommunicationType = (int)CommunicationType.AlertEmail;
                                 emailData.SubjectText = communicationSubject;
                                 emailData.MessageText = emailTemplateContent;
                                 emailData.EmailAddress = alertingEmailAddress;

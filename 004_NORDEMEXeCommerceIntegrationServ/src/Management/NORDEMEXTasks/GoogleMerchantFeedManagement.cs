@@ -3,7 +3,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
     #region Using Directives
 
     using AutoMapper;
-    using CommonClasses;
+    using static NORDEMEX.eCommerce.Integration.Services.Management.CommonClasses;
     using NORDEMEX.eCommerce.Domain.Entities;
     using NORDEMEX.eCommerce.Domain.Enums;
     using NORDEMEX.eCommerce.Integration.Services.Helpers;

@@ -1,10 +1,11 @@
+using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using log4net;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.MailChimp;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 
@@ -47,6 +48,26 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             dataExchangeMessageRepository = new DataExchangeMessageRepository(_eCommerceDBContext);
             // A new builder gives this instance its own empty message log.
             MessageLog = new StringBuilder();
-        }     
+        }
+
+        /// <summary>
+        /// Deletes the API traffic log rows older than the PurgeAPITraffic configuration's
+        /// PurgeNoOfDays, counted back from midnight today, and records the run as a DataExchange.
+        /// A disabled, not yet due or still running job returns success without deleting.
+        /// </summary>
+        public Response PurgeAPITraffic()
+        {
+            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeAPITraffic, "API traffic records",
+                serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
+                (DateTime purgeDate, ref int deleted, ref int failed) =>
+                {
+                    var apiTraffics = apiTrafficRepository.Query.Where(t => t.DateTimeStamp < purgeDate).ToList();
+                    failed = apiTraffics.Count;
+                    apiTraffics.ForEach(apiTrafficRepository.Delete);
+                    apiTrafficRepository.SaveChanges();
+                    deleted = apiTraffics.Count;
+                    failed = 0;
+                });
+        }
     }
 }

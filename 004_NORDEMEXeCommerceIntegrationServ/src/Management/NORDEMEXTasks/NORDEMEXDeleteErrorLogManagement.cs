@@ -1,7 +1,6 @@
 using NORDEMEX.eCommerce.CustomFields;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.DigitalOrderService;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;

@@ -1,13 +1,14 @@
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
+using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using log4net;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.Integration.Services.MailChimp;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
 {
@@ -44,5 +45,25 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             MessageLog = new StringBuilder();
         }
 
+        /// <summary>
+        /// Deletes the communication (sent mail) records older than the PurgeCommunicationRecord
+        /// configuration's PurgeNoOfDays, counted back from midnight today, and records the run as
+        /// a DataExchange. A disabled, not yet due or still running job returns success without
+        /// deleting.
+        /// </summary>
+        public Response PurgeCommunicationHistory()
+        {
+            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeCommunicationRecord, "communication records",
+                serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
+                (DateTime purgeDate, ref int deleted, ref int failed) =>
+                {
+                    var communications = communicationRepository.Query.Where(c => c.DateTimeStamp < purgeDate).ToList();
+                    failed = communications.Count;
+                    communications.ForEach(communicationRepository.Delete);
+                    communicationRepository.SaveChanges();
+                    deleted = communications.Count;
+                    failed = 0;
+                });
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using log4net;
 
@@ -6,6 +7,7 @@ using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
+using NORDEMEX.eCommerce.Integration.Services.Helpers;
 
 namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
 {
@@ -62,5 +64,39 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
         }
 
         #endregion
+
+        /// <summary>
+        /// Deletes guest users (UserTypeFlag "G") created before the PurgeGuestUsers
+        /// configuration's PurgeNoOfDays, counted back from midnight today, with their data, and
+        /// records the run as a DataExchange. A disabled, not yet due or still running job
+        /// returns success without deleting.
+        /// </summary>
+        public Response PurgeGuestUsers()
+        {
+            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeGuestUsers, "guest users",
+                serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
+                (DateTime purgeDate, ref int deleted, ref int failed) =>
+                {
+                    // Each guest goes with its orders (and their exchange records), its addresses
+                    // and the user row, one user a save; the first failure stops the run.
+                    var guestUsers = userRepository.Query.Where(u => u.UserTypeFlag == "G" && u.DateTimeStamp < purgeDate).ToList();
+                    failed = guestUsers.Count;
+                    foreach (var guestUser in guestUsers)
+                    {
+                        var orders = userOrderHistoryHeaderRepository.Query.Where(o => o.UserId == guestUser.Id);
+                        var dataExchangeIds = dataExchangeRepository.Query.Where(d => orders.Any(o => o.Id == d.OrderId)).Select(d => d.Id).ToList();
+                        dataExchangeAuditRepository.Query.Where(a => dataExchangeIds.Contains(a.DataExchangeId)).ToList().ForEach(dataExchangeAuditRepository.Delete);
+                        dataExchangeMessageRepository.Query.Where(m => dataExchangeIds.Contains(m.DataExchangeId)).ToList().ForEach(dataExchangeMessageRepository.Delete);
+                        dataExchangeRepository.Query.Where(d => dataExchangeIds.Contains(d.Id)).ToList().ForEach(dataExchangeRepository.Delete);
+                        userOrderHistoryLineRepository.Query.Where(l => orders.Any(o => o.Id == l.OrderId)).ToList().ForEach(userOrderHistoryLineRepository.Delete);
+                        orders.ToList().ForEach(userOrderHistoryHeaderRepository.Delete);
+                        userAddressRepository.Query.Where(a => a.UserId == guestUser.Id).ToList().ForEach(userAddressRepository.Delete);
+                        userRepository.Delete(guestUser);
+                        userRepository.SaveChanges();
+                        deleted++;
+                        failed--;
+                    }
+                });
+        }
     }
 }

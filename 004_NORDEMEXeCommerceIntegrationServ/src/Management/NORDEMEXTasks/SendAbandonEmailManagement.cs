@@ -10,7 +10,6 @@ using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using NORDEMEX.eCommerce.Utils;
 using log4net;
 using System.Globalization;
-using NORDEMEX.eCommerce.Domain.Models;
 using System.Data.Entity.Core;
 using System.Text;
 using System.Linq.Expressions;
@@ -125,7 +124,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                     var siteUrl = GetProductIndexAndCache(systemConfigurationRepository).SystemConfigColumn1;
                     userOrderBasketHeaderRepository.Query.Where(x =>
                                                     x.User != null &&
-                                                    x.OrderType == OrderType.Basket &&
+                                                    x.OrderType == OrderType.Ecommerce &&
                                                     ((x.User.UserTypeFlag != "N") || (x.User.UserTypeFlag != "G") || (x.User.UserTypeFlag != "E") || (x.User.UserTypeFlag != "Z") || (x.User.UserTypeFlag != "M")) &&
                                                     !b2cUsers.Any(z => z == x.UserId.ToString())
                                             ).ToList().ForEach(item =>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
-using NORDEMEX.eCommerce.InfrastructureServices;
 using NORDEMEX.eCommerce.Integration.Services;
 using NORDEMEX.eCommerce.Integration.Services.Helpers;
 using NORDEMEX.eCommerce.Repositories;
@@ -14,12 +13,9 @@ using System.Web.Security;
 using System.Reflection;
 using MailChimp.Helper;
 using System.Data.SqlClient;
-using MailChimp.Errors;
-using NORDEMEX.eCommerce.Integrations.Services.Clients.Dx;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using DS.eCommerce.Integration.Services.Management.NORDEMEXTasks;
 #region
 namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
 {
@@ -498,7 +494,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 EmailParameter email = new EmailParameter();
                 email.Email = objUser.Emailaddress;
                 MailchimpAPIResponse response = new MailchimpAPIResponse();
-                DS.eCommerce.Integration.Services.Management.NORDEMEXTasks.MailChimpService service= new DS.eCommerce.Integration.Services.Management.NORDEMEXTasks.MailChimpService();
+                MailChimpService service= new MailChimpService();
                  // The boolean arguments are passed positionally. Their order must match the
                  // CreateUpdateSubscriber signature.
                  response = service.CreateUpdateSubscriber(ServiceURL, Mailchimp_LIST_ID, email, merge_vars,

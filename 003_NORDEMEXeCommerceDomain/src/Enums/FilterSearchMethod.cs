@@ -1,0 +1,36 @@
+using System.ComponentModel;
+
+namespace NORDEMEX.eCommerce.Domain.Enums
+{
+    /// <summary>
+    /// FilterType.FilterSearchMethod values. 0 marks the filters read from the product's own
+    /// filter fields; the others are filled from the product's brand, group, price and so on.
+    /// Colour (6), Configuration (7) and Size (8) are the values the migrations insert.
+    /// </summary>
+    public enum FilterSearchMethod
+    {
+        [Description("Product Filter")]
+        ProductFilter = 0,
+
+        [Description("Brand")]
+        Brand = 1,
+
+        [Description("Price")]
+        Price = 2,
+
+        [Description("Group")]
+        Group = 3,
+
+        [Description("Sub Group")]
+        SubGroup = 4,
+
+        [Description("Colour")]
+        Colour = 6,
+
+        [Description("Configuration")]
+        Configuration = 7,
+
+        [Description("Size")]
+        Size = 8
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="NORDEMEX.TradePlace.REST.API.WebApiApplication" Language="C#" %>

@@ -1,0 +1,174 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using NORDEMEX.eCommerce.Domain.Enums;
+using NORDEMEX.eCommerce.Integration.Services;
+using NORDEMEX.eCommerce.Integration.Services.Management;
+using Xunit;
+
+namespace NORDEMEX.Tests.Integration
+{
+    // The scheduled tasks against the database at the NORDEMEXDbContext connection string (the SQL
+    // Server stand-in). Each test removes the rows it adds.
+    public class NORDEMEXTasksTests
+    {
+        static readonly string connectionString = ConfigurationManager.ConnectionStrings["NORDEMEXDbContext"].ConnectionString;
+
+        static int Sql(string commandText, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand(commandText + "; SELECT CAST(SCOPE_IDENTITY() AS int)", connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                connection.Open();
+                var id = command.ExecuteScalar();
+                return id is int ? (int)id : 0;
+            }
+        }
+
+        // An enabled NORDEMEXTasks job that is due (last run long ago) and keeps 30 days.
+        static int AddJob(string serviceType, string serviceName)
+        {
+            return Sql("INSERT Service_Configuration (ServiceType, ServiceName, Enabled, PurgeNoOfDays, UpdateDateTimeOnFailure, DateTimeStamp, LatestServiceUpdateDateTimeStamp, LoggingEnabled, IntervalMinutes, Flag, Alert) " +
+                       "VALUES (@p0, @p1, 1, 30, 1, '2000-01-01', '2000-01-01', 0, 0, 'I', 0)", serviceType, serviceName);
+        }
+
+        static void RemoveJob(int serviceConfigurationId)
+        {
+            Sql("DELETE Data_Exchange_Audit WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
+                "DELETE Data_Exchange_Message WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
+                "DELETE Data_Exchange WHERE ServiceConfigurationId = @p0; DELETE Service_Configuration WHERE ServiceConfigurationId = @p0", serviceConfigurationId);
+        }
+
+        static int Count(string table, string where, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand("SELECT COUNT(*) FROM " + table + " WHERE " + where, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return (int)command.ExecuteScalar();
+            }
+        }
+
+        [Theory]
+        [InlineData("PurgeCommunicationRecord", "Communications", "SubjectText")]
+        [InlineData("PurgeAPITraffic", "API_Traffic", "RequestMessage")]
+        public void PurgeDeletesOnlyRowsOlderThanPurgeNoOfDaysAndRecordsTheRun(string serviceName, string table, string column)
+        {
+            var tag = Guid.NewGuid().ToString();
+            var job = AddJob("NORDEMEXTasks", serviceName);
+            var extra = table == "API_Traffic" ? ", MessageType, Status" : "";
+            var extraValues = table == "API_Traffic" ? ", 1, 1" : "";
+            Sql("INSERT " + table + " (" + column + ", DateTimeStamp" + extra + ") VALUES (@p0, @p1" + extraValues + ")", tag, DateTime.Today.AddDays(-31));
+            Sql("INSERT " + table + " (" + column + ", DateTimeStamp" + extra + ") VALUES (@p0, @p1" + extraValues + ")", tag, DateTime.Today.AddDays(-29));
+            try
+            {
+                var tasks = new NORDEMEXTasksIntegration(connectionString);
+                var response = serviceName == "PurgeAPITraffic" ? tasks.PurgeAPITraffic() : tasks.PurgeCommunication();
+
+                Assert.True(response.Success, response.Message);
+                Assert.Equal(1, Count(table, column + " = @p0", tag));
+                Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1 AND Deleted >= 1", job, (int)DataExchangeStatusType.Complete));
+            }
+            finally
+            {
+                Sql("DELETE " + table + " WHERE " + column + " = @p0", tag);
+                RemoveJob(job);
+            }
+        }
+
+        [Fact]
+        public void PurgeWaitsWhileAnEarlierRunOfTheJobIsStillInProgress()
+        {
+            var tag = Guid.NewGuid().ToString();
+            var job = AddJob("NORDEMEXTasks", "PurgeCommunicationRecord");
+            Sql("INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, 0, GETDATE())", job, (int)DataExchangeStatusType.Running);
+            Sql("INSERT Communications (SubjectText, DateTimeStamp) VALUES (@p0, @p1)", tag, DateTime.Today.AddDays(-31));
+            try
+            {
+                var response = new NORDEMEXTasksIntegration(connectionString).PurgeCommunication();
+
+                Assert.True(response.Success, response.Message);
+                Assert.Contains("still running", response.Message);
+                Assert.Equal(1, Count("Communications", "SubjectText = @p0", tag));
+            }
+            finally
+            {
+                Sql("DELETE Communications WHERE SubjectText = @p0", tag);
+                RemoveJob(job);
+            }
+        }
+
+        [Fact]
+        public void PurgeGuestUsersDeletesOldGuestsWithTheirAddressesAndKeepsCustomers()
+        {
+            var tag = Guid.NewGuid().ToString();
+            var job = AddJob("NORDEMEXTasks", "PurgeGuestUsers");
+            var guest = Sql("INSERT Users (UserName, UserTypeFlag, DateTimeStamp) VALUES (@p0, 'G', @p1)", tag, DateTime.Today.AddDays(-31));
+            Sql("INSERT User_Addresses (UserId, UserAdd1, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", guest, tag);
+            var customer = Sql("INSERT Users (UserName, UserTypeFlag, DateTimeStamp) VALUES (@p0, 'C', @p1)", tag, DateTime.Today.AddDays(-31));
+            try
+            {
+                var response = new NORDEMEXTasksIntegration(connectionString).PurgeGuestUsers();
+
+                Assert.True(response.Success, response.Message);
+                Assert.Equal(0, Count("User_Addresses", "UserAdd1 = @p0", tag));
+                Assert.Equal(1, Count("Users", "UserName = @p0", tag));
+                Assert.Equal(1, Count("Users", "UserId = @p0", customer));
+            }
+            finally
+            {
+                Sql("DELETE User_Addresses WHERE UserAdd1 = @p0; DELETE Users WHERE UserName = @p0", tag);
+                RemoveJob(job);
+            }
+        }
+
+        [Fact]
+        public void PurgeInProcessDataExchangeSetsStuckOrderExportsOfTheTypeBackToPending()
+        {
+            var sapJob = AddJob("SapB1", "ExportSalesOrderV3");
+            var sageJob = AddJob("Sagev1000v4", "ExportSalesOrderV4");
+            var series = Sql("INSERT Order_Series (SeriesNumber, DateTimeStamp) VALUES ('T', GETDATE())");
+            var order = Sql("INSERT User_Order_History_Header_Details (SeriesId, DateTimeStamp, CanEdit, DiscountAmnt, DiscountPerc, ChargeGoodsAmount, ChargeVatAmount) VALUES (@p0, GETDATE(), 0, 0, 0, 0, 0)", series);
+            var insert = "INSERT Data_Exchange (ServiceConfigurationId, Status, OrderId, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, @p2, 0, GETDATE())";
+            var sapExchange = Sql(insert, sapJob, (int)DataExchangeStatusType.InProgress, order);
+            var sageExchange = Sql(insert, sageJob, (int)DataExchangeStatusType.InProgress, order);
+            try
+            {
+                var response = new NORDEMEXTasksIntegration(connectionString).PurgeInProcessDataExchange("SAPB1");
+
+                Assert.True(response.Success, response.Message);
+                Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1", sapExchange, (int)DataExchangeStatusType.Pending));
+                Assert.Equal(1, Count("Data_Exchange_Audit", "DataExchangeId = @p0", sapExchange));
+                Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1", sageExchange, (int)DataExchangeStatusType.InProgress));
+            }
+            finally
+            {
+                RemoveJob(sapJob);
+                RemoveJob(sageJob);
+                Sql("DELETE User_Order_History_Header_Details WHERE OrderId = @p0; DELETE Order_Series WHERE SeriesId = @p1", order, series);
+            }
+        }
+
+        [Fact]
+        public void ErpCredentialsTakeTheBackOfficeSystemFromTheConfigurationRow()
+        {
+            var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+                          "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', 'http://127.0.0.1:8095/b1', GETDATE())");
+            try
+            {
+                var management = new ManagementBase(connectionString);
+
+                Assert.Equal("SapB1v1", management.ERPCredentials.BOSystemId);
+                Assert.Equal("http://127.0.0.1:8095/b1", management.ERPCredentials.EndPoint);
+            }
+            finally
+            {
+                Sql("DELETE System_Configuration WHERE SystemConfigID = @p0", row);
+            }
+        }
+    }
+}
