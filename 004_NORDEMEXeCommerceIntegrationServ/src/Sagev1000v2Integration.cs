@@ -120,15 +120,6 @@ namespace NORDEMEX.eCommerce.Integration.Services
             public string Message { get; set; }
         }
 
-        /// <summary>
-        /// Kits come back as one GetKitsResponseType object rather than an array of rows.
-        /// </summary>
-        public class ImportKitsResponse
-        {
-            public GetKitsResponseType SageResult { get; set; }
-            public string SummaryMessage { get; set; }
-            public string Message { get; set; }
-        }
         #endregion
 
         /// <summary>
@@ -420,20 +411,6 @@ namespace NORDEMEX.eCommerce.Integration.Services
             ImportUsersTestResponse resp = new ImportUsersTestResponse
             {
                 SageResult = c.m_usersResponseType,
-                Message = response.Message,
-                SummaryMessage = response.SummaryMessage
-            };
-            return resp;
-        }
-
-        public ImportKitsResponse ImportKits(DateTime? fromDate)
-        {
-            KitsManagementSagev1000v2 c = new KitsManagementSagev1000v2(ECommerceConnectionString);
-            Helpers.Response response = c.ImportKits(fromDate);
-
-            ImportKitsResponse resp = new ImportKitsResponse
-            {
-                SageResult = c.m_sageKits,
                 Message = response.Message,
                 SummaryMessage = response.SummaryMessage
             };

@@ -6,24 +6,20 @@ namespace AuthorizeNet.Api.Contracts.V1
 {
     public enum messageTypeEnum { Ok, Error }
 
-    public enum ItemChoiceType { accessToken, clientKey, password, sessionToken, transactionKey }
+    public enum ItemChoiceType { transactionKey }
 
     public enum validationModeEnum { none, testMode, liveMode }
 
     public enum customerProfileTypeEnum { regular, guest }
 
-    public enum transactionTypeEnum { authOnlyTransaction, authCaptureTransaction, captureOnlyTransaction, refundTransaction, priorAuthCaptureTransaction, voidTransaction }
+    public enum transactionTypeEnum { authOnlyTransaction }
 
-    public enum settingNameEnum { hostedProfileReturnUrl, hostedProfileReturnUrlText, hostedProfilePageBorderVisible, hostedProfileIFrameCommunicatorUrl, hostedProfileHeadingBgColor, hostedProfileValidationMode, hostedProfileBillingAddressRequired, hostedProfileCardCodeRequired }
+    public enum settingNameEnum { hostedProfilePageBorderVisible, hostedProfileValidationMode, hostedProfileBillingAddressRequired, hostedProfileCardCodeRequired }
 
     public class merchantAuthenticationType
     {
         public string name { get; set; }
 
-        [XmlElement("accessToken", typeof(string))]
-        [XmlElement("clientKey", typeof(string))]
-        [XmlElement("password", typeof(string))]
-        [XmlElement("sessionToken", typeof(string))]
         [XmlElement("transactionKey", typeof(string))]
         [XmlChoiceIdentifier("ItemElementName")]
         public object Item { get; set; }

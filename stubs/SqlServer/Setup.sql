@@ -27,9 +27,15 @@ CREATE OPERATOR = (LEFTARG = citext, RIGHTARG = text, FUNCTION = ci_eq);
 CREATE OPERATOR <> (LEFTARG = citext, RIGHTARG = text, FUNCTION = ci_ne);
 CREATE OPERATOR = (LEFTARG = text, RIGHTARG = citext, FUNCTION = ci_eq);
 CREATE OPERATOR <> (LEFTARG = text, RIGHTARG = citext, FUNCTION = ci_ne);
--- UPPER and LOWER keep a citext value case-insensitive, as SQL Server's collation does.
+-- UPPER, LOWER, LTRIM and RTRIM keep a citext value case-insensitive, as SQL Server's collation does.
 CREATE FUNCTION upper(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.upper($1::text)::citext';
 CREATE FUNCTION lower(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.lower($1::text)::citext';
+CREATE FUNCTION ltrim(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.ltrim($1::text)::citext';
+CREATE FUNCTION rtrim(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.rtrim($1::text)::citext';
+
+-- nvarchar values (parameters) are stored into columns of other types, as SQL Server converts them.
+DO $$DECLARE t text; BEGIN FOREACH t IN ARRAY ARRAY['integer', 'bigint', 'smallint', 'numeric', 'boolean', 'float8', 'real', 'timestamp', 'date', 'uuid']
+  LOOP EXECUTE format('CREATE CAST (citext AS %s) WITH INOUT AS ASSIGNMENT', t); END LOOP; END$$;
 
 -- + joins strings.
 CREATE OPERATOR + (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);

@@ -6,6 +6,10 @@ using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using Xunit;
 
+// The tests share one database (and jobs read the first configuration row of a kind), so they run
+// one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NORDEMEX.Tests.Database
 {
     // Against the database at the NORDEMEXDbContext connection string (App.config): the SQL Server

@@ -10,8 +10,8 @@ using Xunit;
 
 namespace NORDEMEX.Tests.Sap
 {
-    // The order limit that SalesOrderManagementNORDEMEXSapB1v3 checks before each SAP export,
-    // read from in-memory rows: only the refusing answers are exercised.
+    // The order limit that SalesOrderManagementNORDEMEXSapB1v3 checks before each SAP export, read
+    // from in-memory rows (the export refused for want of a licence row is in SapB1IntegrationTests).
     public class LicenceCheckHelperTests
     {
         private class Rows<T> : IGenericRepository<T> where T : Entity
@@ -26,12 +26,6 @@ namespace NORDEMEX.Tests.Sap
         private class SystemConfigurations : Rows<SystemConfiguration>, ISystemConfigurationRepository { }
 
         private class OrderHeaders : Rows<UserOrderHistoryHeaderDetail>, IUserOrderHistoryHeaderRepository { }
-
-        [Fact]
-        public void NoLicenceRowRefusesEvenWithoutOrders()
-        {
-            Assert.False(new LicenceCheckHelper().OrderLimit(new SystemConfigurations(), new OrderHeaders()));
-        }
 
         [Fact]
         public void UnreadableLicenceValueRefusesThisMonthsOrder()

@@ -39,16 +39,42 @@ namespace NORDEMEX.eCommerce.Domain.Enums
 
         // Names the integration jobs use for the statuses above: each job's run lock, end and
         // licence states share the stored values, so any job's row reads the same everywhere.
-        Running = InProgress, Started = InProgress, Processing = InProgress, InProcess = InProgress,
-        IsInProcess = InProgress, IN_PROGRESS = InProgress, OnGoing = InProgress, Bussy = InProgress,
-        Open = InProgress, Sending = InProgress, Initiated = InProgress, New = InProgress,
-        Idle = InProgress, doing = InProgress, Data_Mapped_and_Loaded = InProgress,
-        Completed = Complete, completed = Complete, Processed = Complete, Success = Complete,
-        Successful = Complete, Passed = Complete, Sent = Complete,
-        Error = Failed, Errored = Failed, FAILED = Failed, Fail = Failed, Failure = Failed,
-        ProcessingError = Failed, LastRunFailed = Failed, Reject = Failed,
-        Hold = LicenseIssue, NotAllowed = LicenseIssue, EmailedPastEffectiveDate = LicenseIssue, Abort = LicenseIssue,
+        // Each carries its value's description, as ToString may give any name of a value.
+        [Description("InProgress")] Running = InProgress,
+        [Description("InProgress")] Started = InProgress,
+        [Description("InProgress")] Processing = InProgress,
+        [Description("InProgress")] InProcess = InProgress,
+        [Description("InProgress")] IsInProcess = InProgress,
+        [Description("InProgress")] IN_PROGRESS = InProgress,
+        [Description("InProgress")] OnGoing = InProgress,
+        [Description("InProgress")] Bussy = InProgress,
+        [Description("InProgress")] Open = InProgress,
+        [Description("InProgress")] Sending = InProgress,
+        [Description("InProgress")] Initiated = InProgress,
+        [Description("InProgress")] New = InProgress,
+        [Description("InProgress")] Idle = InProgress,
+        [Description("InProgress")] doing = InProgress,
+        [Description("InProgress")] Data_Mapped_and_Loaded = InProgress,
+        [Description("Complete")] Completed = Complete,
+        [Description("Complete")] completed = Complete,
+        [Description("Complete")] Processed = Complete,
+        [Description("Complete")] Success = Complete,
+        [Description("Complete")] Successful = Complete,
+        [Description("Complete")] Passed = Complete,
+        [Description("Complete")] Sent = Complete,
+        [Description("Failed")] Error = Failed,
+        [Description("Failed")] Errored = Failed,
+        [Description("Failed")] FAILED = Failed,
+        [Description("Failed")] Fail = Failed,
+        [Description("Failed")] Failure = Failed,
+        [Description("Failed")] ProcessingError = Failed,
+        [Description("Failed")] LastRunFailed = Failed,
+        [Description("Failed")] Reject = Failed,
+        [Description("License Issue, please contact reseller")] Hold = LicenseIssue,
+        [Description("License Issue, please contact reseller")] NotAllowed = LicenseIssue,
+        [Description("License Issue, please contact reseller")] EmailedPastEffectiveDate = LicenseIssue,
+        [Description("License Issue, please contact reseller")] Abort = LicenseIssue,
         // A stalled order export set back to Pending is sent again by the next run.
-        Resent = Pending
+        [Description("Pending")] Resent = Pending
     }
 }

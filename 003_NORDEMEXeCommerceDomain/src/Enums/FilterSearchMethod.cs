@@ -5,7 +5,9 @@ namespace NORDEMEX.eCommerce.Domain.Enums
     /// <summary>
     /// FilterType.FilterSearchMethod values. 0 marks the filters read from the product's own
     /// filter fields; the others are filled from the product's brand, group, price and so on.
-    /// Colour (6), Configuration (7) and Size (8) are the values the migrations insert.
+    /// Colour (6), Configuration (7) and Size (8) are the values the migrations insert; 1, 2, 4
+    /// and 5 are the kinds of ProductSave's group filters, so Brand, Price, Group and Sub Group
+    /// take the numbers after 8.
     /// </summary>
     public enum FilterSearchMethod
     {
@@ -13,16 +15,16 @@ namespace NORDEMEX.eCommerce.Domain.Enums
         ProductFilter = 0,
 
         [Description("Brand")]
-        Brand = 1,
+        Brand = 9,
 
         [Description("Price")]
-        Price = 2,
+        Price = 10,
 
         [Description("Group")]
-        Group = 3,
+        Group = 11,
 
         [Description("Sub Group")]
-        SubGroup = 4,
+        SubGroup = 12,
 
         [Description("Colour")]
         Colour = 6,

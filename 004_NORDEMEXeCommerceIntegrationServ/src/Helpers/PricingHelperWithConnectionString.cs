@@ -8,8 +8,9 @@ namespace NORDEMEX.Web
 {
     /// <summary>
     /// The web shop's PricingHelper for callers that run outside the shop with their own
-    /// connection string: the unit is given by its code, which is looked up in that database, and
-    /// results can be kept in the memory cache for ten minutes.
+    /// connection string: the unit is given by its code, which is looked up in that database (the
+    /// price itself comes from PricingHelper's NORDEMEXDbContext), and results can be kept in the
+    /// memory cache for ten minutes.
     /// </summary>
     public static class PricingHelperWithConnectionString
     {

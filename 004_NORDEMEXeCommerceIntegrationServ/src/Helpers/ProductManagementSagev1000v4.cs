@@ -135,6 +135,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             companyDetailRepository = new CompanyDetailRepository(dbContext);
             currencyRepository = new CurrencyRepository(dbContext);
             systemConfigurationRepository = new SystemConfigurationRepository(dbContext);
+            colourRepository = new ColourRepository(dbContext);
+            sizeRepository = new SizeRepository(dbContext);
+            sizeGroupingRepository = new SizeGroupingRepository(dbContext);
+            configurationOptionRepository = new ConfigurationOptionRepository(dbContext);
 
             // Default Colour
             var defaultColour = colourRepository.Query.FirstOrDefault(c => c.ColourName.ToUpper() == "N/A");

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using NORDEMEX.eCommerce.Domain.Enums;
+using NORDEMEX.eCommerce.Integration.Services;
+using NORDEMEX.Tests.Sap;
+using Xunit;
+using static NORDEMEX.Tests.Sap.Db;
+
+namespace NORDEMEX.Tests.Sage
+{
+    // The Sage 1000 jobs through the facades the integration start runs, against the database at the
+    // NORDEMEXDbContext connection string, with Sage answered by a FakeEndpoint that the ERP
+    // credentials row names. Each test removes the rows it adds.
+    public class SageJobsTests : IDisposable
+    {
+        private readonly FakeEndpoint sage = new FakeEndpoint();
+        private readonly int credentials;
+
+        public SageJobsTests()
+        {
+            credentials = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+                              "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'Sagev1000', @p0, GETDATE())", sage.Url);
+        }
+
+        public void Dispose()
+        {
+            Sql("DELETE System_Configuration WHERE SystemConfigID = @p0", credentials);
+            sage.Dispose();
+        }
+
+        private static string Reply(string operation, string result, string rows)
+        {
+            return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + "Response xmlns=\"http://fusion.com/sagedatav1/\"><" +
+                   result + "><" + operation + "Result>" + rows + "</" + operation + "Result></" + result + "></" + operation + "Response></s:Body></s:Envelope>";
+        }
+
+        [Fact]
+        public void V1FreeStockIsTheFirstRowsQuantityOrMinusOneWithoutRows()
+        {
+            var sage1 = new SageIntegration(ConnectionString);
+
+            sage.Reply = Reply("GetFreeStock", "stockResponse", "<row><FreeStockQuantity>12.5</FreeStockQuantity></row><row><FreeStockQuantity>3</FreeStockQuantity></row>");
+            Assert.Equal(12.5m, sage1.GetFreeStockLevelAsValue("SKU-1", "01"));
+            sage.Reply = Reply("GetFreeStock", "stockResponse", "");
+            Assert.Equal(-1m, sage1.GetFreeStockLevelAsValue("SKU-2", "01"));
+            Assert.Contains("<ItemCode>SKU-1</ItemCode><WhsCode>01</WhsCode>", sage.Requests[0]);
+        }
+
+        [Fact]
+        public void V2RunPurgesOldExchangesOfItsTypeWithTheirLogsAndKeepsPendingOnes()
+        {
+            var job = AddJob("Sagev1000v2", "PurgeLogs");
+            var v3Job = AddJob("Sagev1000v3", "PurgeLogs");
+            const string exchange = "INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, 0, @p2)";
+            var old = Sql(exchange, job, (int)DataExchangeStatusType.Complete, DateTime.Today.AddDays(-31));
+            Sql("INSERT Data_Exchange_Audit (DataExchangeId, AuditMessage, DateTimeStamp) VALUES (@p0, 'a', GETDATE()); INSERT Data_Exchange_Message (DataExchangeId) VALUES (@p0)", old);
+            var kept = new object[]
+            {
+                Sql(exchange, job, (int)DataExchangeStatusType.Pending, DateTime.Today.AddDays(-31)),
+                Sql(exchange, job, (int)DataExchangeStatusType.Complete, DateTime.Today.AddDays(-29)),
+                Sql(exchange, v3Job, (int)DataExchangeStatusType.Complete, DateTime.Today.AddDays(-31))
+            };
+            try
+            {
+                new Sagev1000v2Integration(ConnectionString).Execute();
+
+                Assert.Equal(0, Count("Data_Exchange_Audit", "DataExchangeId = @p0", old) + Count("Data_Exchange_Message", "DataExchangeId = @p0", old) + Count("Data_Exchange", "DataExchangeId = @p0", old));
+                Assert.Equal(3, Count("Data_Exchange", "DataExchangeId IN (@p0, @p1, @p2)", kept));
+                Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Deleted = 1", job));
+            }
+            finally
+            {
+                RemoveJob(job);
+                RemoveJob(v3Job);
+            }
+        }
+
+        [Fact]
+        public void V3OrderHistoryAsksSageForTheCustomersMonthsAndReadsTheHeaders()
+        {
+            sage.Reply = Reply("GetSalesOrderHeaders", "orderHeaderResponse", "<row><OrderNumber>SO1</OrderNumber></row>");
+
+            var result = new Sagev1000v3Integration(ConnectionString).GetSalesOrderHeader("C1", "P1", "6");
+
+            Assert.Equal("SO1", result.SageResult.Single().OrderNumber);
+            Assert.Contains("<CustomerAccount>C1</CustomerAccount><MonthsOfHistory>6</MonthsOfHistory><ContactCode>P1</ContactCode>", sage.Requests[0]);
+        }
+
+        // The run's imports share one try, so a failing step before the despatches skips them.
+        [Fact]
+        public void V4RunGoesOnToTheDespatchesAndAsksSageForThoseSinceTheJobsLastUpdate()
+        {
+            var job = AddJob("Sagev1000v4", "GetSalesOrderDespatches");
+            sage.Reply = Reply("GetSalesOrderDespatches", "orderDespatchesResponse", "");
+            try
+            {
+                new Sagev1000v4Integration(ConnectionString).Execute();
+
+                Assert.Contains("<UpdateDate>2000-01-01 000000.000</UpdateDate>", sage.Requests.Single());
+                Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1", job, (int)DataExchangeStatusType.Complete));
+            }
+            finally
+            {
+                RemoveJob(job);
+            }
+        }
+    }
+}
