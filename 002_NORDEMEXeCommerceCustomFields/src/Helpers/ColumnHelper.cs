@@ -403,7 +403,7 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
         /// <summary>
         /// Removes the settings of every column of a table, as when the table itself is dropped.
         /// </summary>
-        public void DropAllCustomColumnSettings(string tableName)
+        protected void DropAllCustomColumnSettings(string tableName)
         {
             List<CustomColumnSetting> customColumnSettings = customColumnSettingRepository.Query.Where(s => s.TableName == tableName).ToList();
 

@@ -57,7 +57,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
         /// </summary>
         public Response PurgeAPITraffic()
         {
-            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeAPITraffic, "API traffic records",
+            return NORDEMEXTasksPurge.Run(this, logger, "NORDEMEXTasks", Consts.MESSAGETYPE_PurgeAPITraffic, "API traffic records",
                 serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
                 (DateTime purgeDate, ref int deleted, ref int failed) =>
                 {

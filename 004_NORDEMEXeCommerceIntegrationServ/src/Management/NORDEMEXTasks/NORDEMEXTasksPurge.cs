@@ -10,8 +10,8 @@ using NORDEMEX.eCommerce.Utils;
 namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
 {
     /// <summary>
-    /// One run of a NORDEMEXTasks purge job, as OrderPurgeManagement runs the order history purge:
-    /// the job's enabled Service_Configuration row, the due and still-running checks, a DataExchange
+    /// One run of a purge job (the NORDEMEXTasks purges, and the integrations' PurgeLogs), as
+    /// OrderPurgeManagement runs the order history purge: the job's enabled Service_Configuration row, the due and still-running checks, a DataExchange
     /// for the run and the summary. The job's own step deletes what is older than midnight today
     /// less PurgeNoOfDays. A disabled, not yet due or still running job returns success.
     /// </summary>
@@ -19,7 +19,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
     {
         public delegate void PurgeStep(DateTime purgeDate, ref int deletedCount, ref int failedCount);
 
-        public static Response Run(ManagementBase management, ILog logger, string serviceName, string recordsName,
+        public static Response Run(ManagementBase management, ILog logger, string serviceType, string serviceName, string recordsName,
                                    IServiceConfigurationRepository serviceConfigurationRepository, IDataExchangeRepository dataExchangeRepository,
                                    IDataExchangeAuditRepository dataExchangeAuditRepository, IDataExchangeMessageRepository dataExchangeMessageRepository,
                                    PurgeStep purge)
@@ -32,7 +32,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             int failedDeleteCount = 0;
             var messageLog = management.MessageLog;
 
-            var serviceConfiguration = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType.ToUpper() == "NORDEMEXTasks" && sc.ServiceName == serviceName).FirstOrDefault();
+            var serviceConfiguration = serviceConfigurationRepository.Query.Where(sc => sc.Enabled == true && sc.ServiceType == serviceType && sc.ServiceName == serviceName).FirstOrDefault();
             string notRun = null;
             if (serviceConfiguration == null)
                 notRun = serviceName + " Not Enabled. Please check service configuration.";
@@ -59,7 +59,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             try
             {
                 dataExchange = new DataExchange();
-                management.GetCommonUtils().InitializeDataExchange(dataExchange, serviceName, "NORDEMEXTasks");
+                management.GetCommonUtils().InitializeDataExchange(dataExchange, serviceName, serviceType);
                 dataExchange.ServiceConfigurationId = serviceConfiguration.Id;
                 dataExchangeRepository.Add(dataExchange);
                 dataExchangeRepository.SaveChanges();

@@ -53,7 +53,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
         /// </summary>
         public Response PurgeCommunicationHistory()
         {
-            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeCommunicationRecord, "communication records",
+            return NORDEMEXTasksPurge.Run(this, logger, "NORDEMEXTasks", Consts.MESSAGETYPE_PurgeCommunicationRecord, "communication records",
                 serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
                 (DateTime purgeDate, ref int deleted, ref int failed) =>
                 {

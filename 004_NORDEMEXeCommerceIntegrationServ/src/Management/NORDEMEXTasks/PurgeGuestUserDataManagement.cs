@@ -73,7 +73,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
         /// </summary>
         public Response PurgeGuestUsers()
         {
-            return NORDEMEXTasksPurge.Run(this, logger, Consts.MESSAGETYPE_PurgeGuestUsers, "guest users",
+            return NORDEMEXTasksPurge.Run(this, logger, "NORDEMEXTasks", Consts.MESSAGETYPE_PurgeGuestUsers, "guest users",
                 serviceConfigurationRepository, dataExchangeRepository, dataExchangeAuditRepository, dataExchangeMessageRepository,
                 (DateTime purgeDate, ref int deleted, ref int failed) =>
                 {
