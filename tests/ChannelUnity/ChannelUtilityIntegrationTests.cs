@@ -1,7 +1,6 @@
 using System;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
-using NORDEMEX.Tests.Sap;
 using Xunit;
 
 namespace NORDEMEX.Tests.ChannelUnity

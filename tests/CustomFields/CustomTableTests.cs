@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Linq;
 using NORDEMEX.eCommerce.CustomFields.Entities;
 using NORDEMEX.eCommerce.CustomFields.Helpers;
@@ -15,21 +14,20 @@ namespace NORDEMEX.Tests.CustomFields
     // Against the database (the SQL Server stand-in).
     public class CustomTableTests
     {
-        static readonly string Db = ConfigurationManager.ConnectionStrings["NORDEMEXDbContext"].ConnectionString;
         const string Cleanup = "DELETE FROM [dbo].[All_Currencies] WHERE [CurrencyName] = 'T002 Euro'; ";
 
         [Fact]
         public void CustomTableRecordIsSavedReadAndDroppedWithItsSettings()
         {
             const string table = "U_T002Job";
-            var helper = new CoreTableHelper(Db);
+            var helper = new CoreTableHelper(Db.ConnectionString);
             // The table, columns and settings as TableHelper.Update leaves them (Update itself calls
             // column procedures the database lacks yet); U_Currency links to the core All_Currencies.
             Connection.ExecuteCommandText("IF OBJECT_ID(N'U_T002Job') IS NOT NULL DROP TABLE [dbo].[U_T002Job]; " + Cleanup +
                 "CREATE TABLE [dbo].[U_T002Job]([Id] INT IDENTITY(1,1) NOT NULL CONSTRAINT [PK_U_T002Job] PRIMARY KEY, [U_Email] nvarchar(50) NULL, [U_Code] int NULL, [U_Currency] int NULL); " +
                 "INSERT INTO [dbo].[All_Currencies] ([CurrencyName], [ISOCurrencyCode], [DateTimeStamp]) VALUES ('T002 Euro', 'EUR', GETDATE()); " +
-                "INSERT INTO [dbo].[U_T002Job] ([U_Email], [U_Currency]) SELECT N'a@b.c', MAX([CurrencyId]) FROM [dbo].[All_Currencies]", Db);
-            using (var context = new NORDEMEXDbContext(Db))
+                "INSERT INTO [dbo].[U_T002Job] ([U_Email], [U_Currency]) SELECT N'a@b.c', MAX([CurrencyId]) FROM [dbo].[All_Currencies]", Db.ConnectionString);
+            using (var context = new NORDEMEXDbContext(Db.ConnectionString))
             {
                 new CustomColumnSettingRepository(context).Add(new CustomColumnSetting { TableName = table, ColumnName = "U_Code", DefaultValue = "5", DateTimeStamp = DateTime.Now });
                 new CustomTableSettingRepository(context).Add(new CustomTableSettings { TableName = table, ConfigType = CustomTableConfigType.DisplaySortColumn, Config1 = "U_Code", DateTimeStamp = DateTime.Now });
@@ -45,14 +43,14 @@ namespace NORDEMEX.Tests.CustomFields
             var values = helper.GetCustomColumnValues(null, model, false, false);
             var currency = helper.GetIntegerColumnValues("All_Currencies", "CurrencyName", "CurrencyId", "T002 Euro");
             helper.Drop(new CustomTable { TableName = table });
-            Connection.ExecuteCommandText(Cleanup, Db);
+            Connection.ExecuteCommandText(Cleanup, Db.ConnectionString);
 
             Assert.Equal(new[] { 42 }, codes);
             Assert.Equal(new[] { "42", currency.Single().ToString() }, values.Select(v => v.Value));
             Assert.Equal("5", values[0].PreSelectValue);
             Assert.Equal("EUR - T002 Euro", values[1].DisplayValue);
             Assert.False(helper.Exists(table));
-            using (var context = new NORDEMEXDbContext(Db))
+            using (var context = new NORDEMEXDbContext(Db.ConnectionString))
             {
                 Assert.False(new CustomColumnSettingRepository(context).Query.Any(s => s.TableName == table));
                 Assert.False(new CustomTableSettingRepository(context).Query.Any(s => s.TableName == table));

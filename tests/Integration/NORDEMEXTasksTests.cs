@@ -1,10 +1,9 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using NORDEMEX.eCommerce.Integration.Services.Management;
 using Xunit;
+using static NORDEMEX.Tests.Db;
 
 namespace NORDEMEX.Tests.Integration
 {
@@ -12,47 +11,6 @@ namespace NORDEMEX.Tests.Integration
     // Server stand-in). Each test removes the rows it adds.
     public class NORDEMEXTasksTests
     {
-        static readonly string connectionString = ConfigurationManager.ConnectionStrings["NORDEMEXDbContext"].ConnectionString;
-
-        static int Sql(string commandText, params object[] values)
-        {
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand(commandText + "; SELECT CAST(SCOPE_IDENTITY() AS int)", connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-                connection.Open();
-                var id = command.ExecuteScalar();
-                return id is int ? (int)id : 0;
-            }
-        }
-
-        // An enabled NORDEMEXTasks job that is due (last run long ago) and keeps 30 days.
-        static int AddJob(string serviceType, string serviceName)
-        {
-            return Sql("INSERT Service_Configuration (ServiceType, ServiceName, Enabled, PurgeNoOfDays, UpdateDateTimeOnFailure, DateTimeStamp, LatestServiceUpdateDateTimeStamp, LoggingEnabled, IntervalMinutes, Flag, Alert) " +
-                       "VALUES (@p0, @p1, 1, 30, 1, '2000-01-01', '2000-01-01', 0, 0, 'I', 0)", serviceType, serviceName);
-        }
-
-        static void RemoveJob(int serviceConfigurationId)
-        {
-            Sql("DELETE Data_Exchange_Audit WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
-                "DELETE Data_Exchange_Message WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
-                "DELETE Data_Exchange WHERE ServiceConfigurationId = @p0; DELETE Service_Configuration WHERE ServiceConfigurationId = @p0", serviceConfigurationId);
-        }
-
-        static int Count(string table, string where, params object[] values)
-        {
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand("SELECT COUNT(*) FROM " + table + " WHERE " + where, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return (int)command.ExecuteScalar();
-            }
-        }
-
         [Theory]
         [InlineData("PurgeCommunicationRecord", "Communications", "SubjectText")]
         [InlineData("PurgeAPITraffic", "API_Traffic", "RequestMessage")]
@@ -66,7 +24,7 @@ namespace NORDEMEX.Tests.Integration
             Sql("INSERT " + table + " (" + column + ", DateTimeStamp" + extra + ") VALUES (@p0, @p1" + extraValues + ")", tag, DateTime.Today.AddDays(-29));
             try
             {
-                var tasks = new NORDEMEXTasksIntegration(connectionString);
+                var tasks = new NORDEMEXTasksIntegration(ConnectionString);
                 var response = serviceName == "PurgeAPITraffic" ? tasks.PurgeAPITraffic() : tasks.PurgeCommunication();
 
                 Assert.True(response.Success, response.Message);
@@ -89,7 +47,7 @@ namespace NORDEMEX.Tests.Integration
             Sql("INSERT Communications (SubjectText, DateTimeStamp) VALUES (@p0, @p1)", tag, DateTime.Today.AddDays(-31));
             try
             {
-                var response = new NORDEMEXTasksIntegration(connectionString).PurgeCommunication();
+                var response = new NORDEMEXTasksIntegration(ConnectionString).PurgeCommunication();
 
                 Assert.True(response.Success, response.Message);
                 Assert.Contains("still running", response.Message);
@@ -112,7 +70,7 @@ namespace NORDEMEX.Tests.Integration
             var customer = Sql("INSERT Users (UserName, UserTypeFlag, DateTimeStamp) VALUES (@p0, 'C', @p1)", tag, DateTime.Today.AddDays(-31));
             try
             {
-                var response = new NORDEMEXTasksIntegration(connectionString).PurgeGuestUsers();
+                var response = new NORDEMEXTasksIntegration(ConnectionString).PurgeGuestUsers();
 
                 Assert.True(response.Success, response.Message);
                 Assert.Equal(0, Count("User_Addresses", "UserAdd1 = @p0", tag));
@@ -138,7 +96,7 @@ namespace NORDEMEX.Tests.Integration
             var sageExchange = Sql(insert, sageJob, (int)DataExchangeStatusType.InProgress, order);
             try
             {
-                var response = new NORDEMEXTasksIntegration(connectionString).PurgeInProcessDataExchange("SAPB1");
+                var response = new NORDEMEXTasksIntegration(ConnectionString).PurgeInProcessDataExchange("SAPB1");
 
                 Assert.True(response.Success, response.Message);
                 Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1", sapExchange, (int)DataExchangeStatusType.Pending));
@@ -160,7 +118,7 @@ namespace NORDEMEX.Tests.Integration
                           "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', 'http://127.0.0.1:8095/b1', GETDATE())");
             try
             {
-                var management = new ManagementBase(connectionString);
+                var management = new ManagementBase(ConnectionString);
 
                 Assert.Equal("SapB1v1", management.ERPCredentials.BOSystemId);
                 Assert.Equal("http://127.0.0.1:8095/b1", management.ERPCredentials.EndPoint);

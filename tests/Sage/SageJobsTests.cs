@@ -2,9 +2,8 @@ using System;
 using System.Linq;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
-using NORDEMEX.Tests.Sap;
 using Xunit;
-using static NORDEMEX.Tests.Sap.Db;
+using static NORDEMEX.Tests.Db;
 
 namespace NORDEMEX.Tests.Sage
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Text;
 using System.Web;
@@ -63,7 +62,7 @@ namespace NORDEMEX.Tests.Web
                 File.Copy(Path.Combine(build, "../../../..", part, file), Path.Combine(site, file));
             }
             var config = XDocument.Load(Path.Combine(site, "Web.config"));
-            config.Root.Element("connectionStrings").Element("add").SetAttributeValue("connectionString", ConfigurationManager.ConnectionStrings["NORDEMEXDbContext"].ConnectionString);
+            config.Root.Element("connectionStrings").Element("add").SetAttributeValue("connectionString", Db.ConnectionString);
             config.Save(Path.Combine(site, "Web.config"));
             return (WebHost)ApplicationHost.CreateApplicationHost(typeof(WebHost), "/", site);
         }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
+
+namespace NORDEMEX.Tests
+{
+    // The rows a test adds to the database at the NORDEMEXDbContext connection string.
+    internal static class Db
+    {
+        public static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["NORDEMEXDbContext"].ConnectionString;
+
+        // Runs the statement with @p0, @p1 ... and gives its first value, else the identity it made.
+        public static int Sql(string commandText, params object[] values)
+        {
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand(commandText + "; SELECT CAST(SCOPE_IDENTITY() AS int)", connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                connection.Open();
+                var value = command.ExecuteScalar();
+                return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
+            }
+        }
+
+        public static int Count(string table, string where, params object[] values)
+        {
+            return Sql("SELECT COUNT(*) FROM " + table + " WHERE " + where, values);
+        }
+
+        // An enabled job that is due on every check (last run long ago) and keeps 30 days.
+        public static int AddJob(string serviceType, string serviceName)
+        {
+            return Sql("INSERT Service_Configuration (ServiceType, ServiceName, Enabled, PurgeNoOfDays, UpdateDateTimeOnFailure, DateTimeStamp, LatestServiceUpdateDateTimeStamp, LoggingEnabled, IntervalMinutes, Flag, Alert) " +
+                       "VALUES (@p0, @p1, 1, 30, 1, '2000-01-01', '2000-01-01', 0, 0, 'I', 0)", serviceType, serviceName);
+        }
+
+        public static void RemoveJob(int serviceConfigurationId)
+        {
+            Sql("DELETE Data_Exchange_Audit WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
+                "DELETE Data_Exchange_Message WHERE DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0); " +
+                "DELETE Data_Exchange WHERE ServiceConfigurationId = @p0; DELETE Service_Configuration WHERE ServiceConfigurationId = @p0", serviceConfigurationId);
+        }
+    }
+
+    // An HTTP listener on 127.0.0.1 in place of an outside service: it keeps each request (path,
+    // SOAPAction and decoded body) and answers every one with Status and Reply, or with what
+    // ReplyTo gives for the request when set.
+    internal sealed class FakeEndpoint : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        public readonly List<string> Requests = new List<string>();
+        public readonly string Url;
+        public string Reply = "";
+        public Func<string, string> ReplyTo;
+        public int Status = 200;
+
+        public FakeEndpoint(int port = 0)
+        {
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() => { try { while (true) Answer(listener.GetContext()); } catch (Exception) { } }) { IsBackground = true }.Start();
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            string request = context.Request.Url.AbsolutePath + " " + context.Request.Headers["SOAPAction"] + " " + HttpUtility.UrlDecode(new StreamReader(context.Request.InputStream).ReadToEnd());
+            lock (Requests) Requests.Add(request);
+            byte[] reply = Encoding.UTF8.GetBytes(ReplyTo == null ? Reply : ReplyTo(request));
+            context.Response.StatusCode = Status;
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(reply, 0, reply.Length);
+            context.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
