@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -64,13 +65,7 @@ namespace NORDEMEX.Tests
 
         public FakeEndpoint(int port = 0)
         {
-            if (port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
+            if (port == 0) port = StandIn.FreePort();
             Url = "http://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
@@ -91,6 +86,55 @@ namespace NORDEMEX.Tests
         public void Dispose()
         {
             listener.Close();
+        }
+    }
+
+    // A stand-in program of stubs/ (built beside the tests, in the same BUILD_SLOT), run for a test on
+    // a free port of 127.0.0.1 with a copy of the given data file, so what it records stays out of the
+    // tree: dotnet stubs/<program>/bin/Debug/net10.0/<program>.dll <name> --port <port> --data <copy>.
+    internal sealed class StandIn : IDisposable
+    {
+        private readonly Process process;
+        public readonly string DataFile = Path.GetTempFileName();
+        public readonly string Url;
+
+        public StandIn(string program, string name, string dataFile)
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "NORDEMEX.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            var slot = Environment.GetEnvironmentVariable("BUILD_SLOT");
+            var dll = Path.Combine(root, "stubs", program, string.IsNullOrEmpty(slot) ? "bin" : "bin." + slot, "Debug", "net10.0", program + ".dll");
+            File.Copy(Path.Combine(root, dataFile), DataFile, true);
+            var port = FreePort();
+            Url = "http://127.0.0.1:" + port + "/";
+            process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + name + " --port " + port + " --data \"" + DataFile + "\"") { UseShellExecute = false });
+            for (var tries = 0; ; tries++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port)) return;
+                }
+                catch (SocketException) when (tries < 200 && !process.HasExited)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.Dispose();
+            File.Delete(DataFile);
         }
     }
 }
