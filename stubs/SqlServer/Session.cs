@@ -17,9 +17,7 @@ sealed class Variable(string name, SqlType type, object value)
     public bool Output;
 }
 
-sealed class ReturnSignal : Exception;
-
-sealed class Session
+sealed partial class Session
 {
     readonly Stream net;
     readonly int spid;
@@ -27,10 +25,12 @@ sealed class Session
     TdsWriter w = new();
     int packetSize = 4096, tranCount;
     long tranId, rowCount;
+    int fetchStatus = -1, tableNumber;
     bool noCount;
     readonly HashSet<string> savepoints = new(StringComparer.OrdinalIgnoreCase);
     byte doneToken = Tds.Done;
-    Dictionary<string, Variable> vars = new(StringComparer.OrdinalIgnoreCase);
+    Frame frame = new();
+    Dictionary<string, Variable> vars => frame.Vars;
 
     public Session(Socket socket, int spid)
     {
@@ -43,8 +43,12 @@ sealed class Session
         this.pg = pg;
     }
 
-    /// <summary>Runs a T-SQL script (the schema) on an open PostgreSQL connection.</summary>
-    public static void RunScript(NpgsqlConnection pg, string sql) => new Session(pg).RunBatch(sql);
+    /// <summary>Runs a T-SQL script (the schema), batch by batch (GO lines part them), on an open PostgreSQL connection.</summary>
+    public static void RunScript(NpgsqlConnection pg, string sql)
+    {
+        var session = new Session(pg);
+        foreach (var batch in System.Text.RegularExpressions.Regex.Split(sql, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase)) session.RunBatch(batch);
+    }
 
     public void Run()
     {
@@ -183,7 +187,6 @@ sealed class Session
     {
         var r = new TdsReader(p);
         r.SkipAllHeaders();
-        vars = new(StringComparer.OrdinalIgnoreCase);
         RunBatch(r.Rest());
         w.DoneToken(Tds.Done, 0, 0, 0);
     }
@@ -208,17 +211,18 @@ sealed class Session
                 args.Add(new Variable(argName, type, type.ReadValue(r)) { Output = (status & 1) != 0 });
             }
             doneToken = Tds.DoneInProc;
+            var returned = 0;
             if (executeSql)
             {
-                vars = new(StringComparer.OrdinalIgnoreCase);
-                foreach (var a in args.Skip(2)) vars[a.Name] = a;
-                RunBatch(Convert.ToString(args[0].Value));
+                RunBatch(Convert.ToString(args[0].Value), args.Skip(2).ToDictionary(a => a.Name, StringComparer.OrdinalIgnoreCase));
             }
             else
             {
-                CallProcedure(procedure, args.Select(a => (a.Name, (object)a.Value, a.Type)).ToList());
+                var passed = args.Select(a => new Arg(a.Name, a.Value, a.Output)).ToList();
+                returned = Convert.ToInt32(Call(procedure, passed) ?? 0);
+                for (var i = 0; i < args.Count; i++) args[i].Value = args[i].Type.Coerce(passed[i].Value);
             }
-            w.U8(0x79); w.I32(0);
+            w.U8(0x79); w.I32(returned);
             for (var i = 0; i < args.Count; i++)
             {
                 if (!args[i].Output) continue;
@@ -300,41 +304,24 @@ sealed class Session
         w.EnvChange(10, [0], TdsWriter.BBytes(BitConverter.GetBytes(tranId)));
     }
 
-    void RunBatch(string sql)
+    /// <summary>A batch, in a frame of its own (variables, table variables, cursors).</summary>
+    void RunBatch(string sql, Dictionary<string, Variable> variables = null)
     {
         Program.Log($"[{spid}] T-SQL: {sql}");
-        try
-        {
-            foreach (var s in new Parser(Lexer.Lex(sql)).ParseAll()) Execute(s);
-        }
-        catch (ReturnSignal)
-        {
-        }
-    }
-
-    void Execute(Stmt s)
-    {
-        switch (s)
-        {
-            case Block b:
-                foreach (var x in b.Body) Execute(x);
-                break;
-            case If f:
-                if (Convert.ToInt32(Scalar([new(K.Word, "CASE"), new(K.Word, "WHEN"), .. f.Cond, new(K.Word, "THEN"), new(K.Num, "1"), new(K.Word, "ELSE"), new(K.Num, "0"), new(K.Word, "END")])) == 1) Execute(f.Then);
-                else if (f.Else != null) Execute(f.Else);
-                break;
-            case Simple x:
-                Statement(x.T);
-                break;
-        }
+        var statements = new Parser(Lexer.Lex(sql)).ParseAll();
+        InFrame(new Frame { Vars = variables ?? new(StringComparer.OrdinalIgnoreCase) }, () => RunBlock(statements));
     }
 
     void Statement(List<Tok> t)
     {
         var first = t[0];
         var second = t.Count > 1 ? t[1] : null;
-        if (first.Is("GO", "USE")) return;
-        if (first.Is("RETURN")) throw new ReturnSignal();
+        if (first.Is("GO", "USE") || t.Count == 2 && t[1].IsOp(":")) return;
+        if (first.Is("RETURN")) throw new ReturnSignal(t.Count > 1 ? Scalar(t[1..]) : null);
+        if (first.Is("GOTO")) throw new GotoSignal(t[1].Text);
+        if (first.Is("BREAK", "CONTINUE")) throw new LoopSignal(first.Is("BREAK"));
+        if (first.Is("OPEN", "FETCH", "CLOSE", "DEALLOCATE")) { CursorStatement(t); return; }
+        if (DefineModule(t)) return;
         if (first.Is("DECLARE")) { Declare(t); return; }
         if (first.Is("SET")) { Set(t); return; }
         if (first.Is("EXEC", "EXECUTE")) { Exec(t); return; }
@@ -347,18 +334,32 @@ sealed class Session
             return;
         }
         if (first.Is("SAVE")) { Save(t[^1].Text); return; }
-        if (first.Is("SELECT") && second?.Kind == K.Var && t.Count > 2 && t[2].IsOp("=")) { SelectInto(t); return; }
+        if (first.Is("SELECT") && SelectList(t) is var list && list + 1 < t.Count && t[list].Kind == K.Var && t[list + 1].IsOp("=")) { SelectInto(t, list); return; }
         Run(t);
     }
 
     void Declare(List<Tok> t)
     {
+        var cursor = t.FindIndex(x => x.Is("CURSOR"));
+        if (t[1].Kind == K.Word && cursor > 0)
+        {
+            frame.Cursors[t[1].Text] = new Cursor(t[(t.FindIndex(cursor, x => x.Is("FOR")) + 1)..]);
+            return;
+        }
         foreach (var item in Lexer.Split(t, 1, t.Count))
         {
             var at = item.Count > 1 && item[1].Is("AS") ? 2 : 1;
-            if (item[at].Is("TABLE")) throw new TSqlError(0x4000, "The stand-in does not take table variables.");
             var eq = item.FindIndex(x => x.IsOp("="));
-            var v = new Variable(item[0].Text, Types.Declared(item[at..(eq < 0 ? item.Count : eq)]), DBNull.Value);
+            var type = item[at..(eq < 0 ? item.Count : eq)];
+            var tableType = type[0].Is("TABLE") ? null : FindModule(type, "TT");
+            if (type[0].Is("TABLE") || tableType != null)
+            {
+                DeclareTable(item[0].Text, tableType?.Columns ?? type[1..]);
+                continue;
+            }
+            // A DECLARE met again in a loop keeps the variable's value.
+            if (eq < 0 && vars.ContainsKey(item[0].Text)) continue;
+            var v = new Variable(item[0].Text, Types.Declared(type), DBNull.Value);
             if (eq >= 0) v.Value = v.Type.Coerce(Scalar(item[(eq + 1)..]));
             vars[v.Name] = v;
         }
@@ -392,10 +393,7 @@ sealed class Session
         if (t[1].Kind == K.Var && t.Count > 2 && t[2].IsOp("=")) { result = Var(t[1].Text); at = 3; }
         if (t[at].IsOp("("))
         {
-            var sql = Convert.ToString(Scalar(t[(at + 1)..Lexer.Match(t, at)]));
-            var outer = vars;
-            vars = new(StringComparer.OrdinalIgnoreCase);
-            try { RunBatch(sql); } finally { vars = outer; }
+            RunBatch(Convert.ToString(Scalar(t[(at + 1)..Lexer.Match(t, at)])));
             return;
         }
         var end = at + 1;
@@ -423,63 +421,38 @@ sealed class Session
                 v.Value = v.Type.Coerce(Scalar(value));
                 if (a[^1].Is("OUTPUT", "OUT")) outputs.Add((v, Var(value[0].Text)));
             }
-            var outer = vars;
-            vars = inner;
-            try { RunBatch(sql); } finally { vars = outer; }
+            RunBatch(sql, inner);
             foreach (var (i, o) in outputs) o.Value = o.Type.Coerce(i.Value);
             return;
         }
-        var procedure = FindProcedure(name);
-        var values = args.Select(a => a.Count > 2 && a[0].Kind == K.Var && a[1].IsOp("=")
-            ? (a[0].Text, Scalar(a[2..]), (SqlType)null)
-            : ("", Scalar(a), null)).ToList();
-        CallProcedure(procedure, values);
-        if (result != null) result.Value = result.Type.Coerce(0);
+        ExecProcedure(FindProcedure(name), args, result);
     }
 
-    /// <summary>The PostgreSQL function standing for a stored procedure; SQL Server's error 2812 when there is none.</summary>
-    string FindProcedure(string name)
+    /// <summary>Where the select list starts, after SELECT [DISTINCT | ALL] [TOP n].</summary>
+    static int SelectList(List<Tok> t)
     {
-        var parts = name.Split('.').Select(x => x.Trim('[', ']', '"')).ToArray();
-        using var cmd = new NpgsqlCommand("SELECT p.proname FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'dbo' AND lower(p.proname) = lower($1)", pg);
-        cmd.Parameters.Add(new NpgsqlParameter { Value = parts[^1] });
-        return cmd.ExecuteScalar() as string
-            ?? throw new TSqlError(2812, $"Could not find stored procedure '{string.Join(".", parts)}'.", 62);
-    }
-
-    void CallProcedure(string procedure, List<(string Name, object Value, SqlType Type)> args)
-    {
-        var sql = new StringBuilder($"SELECT * FROM \"dbo\".\"{procedure}\"(");
-        var parameters = new List<NpgsqlParameter>();
-        foreach (var (name, value, type) in args)
-        {
-            if (parameters.Count > 0) sql.Append(", ");
-            if (name.Length > 1) sql.Append(name[1..]).Append(" => ");
-            parameters.Add(Parameter(type, value));
-            sql.Append('$').Append(parameters.Count);
-        }
-        Query(sql.Append(')').ToString(), parameters, Tds.CmdSelect);
+        var at = t.Count > 1 && t[1].Is("DISTINCT", "ALL") ? 2 : 1;
+        if (at + 1 < t.Count && t[at].Is("TOP")) at = t[at + 1].IsOp("(") ? Lexer.Match(t, at + 1) + 1 : at + 2;
+        return at;
     }
 
     /// <summary>SELECT @a = x, @b = y FROM ...: the last row's values go into the variables.</summary>
-    void SelectInto(List<Tok> t)
+    void SelectInto(List<Tok> t, int list)
     {
-        var from = 1;
+        var from = list;
         for (var depth = 0; from < t.Count && !(depth == 0 && t[from].Is("FROM", "WHERE", "ORDER", "GROUP")); from++)
         {
             if (t[from].IsOp("(")) depth++;
             if (t[from].IsOp(")")) depth--;
         }
-        var items = Lexer.Split(t, 1, from);
-        List<Tok> select = [t[0]];
-        foreach (var item in items)
-        {
-            if (select.Count > 1) select.Add(new(K.Op, ","));
-            select.AddRange(item[2..]);
-        }
-        select.AddRange(t[from..]);
-        var row = Rows(select).LastOrDefault();
-        if (row == null) return;
+        var items = Lexer.Split(t, list, from);
+        var row = Rows([.. Joined(t[..list], items.Select(x => x[2..])), .. t[from..]]).LastOrDefault();
+        if (row != null) Assign(items, row);
+    }
+
+    /// <summary>The row's values into the variables that begin the items.</summary>
+    void Assign(List<List<Tok>> items, object[] row)
+    {
         for (var i = 0; i < items.Count; i++)
         {
             var v = Var(items[i][0].Text);
@@ -534,6 +507,7 @@ sealed class Session
 
     (string Sql, List<NpgsqlParameter> Parameters) Rewrite(List<Tok> t)
     {
+        t = Bind(t);
         var parameters = new List<NpgsqlParameter>();
         var names = new List<string>();
         var rewriter = new Rewriter(Program.Catalog(pg), name =>
@@ -557,7 +531,8 @@ sealed class Session
         "@@TRANCOUNT" => tranCount.ToString(),
         "@@ERROR" or "@@OPTIONS" => "0",
         "@@SPID" => spid.ToString(),
-        "@@FETCH_STATUS" or "@@LOCK_TIMEOUT" => "-1",
+        "@@FETCH_STATUS" => fetchStatus.ToString(),
+        "@@LOCK_TIMEOUT" => "-1",
         "@@DATEFIRST" => "7",
         "@@MAX_PRECISION" => "38",
         "@@LANGUAGE" => "'us_english'",
@@ -613,10 +588,21 @@ sealed class Session
     {
         var (sql, parameters) = Rewrite(t);
         if (sql.Length == 0) return;
-        var kind = t[0].Is("WITH") ? t.First(x => x.Is("SELECT", "INSERT", "UPDATE", "DELETE")) : t[0];
+        // After WITH's common table expressions, the statement they serve.
+        var kind = t[0];
+        for (int i = 0, depth = 0; kind.Is("WITH") && i < t.Count; i++)
+        {
+            if (t[i].IsOp("(")) depth++;
+            else if (t[i].IsOp(")")) depth--;
+            else if (depth == 0 && t[i].Is("SELECT", "INSERT", "UPDATE", "DELETE")) kind = t[i];
+        }
         var cmd = kind.Is("SELECT") ? Tds.CmdSelect : kind.Is("INSERT") ? Tds.CmdInsert : kind.Is("UPDATE") ? Tds.CmdUpdate : kind.Is("DELETE") ? Tds.CmdDelete : (ushort)0;
         Query(sql, parameters, cmd);
-        if (t[0].Is("CREATE", "ALTER", "DROP") || t.Any(x => x.Is("INTO")) && kind.Is("SELECT")) Program.CatalogChanged();
+        var into = t.FindIndex(x => x.Is("INTO"));
+        if (t[0].Is("CREATE", "ALTER", "DROP") || into >= 0 && kind.Is("SELECT")) Program.CatalogChanged();
+        // A temporary table that a procedure makes goes when the procedure ends.
+        var made = t[0].Is("CREATE") && t[1].Is("TABLE") ? t[2] : into >= 0 && kind.Is("SELECT") ? t[into + 1] : null;
+        if (frame.Procedure && made?.Kind == K.Temp) frame.Drops.Add(made.Text);
     }
 
     void Query(string sql, List<NpgsqlParameter> parameters, ushort kind) => Guarded(() =>

@@ -130,6 +130,11 @@ CREATE FUNCTION suser_sname() RETURNS text LANGUAGE sql STABLE AS $$SELECT 'sa':
 CREATE FUNCTION host_name() RETURNS text LANGUAGE sql STABLE AS $$SELECT 'localhost'::text$$;
 CREATE FUNCTION session_context(text) RETURNS text LANGUAGE sql STABLE AS 'SELECT NULL::text';
 
+-- Stored procedures, functions (P, FN, TF, IF) and table types (TT), kept as their T-SQL: the
+-- stand-in runs them.
+CREATE TABLE sys.sql_modules (object_id integer GENERATED ALWAYS AS IDENTITY (START WITH 1000000000) PRIMARY KEY,
+  name citext NOT NULL UNIQUE, type char(2) NOT NULL, definition text NOT NULL);
+
 -- Catalog views, for the existence checks the code makes.
 CREATE VIEW sys.objects AS
   SELECT c.relname::citext AS name, c.oid::integer AS object_id, c.relnamespace::integer AS schema_id,
@@ -137,10 +142,10 @@ CREATE VIEW sys.objects AS
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = 'dbo' AND c.relkind IN ('r', 'v', 'p')
   UNION ALL
-  SELECT p.proname::citext, p.oid::integer, p.pronamespace::integer, 'P'::char(2)
-  FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'dbo';
+  SELECT name, object_id, 'dbo'::regnamespace::oid::integer, type FROM sys.sql_modules WHERE type <> 'TT';
 CREATE VIEW sys.tables AS SELECT name, object_id, schema_id, type FROM sys.objects WHERE type = 'U';
 CREATE VIEW sys.procedures AS SELECT name, object_id, schema_id, type FROM sys.objects WHERE type = 'P';
+CREATE VIEW sys.types AS SELECT name, object_id AS user_type_id, true AS is_table_type FROM sys.sql_modules WHERE type = 'TT';
 CREATE VIEW sys.columns AS
   SELECT a.attname::citext AS name, a.attrelid::integer AS object_id, a.attnum::integer AS column_id, NOT a.attnotnull AS is_nullable
   FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid JOIN pg_namespace n ON n.oid = c.relnamespace

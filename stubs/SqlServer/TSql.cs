@@ -13,7 +13,7 @@ sealed record Tok(K Kind, string Text)
     public bool IsOp(string op) => Kind == K.Op && Text == op;
     public bool IsName => Kind is K.Word or K.Quoted;
     public string Up => Text.ToUpperInvariant();
-    public override string ToString() => Kind == K.Str ? "'" + Text.Replace("'", "''") + "'" : Kind == K.Quoted ? "[" + Text + "]" : Text;
+    public override string ToString() => Kind == K.Str ? "'" + Text.Replace("'", "''") + "'" : Kind == K.Quoted ? "[" + Text.Replace("]", "]]") + "]" : Text;
 }
 
 /// <summary>An error as SQL Server reports it (number, severity 16).</summary>
@@ -138,6 +138,7 @@ abstract record Stmt;
 sealed record Simple(List<Tok> T) : Stmt;
 sealed record Block(List<Stmt> Body) : Stmt;
 sealed record If(List<Tok> Cond, Stmt Then, Stmt Else) : Stmt;
+sealed record While(List<Tok> Cond, Stmt Body) : Stmt;
 
 /// <summary>Splits a batch into statements; T-SQL needs no semicolons between them.</summary>
 sealed class Parser(List<Tok> t)
@@ -148,7 +149,11 @@ sealed class Parser(List<Tok> t)
     {
         "SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "BEGIN", "EXEC", "EXECUTE", "PRINT", "CREATE",
         "ALTER", "DROP", "TRUNCATE", "COMMIT", "ROLLBACK", "SAVE", "RETURN", "WHILE", "WITH", "USE", "GO", "RAISERROR", "THROW", "MERGE",
+        "GOTO", "BREAK", "CONTINUE", "OPEN", "FETCH", "CLOSE", "DEALLOCATE",
     };
+
+    /// <summary>A label (name followed by a colon) starts here.</summary>
+    bool IsLabel(int at) => t[at].Kind == K.Word && at + 1 < t.Count && t[at + 1].IsOp(":");
 
     public List<Stmt> ParseAll()
     {
@@ -165,6 +170,17 @@ sealed class Parser(List<Tok> t)
     {
         while (i < t.Count && t[i].IsOp(";")) i++;
         if (i >= t.Count) return new Block([]);
+        if (IsLabel(i))
+        {
+            i += 2;
+            return new Simple(t[(i - 2)..i]);
+        }
+        if (t[i].Is("WHILE"))
+        {
+            i++;
+            var cond = ReadSimple();
+            return new While(cond, ParseStatement());
+        }
         if (t[i].Is("IF"))
         {
             i++;
@@ -200,8 +216,15 @@ sealed class Parser(List<Tok> t)
     {
         var start = i;
         var first = t[i];
-        var routine = first.Is("CREATE", "ALTER") && i + 1 < t.Count && t[i + 1].Is("VIEW", "PROCEDURE", "PROC", "FUNCTION", "TRIGGER");
+        // A procedure, function, trigger or view runs to the end of its batch.
+        var kind = i + 3 < t.Count && t[i + 1].Is("OR") ? i + 3 : i + 1;
+        if (first.Is("CREATE", "ALTER") && kind < t.Count && t[kind].Is("VIEW", "PROCEDURE", "PROC", "FUNCTION", "TRIGGER"))
+        {
+            i = t.Count;
+            return t[start..];
+        }
         bool values = false, body = false;
+        var verb = first;
         int depth = 0, cases = 0;
         for (; i < t.Count; i++)
         {
@@ -218,20 +241,23 @@ sealed class Parser(List<Tok> t)
             }
             if (k.Is("ELSE") && cases == 0) break;
             if (k.Is("VALUES")) values = true;
-            if (i == start || routine || k.Kind != K.Word || !Starts.Contains(k.Text)) continue;
+            if (i > start && IsLabel(i)) break;
+            if (i == start || k.Kind != K.Word || !Starts.Contains(k.Text)) continue;
             var prev = t[i - 1];
             if (first.Is("CREATE", "ALTER") && k.Is("UPDATE", "DELETE", "SET", "SELECT")) continue;
-            if (k.Is("SET") && first.Is("UPDATE", "MERGE")) continue;
+            if (k.Is("SET") && verb.Is("UPDATE", "MERGE")) continue;
             if (k.Is("ALTER", "DROP") && i + 1 < t.Count && t[i + 1].Is("COLUMN", "CONSTRAINT")) continue;
             if (k.Is("UPDATE", "DELETE") && prev.Is("ON", "OF", "FOR")) continue;
+            if (k.Is("FETCH") && prev.Is("ROW", "ROWS")) continue;
+            if (k.Is("IF") && first.Is("DROP") && i + 1 < t.Count && t[i + 1].Is("EXISTS")) continue;
             if (k.Is("WITH") && !(i + 2 < t.Count && t[i + 1].IsName && (t[i + 2].Is("AS") || t[i + 2].IsOp("(")))) continue;
             if (k.Is("SELECT"))
             {
                 if (prev.Is("UNION", "ALL", "EXCEPT", "INTERSECT")) continue;
-                if (first.Is("INSERT") && !values) continue;
+                if ((first.Is("INSERT") && !values || first.Is("DECLARE") && t[start..i].Any(x => x.Is("CURSOR"))) && !body) { body = true; continue; }
                 if (first.Is("WITH") && !body) { body = true; continue; }
             }
-            if (first.Is("WITH") && !body && k.Is("INSERT", "UPDATE", "DELETE")) { body = true; continue; }
+            if (first.Is("WITH") && !body && k.Is("INSERT", "UPDATE", "DELETE")) { body = true; verb = k; continue; }
             break;
         }
         return t[start..i];
@@ -245,6 +271,8 @@ sealed class Catalog
     readonly Dictionary<string, List<(string Schema, string Name, Dictionary<string, string> Columns)>> relations = new();
     readonly Dictionary<(uint, short), string> types = new();
     public readonly HashSet<string> Schemas = new(StringComparer.OrdinalIgnoreCase) { "dbo", "sys", "information_schema" };
+    /// <summary>Procedures, functions and table types (sys.sql_modules): name -> (type, T-SQL definition).</summary>
+    public readonly Dictionary<string, (string Type, string Definition)> Modules = new(StringComparer.OrdinalIgnoreCase);
 
     public void Add(string schema, string relation, string column, uint table, short number, string type)
     {
@@ -277,8 +305,10 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
 {
     List<Dictionary<string, string>> scope = [];
     readonly Dictionary<string, string> aliases = new(StringComparer.OrdinalIgnoreCase);
+    // table or alias -> its table's columns, for qualified column names
+    readonly Dictionary<string, Dictionary<string, string>> qualifiers = new(StringComparer.OrdinalIgnoreCase);
 
-    static readonly HashSet<string> Keywords = new(StringComparer.OrdinalIgnoreCase)
+    public static readonly HashSet<string> Keywords = new(StringComparer.OrdinalIgnoreCase)
     {
         "select", "from", "where", "and", "or", "not", "null", "is", "in", "as", "on", "join", "inner", "left", "right",
         "outer", "full", "cross", "group", "order", "by", "having", "top", "distinct", "all", "union", "except", "intersect",
@@ -313,7 +343,13 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             if (!t[i].IsName && t[i].Kind != K.Temp) continue;
             var schema = i >= 2 && t[i - 1].IsOp(".") && t[i - 2].IsName ? t[i - 2].Text : null;
             var rel = catalog.Relation(schema, t[i].Text);
-            if (rel != null) scope.Add(rel.Value.Columns);
+            if (rel != null)
+            {
+                scope.Add(rel.Value.Columns);
+                qualifiers[t[i].Text] = rel.Value.Columns;
+                var alias = i + 1 < t.Count && t[i + 1].Is("AS") ? i + 2 : i + 1;
+                if (alias < t.Count && t[alias].IsName && !Keywords.Contains(t[alias].Text)) qualifiers[t[alias].Text] = rel.Value.Columns;
+            }
             // Column aliases keep their case in the result, and later references find them.
             if (i > 0 && t[i - 1].Is("AS") && !Keywords.Contains(t[i].Text)) aliases.TryAdd(t[i].Text, t[i].Text);
         }
@@ -346,6 +382,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
 
     List<Tok> Rw(List<Tok> t)
     {
+        t = XmlPath(t);
         var o = new List<Tok>();
         List<Tok> limit = null;
         for (var i = 0; i < t.Count; i++)
@@ -388,7 +425,10 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 continue;
             }
             if (k.Is("INSERT") && next != null && !next.Is("INTO")) { o.Add(k); o.Add(Raw("INTO")); continue; }
-            if (k.Is("DELETE") && (prev == null || !prev.Is("ON")) && next != null && next.IsName && !next.Is("FROM") && !(i + 2 < t.Count && t[i + 2].Is("FROM"))) { o.Add(k); o.Add(Raw("FROM")); continue; }
+            // SELECT ... INTO #t makes a temporary table; WITH's common table expressions may refer to themselves.
+            if (k.Is("INTO") && next?.Kind == K.Temp && !(prev?.Is("INSERT") ?? false)) { o.Add(Raw("INTO TEMP")); continue; }
+            if (k.Is("WITH") && i == 0 && next != null && next.IsName) { o.Add(Raw("WITH RECURSIVE")); continue; }
+            if (k.Is("DELETE") && (prev == null || !prev.Is("ON")) && next != null && (next.IsName || next.Kind == K.Temp) && !next.Is("FROM") && !(i + 2 < t.Count && t[i + 2].Is("FROM"))) { o.Add(k); o.Add(Raw("FROM")); continue; }
             if (k.Kind == K.Word && next != null && next.IsOp("(") && IsFunction(k))
             {
                 i = Function(t, i, o);
@@ -404,6 +444,12 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 continue;
             }
             if (k.Is("CURRENT_TIMESTAMP")) { o.Add(Raw("getdate()")); continue; }
+            // alias.column: the column as the alias's table spells it.
+            if (k.IsName && prev != null && prev.IsOp(".") && o.Count > 1 && qualifiers.TryGetValue(o[^2].Text, out var columns) && columns.TryGetValue(k.Text.ToLowerInvariant(), out var column))
+            {
+                o.Add(new Tok(K.Quoted, column));
+                continue;
+            }
             o.Add(Name(k));
         }
         if (limit != null)
@@ -412,6 +458,31 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             o.AddRange(limit);
             o.Add(Raw(")"));
         }
+        return o;
+    }
+
+    /// <summary>SELECT x FROM ... [ORDER BY ...] FOR XML PATH(''): the rows' x values joined into one string.</summary>
+    static List<Tok> XmlPath(List<Tok> t)
+    {
+        int At(string word)
+        {
+            for (int i = 0, depth = 0; i < t.Count; i++)
+            {
+                if (t[i].IsOp("(")) depth++;
+                else if (t[i].IsOp(")")) depth--;
+                else if (depth == 0 && t[i].Is(word)) return i;
+            }
+            return -1;
+        }
+        var xml = At("FOR");
+        if (t.Count == 0 || !t[0].Is("SELECT") || xml < 0 || !t[xml + 1].Is("XML")) return t;
+        int from = At("FROM"), order = At("ORDER");
+        if (from < 0) from = xml;
+        if (order < 0) order = xml;
+        List<Tok> o = [t[0], Raw("string_agg(CAST(("), .. t[1..from], Raw(") AS text), ''")];
+        if (order < xml) o.AddRange([Raw("ORDER"), .. t[(order + 1)..xml]]);
+        o.Add(Raw(")"));
+        o.AddRange(t[from..order]);
         return o;
     }
 
@@ -545,7 +616,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 var actual = ColumnOrTable(k);
                 return actual == null ? k : new Tok(K.Quoted, actual);
             case K.Temp:
-                return new Tok(K.Quoted, k.Text);
+                return new Tok(K.Quoted, ColumnOrTable(k) ?? k.Text);
             case K.Var:
                 return Raw("$" + parameter(k.Text));
             case K.SysVar:

@@ -104,11 +104,14 @@ sealed class SqlType
     public const byte IntN = 0x26, BitN = 0x68, FltN = 0x6D, MoneyN = 0x6E, DateTimeN = 0x6F, Guid = 0x24,
         DecimalN = 0x6A, NumericN = 0x6C, DateN = 0x28, TimeN = 0x29, DateTime2N = 0x2A, DateTimeOffsetN = 0x2B,
         BigVarBinary = 0xA5, BigBinary = 0xAD, BigVarChar = 0xA7, BigChar = 0xAF, NVarChar = 0xE7, NChar = 0xEF,
-        Text = 0x23, NText = 0x63, Image = 0x22, Xml = 0xF1;
+        Text = 0x23, NText = 0x63, Image = 0x22, Xml = 0xF1, Tvp = 0xF3;
 
     public byte Id;
     public int Length;
     public byte Precision, Scale;
+    /// <summary>A table-valued parameter's columns; a column sent as its default has no value in the rows.</summary>
+    public List<SqlType> Columns;
+    public bool Default;
 
     public SqlType(byte id, int length = 0, byte precision = 0, byte scale = 0)
     {
@@ -167,6 +170,25 @@ sealed class SqlType
                     r.BVarChar(); r.BVarChar(); r.Chars(r.U16());
                 }
                 return new(id, 0xFFFF);
+            case Tvp:
+            {
+                // Database, schema and type name; the procedure's parameter declares the type.
+                r.BVarChar(); r.BVarChar(); r.BVarChar();
+                var t = new SqlType(id) { Columns = [] };
+                var count = r.U16();
+                for (var i = 0; count != 0xFFFF && i < count; i++)
+                {
+                    r.U32();
+                    var flags = r.U16();
+                    var column = ReadInfo(r);
+                    column.Default = (flags & 0x200) != 0;
+                    r.BVarChar();
+                    t.Columns.Add(column);
+                }
+                // Optional ordering tokens (0x10: column, flags; 0x11: column), then the end token.
+                for (var token = r.U8(); token != 0; token = r.U8()) r.Bytes(r.U16() * (token == 0x10 ? 3 : 2));
+                return t;
+            }
             default:
                 throw new TSqlError(0x4000 + id, $"The stand-in does not take parameters of TDS type 0x{id:X2}.");
         }
@@ -195,6 +217,12 @@ sealed class SqlType
 
     public object ReadValue(TdsReader r)
     {
+        if (Id == Tvp)
+        {
+            var rows = new List<object[]>();
+            while (r.U8() == 1) rows.Add(Columns.Select(c => c.Default ? DBNull.Value : c.ReadValue(r)).ToArray());
+            return rows;
+        }
         if (IsPlp)
         {
             var total = r.I64();
@@ -391,12 +419,22 @@ sealed class SqlType
         {
             return DBNull.Value;
         }
+        // Numbers go into integers cut toward zero, into decimals rounded to the scale, and text
+        // into a sized string cut to its length, as SQL Server converts them.
+        if (Id == IntN && value is decimal or double or float) value = decimal.Truncate(Convert.ToDecimal(value));
+        if (IsString && Length is > 0 and < 0xFFFF && value is string s)
+        {
+            var max = Id is NVarChar or NChar ? Length / 2 : Length;
+            if (s.Length > max) value = s[..max];
+        }
         return Id switch
         {
             IntN => Length switch { 1 => Convert.ToByte(value), 2 => Convert.ToInt16(value), 4 => Convert.ToInt32(value), _ => (object)Convert.ToInt64(value) },
-            BitN => Convert.ToBoolean(value),
+            BitN => value is string b && int.TryParse(b, out var n) ? n != 0 : Convert.ToBoolean(value),
             FltN => Length == 4 ? Convert.ToSingle(value) : Convert.ToDouble(value),
-            MoneyN or DecimalN or NumericN => Convert.ToDecimal(value),
+            DecimalN or NumericN => Math.Round(Convert.ToDecimal(value), Scale, MidpointRounding.AwayFromZero),
+            MoneyN => Convert.ToDecimal(value),
+            Tvp => value,
             DateTimeN or DateTime2N or DateN => ToDateTime(value),
             TimeN => value is TimeSpan ? value : ToDateTime(value).TimeOfDay,
             DateTimeOffsetN => value is DateTimeOffset ? value : new DateTimeOffset(ToDateTime(value)),
