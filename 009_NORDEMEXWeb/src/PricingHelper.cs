@@ -15,14 +15,14 @@ namespace NORDEMEX.Web
         static Object locker;
 
         /// <summary>
-        /// A single read-only DbContext is shared by both repositories and by every request that
-        /// goes through this static class.
+        /// A single DbContext is shared by both repositories and by every caller that goes through
+        /// this static class, the integration jobs outside a web request among them.
         /// </summary>
         static PricingHelper()
         {
             locker = new object();
             cache = MemoryCache.Default;
-            var dbContext = new NORDEMEXDbContext(true);
+            var dbContext = new NORDEMEXDbContext();
             getSalePriceAndPromotionRepository = new GetSalePriceAndPromotionsRepository(dbContext);
             getPriceAndQtyBreaksRepository = new GetPriceAndQtyBreaksRepository(dbContext);
         }
