@@ -646,16 +646,16 @@ AS BEGIN
 			AND EXISTS (SELECT * FROM Price_Pointer a WHERE a.PriceListId = b.PriceListId AND a.CustomerId = @AccountId)
 
 	SELECT CONVERT(varchar(20), d.ProductDetailId) AS ProductDetailId, d.ProductDetailCode, d.ProductDetailName, d.ProductDetailDescription,
-		CONVERT(varchar(30), ISNULL(p.SalesPriceExVat, 0)) AS Price,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 1 THEN x.BreakQuantity END), 0)) AS QuantityBreak1, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 1 THEN x.Value END), 0)) AS PriceValue1,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 2 THEN x.BreakQuantity END), 0)) AS QuantityBreak2, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 2 THEN x.Value END), 0)) AS PriceValue2,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 3 THEN x.BreakQuantity END), 0)) AS QuantityBreak3, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 3 THEN x.Value END), 0)) AS PriceValue3,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 4 THEN x.BreakQuantity END), 0)) AS QuantityBreak4, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 4 THEN x.Value END), 0)) AS PriceValue4,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 5 THEN x.BreakQuantity END), 0)) AS QuantityBreak5, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 5 THEN x.Value END), 0)) AS PriceValue5,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 6 THEN x.BreakQuantity END), 0)) AS QuantityBreak6, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 6 THEN x.Value END), 0)) AS PriceValue6,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 7 THEN x.BreakQuantity END), 0)) AS QuantityBreak7, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 7 THEN x.Value END), 0)) AS PriceValue7,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 8 THEN x.BreakQuantity END), 0)) AS QuantityBreak8, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 8 THEN x.Value END), 0)) AS PriceValue8,
-		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 9 THEN x.BreakQuantity END), 0)) AS QuantityBreak9, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 9 THEN x.Value END), 0)) AS PriceValue9
+		CONVERT(varchar(30), ISNULL(p.SalesPriceExVat, 0.00)) AS Price,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 1 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak1, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 1 THEN x.Value END), 0.00)) AS PriceValue1,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 2 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak2, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 2 THEN x.Value END), 0.00)) AS PriceValue2,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 3 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak3, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 3 THEN x.Value END), 0.00)) AS PriceValue3,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 4 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak4, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 4 THEN x.Value END), 0.00)) AS PriceValue4,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 5 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak5, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 5 THEN x.Value END), 0.00)) AS PriceValue5,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 6 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak6, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 6 THEN x.Value END), 0.00)) AS PriceValue6,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 7 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak7, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 7 THEN x.Value END), 0.00)) AS PriceValue7,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 8 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak8, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 8 THEN x.Value END), 0.00)) AS PriceValue8,
+		CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 9 THEN x.BreakQuantity END), 0.00)) AS QuantityBreak9, CONVERT(varchar(30), ISNULL(MAX(CASE WHEN x.BreakNo = 9 THEN x.Value END), 0.00)) AS PriceValue9
 	FROM Product_Detail d
 	LEFT JOIN Product_Customer_Price p ON p.AccountId = @AccountId AND p.ProductDetailId = d.ProductDetailId
 	LEFT JOIN #Breaks x ON x.ProductDetailId = d.ProductDetailId
