@@ -223,7 +223,7 @@ sealed class Parser(List<Tok> t)
             i = t.Count;
             return t[start..];
         }
-        bool values = false, body = false;
+        bool values = false, body = false, set = false;
         var verb = first;
         int depth = 0, cases = 0;
         for (; i < t.Count; i++)
@@ -231,6 +231,8 @@ sealed class Parser(List<Tok> t)
             var k = t[i];
             if (k.IsOp("(")) depth++;
             else if (k.IsOp(")")) depth--;
+            // INSERT ... (SELECT ...): the query in parentheses is the INSERT's.
+            if (depth == 1 && k.IsOp("(") && first.Is("INSERT") && i + 1 < t.Count && t[i + 1].Is("SELECT")) body = true;
             if (depth != 0) continue;
             if (k.IsOp(";")) break;
             if (k.Is("CASE")) cases++;
@@ -245,7 +247,8 @@ sealed class Parser(List<Tok> t)
             if (i == start || k.Kind != K.Word || !Starts.Contains(k.Text)) continue;
             var prev = t[i - 1];
             if (first.Is("CREATE", "ALTER") && k.Is("UPDATE", "DELETE", "SET", "SELECT")) continue;
-            if (k.Is("SET") && verb.Is("UPDATE", "MERGE")) continue;
+            // UPDATE's own SET (a later one starts the next statement); MERGE's.
+            if (k.Is("SET") && (verb.Is("MERGE") || verb.Is("UPDATE") && !set)) { set = true; continue; }
             if (k.Is("ALTER", "DROP") && i + 1 < t.Count && t[i + 1].Is("COLUMN", "CONSTRAINT")) continue;
             if (k.Is("UPDATE", "DELETE") && prev.Is("ON", "OF", "FOR")) continue;
             if (k.Is("FETCH") && prev.Is("ROW", "ROWS")) continue;
@@ -304,6 +307,7 @@ sealed class Catalog
 sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, string> systemVariable)
 {
     List<Dictionary<string, string>> scope = [];
+    readonly List<List<Dictionary<string, string>>> levels = [];
     readonly Dictionary<string, string> aliases = new(StringComparer.OrdinalIgnoreCase);
     // table or alias -> its table's columns, for qualified column names
     readonly Dictionary<string, Dictionary<string, string>> qualifiers = new(StringComparer.OrdinalIgnoreCase);
@@ -340,9 +344,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
         // Tables named in the statement decide how its column names are spelt.
         for (var i = 0; i < t.Count; i++)
         {
-            if (!t[i].IsName && t[i].Kind != K.Temp) continue;
-            var schema = i >= 2 && t[i - 1].IsOp(".") && t[i - 2].IsName ? t[i - 2].Text : null;
-            var rel = catalog.Relation(schema, t[i].Text);
+            var rel = Relation(t, i);
             if (rel != null)
             {
                 scope.Add(rel.Value.Columns);
@@ -351,7 +353,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 if (alias < t.Count && t[alias].IsName && !Keywords.Contains(t[alias].Text)) qualifiers[t[alias].Text] = rel.Value.Columns;
             }
             // Column aliases keep their case in the result, and later references find them.
-            if (i > 0 && t[i - 1].Is("AS") && !Keywords.Contains(t[i].Text)) aliases.TryAdd(t[i].Text, t[i].Text);
+            if (i > 0 && t[i - 1].Is("AS") && t[i].IsName && !Keywords.Contains(t[i].Text)) aliases.TryAdd(t[i].Text, t[i].Text);
         }
         if (t[0].Is("CREATE", "ALTER", "DROP") && t.Count > 2)
         {
@@ -380,7 +382,28 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
 
     static Tok Raw(string s) => new(K.Raw, s);
 
+    (string Schema, string Name, Dictionary<string, string> Columns)? Relation(List<Tok> t, int i)
+    {
+        if (!t[i].IsName && t[i].Kind != K.Temp) return null;
+        var schema = i >= 2 && t[i - 1].IsOp(".") && t[i - 2].IsName ? t[i - 2].Text : null;
+        return catalog.Relation(schema, t[i].Text);
+    }
+
+    /// <summary>Rewrites one query level: its own tables (those outside its parentheses) spell its column names first.</summary>
     List<Tok> Rw(List<Tok> t)
+    {
+        var level = new List<Dictionary<string, string>>();
+        for (int i = 0, depth = 0; i < t.Count; i++)
+        {
+            if (t[i].IsOp("(")) depth++;
+            else if (t[i].IsOp(")")) depth--;
+            else if (depth == 0 && Relation(t, i) is { } rel) level.Add(rel.Columns);
+        }
+        levels.Add(level);
+        try { return RwLevel(t); } finally { levels.RemoveAt(levels.Count - 1); }
+    }
+
+    List<Tok> RwLevel(List<Tok> t)
     {
         t = XmlPath(t);
         var o = new List<Tok>();
@@ -429,7 +452,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             if (k.Is("INTO") && next?.Kind == K.Temp && !(prev?.Is("INSERT") ?? false)) { o.Add(Raw("INTO TEMP")); continue; }
             if (k.Is("WITH") && i == 0 && next != null && next.IsName) { o.Add(Raw("WITH RECURSIVE")); continue; }
             if (k.Is("DELETE") && (prev == null || !prev.Is("ON")) && next != null && (next.IsName || next.Kind == K.Temp) && !next.Is("FROM") && !(i + 2 < t.Count && t[i + 2].Is("FROM"))) { o.Add(k); o.Add(Raw("FROM")); continue; }
-            if (k.Kind == K.Word && next != null && next.IsOp("(") && IsFunction(k))
+            if (k.Kind == K.Word && next != null && next.IsOp("(") && IsFunction(k) && !IsHint(t, i + 2))
             {
                 i = Function(t, i, o);
                 continue;
@@ -595,12 +618,16 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
     /// <summary>The actual spelling of a table or column name, or null when the name is unknown.</summary>
     string ColumnOrTable(Tok k)
     {
-        // A spelling that some table in the statement has exactly comes first.
+        // The innermost query level's tables first, then the outer ones', then every table of the
+        // statement; within each, a spelling that some table has exactly comes first.
         var key = k.Text.ToLowerInvariant();
-        string c = null;
-        foreach (var cols in scope)
-            if (cols.TryGetValue(key, out var found) && (found == k.Text || c == null)) c = found;
-        if (c != null) return c;
+        foreach (var level in Enumerable.Reverse(levels).Append(scope))
+        {
+            string c = null;
+            foreach (var cols in level)
+                if (cols.TryGetValue(key, out var found) && (found == k.Text || c == null)) c = found;
+            if (c != null) return c;
+        }
         if (catalog.Schemas.Contains(k.Text)) return k.Text.ToLowerInvariant();
         return catalog.Relation(null, k.Text)?.Name ?? aliases.GetValueOrDefault(k.Text);
     }
