@@ -14,7 +14,7 @@ sealed class Variable(string name, SqlType type, object value)
     public string Name = name;
     public SqlType Type = type;
     public object Value = type.Coerce(value);
-    public bool Output;
+    public bool Output, Default;
 }
 
 sealed partial class Session
@@ -208,7 +208,7 @@ sealed partial class Session
                 var argName = r.BVarChar();
                 var status = r.U8();
                 var type = SqlType.ReadInfo(r);
-                args.Add(new Variable(argName, type, type.ReadValue(r)) { Output = (status & 1) != 0 });
+                args.Add(new Variable(argName, type, type.ReadValue(r)) { Output = (status & 1) != 0, Default = (status & 2) != 0 });
             }
             doneToken = Tds.DoneInProc;
             var returned = 0;
@@ -218,9 +218,10 @@ sealed partial class Session
             }
             else
             {
-                var passed = args.Select(a => new Arg(a.Name, a.Value, a.Output)).ToList();
+                var passed = args.Select(a => new Arg(a.Name, a.Default ? Arg.Default : a.Value, a.Output)).ToList();
                 returned = Convert.ToInt32(Call(procedure, passed) ?? 0);
-                for (var i = 0; i < args.Count; i++) args[i].Value = args[i].Type.Coerce(passed[i].Value);
+                for (var i = 0; i < args.Count; i++)
+                    if (passed[i].Value != Arg.Default) args[i].Value = args[i].Type.Coerce(passed[i].Value);
             }
             w.U8(0x79); w.I32(returned);
             for (var i = 0; i < args.Count; i++)
