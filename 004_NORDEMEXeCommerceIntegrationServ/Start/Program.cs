@@ -6,13 +6,16 @@ using System.Linq;
 using log4net;
 using log4net.Config;
 using NORDEMEX.eCommerce.Integration.Services;
+using NORDEMEX.eCommerce.Integration.Services.Management;
+using NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXAstutes;
 
 namespace NORDEMEX.eCommerce.Integration.Start
 {
     /// <summary>
     /// Runs the integration jobs once, as the scheduler would: Execute() of each facade named on
-    /// the command line, or of all of them when none is named. Each job's ServiceConfiguration row
-    /// still decides whether it runs. Exit code 0 when every facade ran, 1 when the database is not
+    /// the command line, and the scheduled jobs that have no facade (MFStockPush, FetchStockLevels),
+    /// or all of them when none is named. Each job's ServiceConfiguration row still decides whether
+    /// it runs. Exit code 0 when every facade ran, 1 when the database is not
     /// reachable or a facade threw, 2 for an unknown name.
     /// </summary>
     public static class Program
@@ -47,7 +50,9 @@ namespace NORDEMEX.eCommerce.Integration.Start
                         logger.Info(sapB1.ExportSalesOrderV3().Message);
                     } },
                 { "NORDEMEXTasksIntegration", () => new NORDEMEXTasksIntegration(eCommerceConnectionString).Execute() },
-                { "ChannelUtilityIntegration", () => new ChannelUtilityIntegration(eCommerceConnectionString).Execute() }
+                { "ChannelUtilityIntegration", () => new ChannelUtilityIntegration(eCommerceConnectionString).Execute() },
+                { "MFStockPush", () => new MFStockLevelsManagement(eCommerceConnectionString).MFStockPush() },
+                { "FetchStockLevels", () => new FetchStockLevelsManagement(eCommerceConnectionString).FetchStockLevels() }
             };
 
             var names = jobNames != null && jobNames.Length > 0 ? jobNames : jobs.Keys.ToArray();

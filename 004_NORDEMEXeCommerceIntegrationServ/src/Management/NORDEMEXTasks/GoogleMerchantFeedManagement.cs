@@ -570,7 +570,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 // SystemConfigColumn2 holds the user id whose account decides the customer type.
                 // SystemConfigColumn3, read further down, holds the user that prices are fetched
                 // for.
-                var defaultCashAccountUser = userRepository.Query.Where(s => s.Id == Convert.ToInt32(B2CAnonymUserAccount.SystemConfigColumn2)).FirstOrDefault();
+                int defaultCashAccountUserId = Convert.ToInt32(B2CAnonymUserAccount.SystemConfigColumn2);
+                var defaultCashAccountUser = userRepository.Query.Where(s => s.Id == defaultCashAccountUserId).FirstOrDefault();
                 accountId = defaultCashAccountUser.Account.Id;
             }
             else
