@@ -36,7 +36,7 @@ static class Host
             else names.Add(args[i]);
         }
         if (names.Count == 0) names.AddRange(settings.Keys);
-        var types = Assembly.GetEntryAssembly().GetTypes().Where(t => !t.IsAbstract && t.BaseType is { IsGenericType: true } b && b.GetGenericTypeDefinition() == typeof(StandIn<>)).ToDictionary(t => t.Name, StringComparer.OrdinalIgnoreCase);
+        var types = Assembly.GetEntryAssembly().GetTypes().Where(t => !t.IsAbstract && typeof(IStandIn).IsAssignableFrom(t)).ToDictionary(t => t.Name, StringComparer.OrdinalIgnoreCase);
         foreach (var name in names)
         {
             if (!types.TryGetValue(name, out var type) || !settings.TryGetValue(name, out var s))

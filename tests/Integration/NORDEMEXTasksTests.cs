@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using NORDEMEX.eCommerce.Integration.Services.Management;
@@ -108,6 +109,36 @@ namespace NORDEMEX.Tests.Integration
                 RemoveJob(sapJob);
                 RemoveJob(sageJob);
                 Sql("DELETE User_Order_History_Header_Details WHERE OrderId = @p0; DELETE Order_Series WHERE SeriesId = @p1", order, series);
+            }
+        }
+
+        [Fact]
+        public void MailchimpSubscribersAddsTheCustomersToTheListOfTheErpRowAndCountsARejectedAddressAsFailed()
+        {
+            var tag = Guid.NewGuid().ToString("N");
+            var job = AddJob("NORDEMEXTasks", "UpdateSubscriber");
+            using (var mailChimp = new StandIn("Services", "MailChimp", "stubs/Services/MailChimp/data.json"))
+            {
+                var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, DateTimeStamp) " +
+                              "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, 'nordemex-newsletter', 'apikey', GETDATE())", mailChimp.Url + "b1i");
+                Sql("INSERT Users (UserName, UserEmailAddress, FirstName, LastName, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p1, 'Ann', 'Tester', 'C', GETDATE())", tag, tag + "@example.com");
+                Sql("INSERT Users (UserName, UserEmailAddress, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p1, 'C', GETDATE())", tag, tag + "-no-address");
+                try
+                {
+                    var response = new NORDEMEXTasksIntegration(ConnectionString).MailchimpSubscribers();
+
+                    Assert.True(response.Success, response.Message);
+                    Assert.Contains("No of subscribers failed to update : 1", response.Message);
+                    var data = File.ReadAllText(mailChimp.DataFile);
+                    Assert.Contains("\"Email\": \"" + tag + "@example.com\"", data);
+                    Assert.Contains("\"FName\": \"Ann\"", data);
+                    Assert.DoesNotContain(tag + "-no-address", data);
+                }
+                finally
+                {
+                    Sql("DELETE Users WHERE UserName = @p0; DELETE System_Configuration WHERE SystemConfigID = @p1", tag, row);
+                    RemoveJob(job);
+                }
             }
         }
 

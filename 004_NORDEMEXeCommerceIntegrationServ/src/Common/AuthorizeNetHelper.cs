@@ -62,7 +62,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
                     // Any Mode other than "live" (ignoring case and spaces) sends the request to
                     // the sandbox endpoint. The other methods instead treat anything but "test" as
                     // production.
-                    string response = wc.UploadString(authorizeNetPaymentConfig.Mode.ToLower().Trim() == "live" ? "https://api.authorize.net/xml/v1/request.api" : "https://apitest.authorize.net/xml/v1/request.api", "POST", requestString.ToString());
+                    string response = wc.UploadString((authorizeNetPaymentConfig.Mode.ToLower().Trim() == "live" ? AuthorizeNet.Environment.PRODUCTION : AuthorizeNet.Environment.SANDBOX).GetXmlBaseUrl(), "POST", requestString.ToString());
                     XmlSerializer deserializer = new XmlSerializer(typeof(getCustomerProfileResponse));
                     StringReader reader = new StringReader(response);
                     getCustomerProfileResponse getCustomerProfileRsp = (getCustomerProfileResponse)deserializer.Deserialize(reader);
