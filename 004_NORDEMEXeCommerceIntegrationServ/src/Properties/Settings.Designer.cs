@@ -32,5 +32,50 @@ namespace NORDEMEX.eCommerce.Integration.Services.Properties {
                 return ((string)(this["NORDEMEX_eCommerce_Integration_Services_AstuteEnquiryService_EnquiryService"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://qhub-api.tradeplace.com/hub/api")]
+        public string TradePlaceHubUrl {
+            get {
+                return ((string)(this["TradePlaceHubUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_TRADEPLACE_PARTNER_ID")]
+        public string TradePlacePartnerId {
+            get {
+                return ((string)(this["TradePlacePartnerId"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_TRADEPLACE_SSID")]
+        public string TradePlaceSsid {
+            get {
+                return ((string)(this["TradePlaceSsid"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_TRADEPLACE_USERNAME")]
+        public string TradePlaceUserName {
+            get {
+                return ((string)(this["TradePlaceUserName"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_TRADEPLACE_PASSWORD")]
+        public string TradePlacePassword {
+            get {
+                return ((string)(this["TradePlacePassword"]));
+            }
+        }
     }
 }

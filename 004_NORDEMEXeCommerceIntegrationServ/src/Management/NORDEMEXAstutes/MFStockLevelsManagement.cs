@@ -285,9 +285,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXAstutes
 		{
 			try
 			{
-				RestClient restClient = new RestClient("https://qhub-api.tradeplace.com/hub/api");
-				restClient.Authenticator = new HttpBasicAuthenticator("YOUR_TRADEPLACE_USERNAME", "YOUR_TRADEPLACE_PASSWORD");
-				RestRequest restRequest = new RestRequest("/messages/tp/YOUR_TRADEPLACE_PARTNER_ID/ssid/YOUR_TRADEPLACE_SSID", Method.POST);
+				var hub = Properties.Settings.Default;
+				RestClient restClient = new RestClient(hub.TradePlaceHubUrl);
+				restClient.Authenticator = new HttpBasicAuthenticator(hub.TradePlaceUserName, hub.TradePlacePassword);
+				RestRequest restRequest = new RestRequest("/messages/tp/" + hub.TradePlacePartnerId + "/ssid/" + hub.TradePlaceSsid, Method.POST);
 				restRequest.AddHeader("Content-Type", "application/xml");
 				restRequest.AddParameter("text/xml", XmlResponse, ParameterType.RequestBody);
 				// Set just before Execute because this process-wide setting controls which TLS
