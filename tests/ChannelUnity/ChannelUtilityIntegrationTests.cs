@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Web;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using Xunit;
@@ -39,6 +41,50 @@ namespace NORDEMEX.Tests.ChannelUnity
             {
                 Db.RemoveJob(job);
                 Db.Sql("DELETE Product_Links WHERE ProductDetailLinkId = @p0; DELETE All_Groups WHERE GroupId = @p1; DELETE System_Configuration WHERE SystemConfigID = @p2", link, group, account);
+            }
+        }
+
+        // The Amazon orders of the ChannelUnity stand-in's data (stubs/Services, started on a free
+        // port; the FakeEndpoint at ChannelUnityEventUrl hands each post on to it) become web orders
+        // of the Amazon channel user, once: the stand-in answers a second run with no order.
+        [Fact]
+        public void GetAmazonOrdersImportsTheStandInsNewOrdersAsWebOrders()
+        {
+            var job = Db.AddJob("ChannelUtility", "GetAmazonOrders");
+            var country = Db.Sql("INSERT All_Countries (CountryName, DateTimeStamp, VatRegistrationNumberInUse, ApplyVatToRetailCustomers, ExtraNoOfDaysRequiredForDelivery, MaximumOrderWeight, AddressValidation, BillToSurcharge, ShipToSurcharge, AlternativeSurcharge, CollectionAddressSurcharge) " +
+                                 "VALUES ('Testland', GETDATE(), 0, 1, 0, 0, 0, 0, 0, 0, 0)");
+            var carrier = Db.Sql("INSERT Carrier (IsCarrierOwnTransport, CutOffDespatchTime) VALUES (0, '16:00')");
+            var service = Db.Sql("INSERT Services (DeliverSunFlag, DeliverMonFlag, DeliverTueFlag, DeliverWedFlag, DeliverThurFlag, DeliverFriFlag, DeliverSatFlag, LeadTime, CutOffTime, AllowFreeDelivery, FreeDeliveryQualifyingValue, CalculationType, CustomerSpecific, CustomerOverride) " +
+                                 "VALUES (0, 1, 1, 1, 1, 1, 0, 1, '16:00', 0, 0, 0, 0, 0)");
+            var charge = Db.Sql("INSERT DeliveryCharge (CarrierId, ServiceId, CountryId, FromValue, FromVolume, AlternativeDeliveryCharge, CollectionAddressDeliveryCharge, FromWeight, BillToDeliveryCharge, ShipToDeliveryCharge) VALUES (@p0, @p1, @p2, 0, 0, 0, 0, 0, 0, 0)", carrier, service, country);
+            var account = Db.Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn10, DateTimeStamp) " +
+                                 "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', 'test-merchant', 'test-user', 'test-password', 'test-key', 'http://127.0.0.1/shop', 's', '1', '2', @p0, 'T101', GETDATE())", charge.ToString());
+            var company = Db.Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES ('ChannelUnity test', '01', GETDATE())");
+            // New orders take series 0 (OrderManagementCU sets none).
+            Db.Sql("SET IDENTITY_INSERT Order_Series ON; INSERT Order_Series (SeriesId, SeriesNumber, DateTimeStamp) VALUES (0, 'T', GETDATE()); SET IDENTITY_INSERT Order_Series OFF");
+            var amazon = Db.Sql("INSERT Users (UserName, UserTypeFlag, DateTimeStamp) VALUES ('amazon@channelunity.test', 'Z', GETDATE())");
+            Db.Sql("INSERT User_Addresses (UserId, DeliveryCode, UserAdd1, DateTimeStamp) VALUES (@p0, 'Default', 'a', GETDATE()); INSERT User_Addresses (UserId, DeliveryCode, UserAdd1, DateTimeStamp) VALUES (@p0, 'ShipTo', 'b', GETDATE())", amazon);
+            try
+            {
+                using (var channelUnity = new StandIn("Services", "ChannelUnity", "tests/ChannelUnity/ChannelUnityOrders.json"))
+                using (new FakeEndpoint(18092) { ReplyTo = request => new WebClient().UploadString(channelUnity.Url + "event.php", "message=" + HttpUtility.UrlEncode(request.Substring(request.IndexOf("message=") + 8))) })
+                {
+                    new ChannelUtilityIntegration(Db.ConnectionString).Execute();
+                    Db.Sql("UPDATE Service_Configuration SET LatestServiceUpdateDateTimeStamp = '2000-01-01' WHERE ServiceConfigurationId = @p0", job);
+                    new ChannelUtilityIntegration(Db.ConnectionString).Execute();
+                }
+
+                Assert.Equal(1, Db.Count("User_Order_History_Header_Details", "UserId = @p0", amazon));
+                Assert.Equal(1, Db.Count("User_Order_History_Header_Details", "UserId = @p0 AND OrderReference = 'T-202-0000001' AND OrderType = @p1 AND DeliveryChargeId = @p2 AND ShippingCharge = 3", amazon, (int)OrderType.Amazon, charge));
+                Assert.Equal(1, Db.Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1 AND Added = 1", job, (int)DataExchangeStatusType.Processed));
+                Assert.Equal(1, Db.Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1 AND Added = 0", job, (int)DataExchangeStatusType.Processed));
+            }
+            finally
+            {
+                Db.RemoveJob(job);
+                Db.Sql("DELETE User_Order_History_Header_Details WHERE UserId = @p0; DELETE User_Addresses WHERE UserId = @p0; DELETE Users WHERE UserId = @p0; DELETE Order_Series WHERE SeriesId = 0; " +
+                       "DELETE Company_Details WHERE CompanyId = @p1; DELETE System_Configuration WHERE SystemConfigID = @p2; DELETE DeliveryCharge WHERE DeliveryChargeId = @p3; " +
+                       "DELETE Services WHERE ServiceId = @p4; DELETE Carrier WHERE CarrierId = @p5; DELETE All_Countries WHERE CountryId = @p6", amazon, company, account, charge, service, carrier, country);
             }
         }
     }
