@@ -1832,7 +1832,7 @@ create table [dbo].[User_Order_Basket_Line_Details] (
     [ConfigurationHistoryId] [int] null,
     [QtyToSupply] [decimal](18, 2) null,
     [PriceListId] [int] null,
-    [WareHouseId] [int] not null,
+    [WareHouseId] [int] null,
     [UnitOfMeasurementId] [int] not null,
     primary key ([OrderLineId])
 );
@@ -1914,7 +1914,7 @@ create table [dbo].[User_Order_History_Line_Details] (
     [ConfigurationHistoryId] [int] null,
     [QtyToSupply] [decimal](18, 2) null,
     [PriceListId] [int] null,
-    [WareHouseId] [int] not null,
+    [WareHouseId] [int] null,
     [UnitOfMeasurementId] [int] not null,
     primary key ([OrderLineId])
 );
@@ -2177,8 +2177,8 @@ alter table [dbo].[StoreCredit] add constraint [UserOrderHistoryHeaderDetail_Sto
 alter table [dbo].[User_Order_History_Header_Details] add constraint [UserOrderHistoryHeaderDetail_User] foreign key ([UserId]) references [dbo].[Users]([UserId]);
 alter table [dbo].[User_Order_History_Line_Details] add constraint [UserOrderHistoryHeaderDetail_UserOrderHistoryLines] foreign key ([OrderId]) references [dbo].[User_Order_History_Header_Details]([OrderId]);
 alter table [dbo].[User_Order_History_Line_Details] add constraint [UserOrderHistoryLineDetail_ProductDetail] foreign key ([ProductDetailId]) references [dbo].[Product_Detail]([ProductDetailId]);
-alter table [dbo].[User_Order_Basket_Line_Details] add constraint [WareHouse_UserOrderBasketLines] foreign key ([WareHouseId]) references [dbo].[WareHouses]([WareHouseId]) on delete cascade;
-alter table [dbo].[User_Order_History_Line_Details] add constraint [WareHouse_UserOrderHistoryLines] foreign key ([WareHouseId]) references [dbo].[WareHouses]([WareHouseId]) on delete cascade;
+alter table [dbo].[User_Order_Basket_Line_Details] add constraint [WareHouse_UserOrderBasketLines] foreign key ([WareHouseId]) references [dbo].[WareHouses]([WareHouseId]);
+alter table [dbo].[User_Order_History_Line_Details] add constraint [WareHouse_UserOrderHistoryLines] foreign key ([WareHouseId]) references [dbo].[WareHouses]([WareHouseId]);
 alter table [dbo].[Abandon_Email] add constraint [WebContent_AbandonEmails] foreign key ([EmailTemplateId]) references [dbo].[WebContent]([WebContentId]) on delete cascade;
 alter table [dbo].[LanguageDescription] add constraint [WebContent_LanguageDescriptions] foreign key ([EntityId]) references [dbo].[WebContent]([WebContentId]);
 alter table [dbo].[SEODetails] add constraint [WebContent_SEODetails] foreign key ([EntityId]) references [dbo].[WebContent]([WebContentId]);

@@ -4,7 +4,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Configuration
 {
     /// <summary>
-    /// Maps WareHouse to WareHouses; basket lines and order history lines each require a warehouse.
+    /// Maps WareHouse to WareHouses; basket lines and order history lines may name a warehouse.
     /// </summary>
     public class WareHouseConfiguration : EntityTypeConfiguration<WareHouse>
     {
@@ -27,10 +27,10 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Configuration
             ToTable("WareHouses");
             #endregion Table & Column Mappings
 
-            // A required WareHouseId on basket and history lines means a warehouse that lines
-            // still reference cannot be removed without handling those lines.
-            HasMany(x => x.UserOrderBasketLines).WithRequired(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
-            HasMany(x => x.UserOrderHistoryLines).WithRequired(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
+            // WareHouseId on basket and history lines is nullable (int?, and so the migration
+            // Add_Warehouse_OrderLines adds it): lines written without a warehouse keep null.
+            HasMany(x => x.UserOrderBasketLines).WithOptional(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
+            HasMany(x => x.UserOrderHistoryLines).WithOptional(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
         }
     }
 }

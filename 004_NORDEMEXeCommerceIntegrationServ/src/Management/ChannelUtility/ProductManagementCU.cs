@@ -922,7 +922,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                                 xmlFormWriter.WriteStartElement(filtertypfilteritemdesc);
                                 // The filter text is HTML-decoded through the current HTTP context
                                 // and written as CDATA, so markup characters in it pass unescaped.
-                                xmlFormWriter.WriteCData(System.Web.HttpContext.Current.Server.HtmlDecode(productfilteritem.FilterItem.FilterItemDesc));
+                                xmlFormWriter.WriteCData(System.Web.HttpUtility.HtmlDecode(productfilteritem.FilterItem.FilterItemDesc));
                                 xmlFormWriter.WriteEndElement();
                             }
                         }
