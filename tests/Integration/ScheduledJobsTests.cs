@@ -77,25 +77,22 @@ namespace NORDEMEX.Tests.Integration
             }
         }
         [Fact]
-        public void StartRunsFetchStockLevelsAgainstTheAstuteStockLevelListAndStoresItsReply()
+        public void StartRunsFetchStockLevelsAgainstTheAstuteStandInAndStoresItsReply()
         {
             var job = AddJob("Astute", "FetchStockLevels");
-            var control = Sql("INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES (@p0, GETDATE(), 0, 0, 0, 0, 0)", tag);
-            var company = Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES (@p0, '01', GETDATE())", tag);
-            using (var astute = new FakeEndpoint())
+            var control = Sql("INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('demo', GETDATE(), 0, 0, 0, 0, 0)");
+            var company = Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES (@p0, '02', GETDATE())", tag);
+            using (var astute = new StandIn("Services", "Astute", "stubs/Services/Astute/data.json"))
             {
-                astute.Reply = "<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body><FetchStockLevelsResponse xmlns='http://tempuri.org/'><FetchStockLevelsResult>" +
-                               "<StockLevelsList><ItemCode>" + tag + "</ItemCode><WarehouseCode>01</WarehouseCode><FreeStockLevel>5</FreeStockLevel></StockLevelsList></FetchStockLevelsResult></FetchStockLevelsResponse></s:Body></s:Envelope>";
                 var urls = Setting("System", "Web Service", "NORDEMEXWebServiceUrls", null, null, null, null, astute.Url + "StockLevelList.asmx");
                 try
                 {
                     Assert.Equal(0, Program.Run(ConnectionString, new[] { "FetchStockLevels" }));
 
-                    var request = Assert.Single(astute.Requests);
-                    Assert.StartsWith("/StockLevelList.asmx \"http://tempuri.org/FetchStockLevels\"", request);
-                    Assert.Contains("<nodeKey>" + tag + "</nodeKey><warehouseCode>01", request);
-                    Assert.Equal(1, Count("Data_Exchange_Message", "ResponseMessage LIKE @p0 AND DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p1 AND Status = @p2)",
-                                          "%>" + tag + "</ItemCode>%", job, (int)DataExchangeStatusType.Completed));
+                    // Warehouse 02 of the stand-in's data holds one item, BO-1001.
+                    Assert.Contains("\"Operation\": \"FetchStockLevels\"", File.ReadAllText(astute.DataFile));
+                    Assert.Equal(1, Count("Data_Exchange_Message", "ResponseMessage LIKE '%>BO-1001</ItemCode>%' AND ResponseMessage NOT LIKE '%BO-1002%' AND DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0 AND Status = @p1)",
+                                          job, (int)DataExchangeStatusType.Completed));
                 }
                 finally
                 {
