@@ -142,8 +142,8 @@ sealed record Reply(int Status, string ContentType, string Body)
     /// <summary>A SOAP 1.1 envelope around the body element.</summary>
     public static Reply Soap(XElement body) => new(200, "text/xml", new XElement(Envelope + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Envelope), new XElement(Envelope + "Body", body)).ToString(SaveOptions.DisableFormatting));
 
-    public static Reply SoapFault(string message) => new(500, "text/xml", new XElement(Envelope + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Envelope), new XElement(Envelope + "Body",
-        new XElement(Envelope + "Fault", new XElement("faultcode", "s:Client"), new XElement("faultstring", message)))).ToString(SaveOptions.DisableFormatting));
+    public static Reply SoapFault(string message, XElement detail = null) => new(500, "text/xml", new XElement(Envelope + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Envelope), new XElement(Envelope + "Body",
+        new XElement(Envelope + "Fault", new XElement("faultcode", "s:Client"), new XElement("faultstring", message), detail))).ToString(SaveOptions.DisableFormatting));
 
     public static Reply Json(object value) => new(200, "application/json", JsonSerializer.Serialize(value, Host.Json));
 }

@@ -5,6 +5,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
     /// </summary>
     public static class BackOfficeSystemCodesEnum
     {
-        public const string BackOfficeSystemCodes = "BackOfficeSystemCodes";
+        public const string BackOfficeSystemCodes = "Back Office System Codes";
     }
 }

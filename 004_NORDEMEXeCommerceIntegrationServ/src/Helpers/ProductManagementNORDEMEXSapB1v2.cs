@@ -114,6 +114,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             if (brandDefault != null) defaultProductData.BrandId = brandDefault.Id;
             var vat = GetVatCodes(systemConfigurationRepository).Where(s => s.SystemConfigColumn2.ToUpper().Trim() == "ZERO RATED").FirstOrDefault();
             if (vat != null) defaultProductData.ProductDetailTaxCodeLookupId = vat.Id;
+            // The unit of measure defaults are the first group and unit, as the UOM migration gives
+            // existing products; the UOM import replaces them per product.
+            var uomGroupDefault = new UnitOfMeasurementGroupRepository(dataContext).Query.FirstOrDefault();
+            if (uomGroupDefault != null) defaultProductData.UnitOfMeasurementGroupId = uomGroupDefault.Id;
+            var uomDefault = new UnitOfMeasurementRepository(dataContext).Query.FirstOrDefault();
+            if (uomDefault != null) defaultProductData.UnitOfMeasurementId = uomDefault.Id;
 
 
 

@@ -3226,6 +3226,230 @@ namespace NORDEMEX.eCommerce.Integration.Services.NORDEMEXSapB1v1 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
     public partial class GetAddresses2ResponseTypeRow : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private string userNameField;
+        
+        private string addressIdField;
+        
+        private string updateTypeField;
+        
+        private string customerCodeField;
+        
+        private string streetField;
+        
+        private string blockField;
+        
+        private string buildingField;
+        
+        private string cityField;
+        
+        private string countyField;
+        
+        private string zipCodeField;
+        
+        private string countryField;
+        
+        private string shipToCompanyField;
+        
+        private string shipToContactField;
+        
+        private string shipToTelephoneField;
+        
+        private string defaultField;
+        
+        private string modifiedDateField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string UserName {
+            get {
+                return this.userNameField;
+            }
+            set {
+                this.userNameField = value;
+                this.RaisePropertyChanged("UserName");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string AddressId {
+            get {
+                return this.addressIdField;
+            }
+            set {
+                this.addressIdField = value;
+                this.RaisePropertyChanged("AddressId");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string UpdateType {
+            get {
+                return this.updateTypeField;
+            }
+            set {
+                this.updateTypeField = value;
+                this.RaisePropertyChanged("UpdateType");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string CustomerCode {
+            get {
+                return this.customerCodeField;
+            }
+            set {
+                this.customerCodeField = value;
+                this.RaisePropertyChanged("CustomerCode");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string Street {
+            get {
+                return this.streetField;
+            }
+            set {
+                this.streetField = value;
+                this.RaisePropertyChanged("Street");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Block {
+            get {
+                return this.blockField;
+            }
+            set {
+                this.blockField = value;
+                this.RaisePropertyChanged("Block");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string Building {
+            get {
+                return this.buildingField;
+            }
+            set {
+                this.buildingField = value;
+                this.RaisePropertyChanged("Building");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public string City {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+                this.RaisePropertyChanged("City");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public string County {
+            get {
+                return this.countyField;
+            }
+            set {
+                this.countyField = value;
+                this.RaisePropertyChanged("County");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public string ZipCode {
+            get {
+                return this.zipCodeField;
+            }
+            set {
+                this.zipCodeField = value;
+                this.RaisePropertyChanged("ZipCode");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public string Country {
+            get {
+                return this.countryField;
+            }
+            set {
+                this.countryField = value;
+                this.RaisePropertyChanged("Country");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public string ShipToCompany {
+            get {
+                return this.shipToCompanyField;
+            }
+            set {
+                this.shipToCompanyField = value;
+                this.RaisePropertyChanged("ShipToCompany");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public string ShipToContact {
+            get {
+                return this.shipToContactField;
+            }
+            set {
+                this.shipToContactField = value;
+                this.RaisePropertyChanged("ShipToContact");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public string ShipToTelephone {
+            get {
+                return this.shipToTelephoneField;
+            }
+            set {
+                this.shipToTelephoneField = value;
+                this.RaisePropertyChanged("ShipToTelephone");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public string Default {
+            get {
+                return this.defaultField;
+            }
+            set {
+                this.defaultField = value;
+                this.RaisePropertyChanged("Default");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public string ModifiedDate {
+            get {
+                return this.modifiedDateField;
+            }
+            set {
+                this.modifiedDateField = value;
+                this.RaisePropertyChanged("ModifiedDate");
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
