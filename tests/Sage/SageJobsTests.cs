@@ -27,7 +27,7 @@ namespace NORDEMEX.Tests.Sage
             sage.Dispose();
         }
 
-        private static string Reply(string operation, string result, string rows)
+        internal static string Reply(string operation, string result, string rows)
         {
             return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + "Response xmlns=\"http://fusion.com/sagedatav1/\"><" +
                    result + "><" + operation + "Result>" + rows + "</" + operation + "Result></" + result + "></" + operation + "Response></s:Body></s:Envelope>";
