@@ -10,7 +10,7 @@ namespace NORDEMEX.Tests.Sage
     // The Sage 1000 jobs through the facades the integration start runs, against the database at the
     // NORDEMEXDbContext connection string, with Sage answered by a FakeEndpoint that the ERP
     // credentials row names. Each test removes the rows it adds.
-    public class SageJobsTests : IDisposable
+    public partial class SageJobsTests : IDisposable
     {
         private readonly FakeEndpoint sage = new FakeEndpoint();
         private readonly int credentials;
@@ -27,7 +27,7 @@ namespace NORDEMEX.Tests.Sage
             sage.Dispose();
         }
 
-        internal static string Reply(string operation, string result, string rows)
+        private static string Reply(string operation, string result, string rows)
         {
             return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + "Response xmlns=\"http://fusion.com/sagedatav1/\"><" +
                    result + "><" + operation + "Result>" + rows + "</" + operation + "Result></" + result + "></" + operation + "Response></s:Body></s:Envelope>";
