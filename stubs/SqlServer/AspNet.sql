@@ -57,17 +57,18 @@ BEGIN
 END
 GO
 
--- Makes the user's login, and the application with its first login. @UserId: the key to give a
--- new user (the provider sends a new one), set to the user's key. 6: the user has a login already,
+-- Makes the user's login, and the application with its first login. The provider sends a missing
+-- e-mail, question or answer as no value (their defaults). @UserId: the key to give a new user (the
+-- provider sends a new one), set to the user's key. 6: the user has a login already,
 -- 7: @UniqueEmail is set and another login has the e-mail, 10: another user has the key.
 CREATE PROCEDURE dbo.aspnet_Membership_CreateUser
     @ApplicationName nvarchar(256),
     @UserName nvarchar(256),
     @Password nvarchar(128),
     @PasswordSalt nvarchar(128),
-    @Email nvarchar(256),
-    @PasswordQuestion nvarchar(256),
-    @PasswordAnswer nvarchar(128),
+    @Email nvarchar(256) = NULL,
+    @PasswordQuestion nvarchar(256) = NULL,
+    @PasswordAnswer nvarchar(128) = NULL,
     @IsApproved bit,
     @CurrentTimeUtc datetime,
     @CreateDate datetime = NULL,
