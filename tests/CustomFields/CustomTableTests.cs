@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using NORDEMEX.eCommerce.CustomFields.Entities;
 using NORDEMEX.eCommerce.CustomFields.Helpers;
+using MIROZO.eCommerce.CustomFields.Entities;
 using NORDEMEX.eCommerce.CustomFields.Models.CoreTableUpdate;
+using NORDEMEX.eCommerce.CustomFields.Models.CustomTableUpdate;
 using NORDEMEX.eCommerce.Domain;
 using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
@@ -15,6 +17,48 @@ namespace NORDEMEX.Tests.CustomFields
     public class CustomTableTests
     {
         const string Cleanup = "DELETE FROM [dbo].[All_Currencies] WHERE [CurrencyName] = 'T002 Euro'; ";
+
+        // A custom table made, filled, read and cut down through 002's helpers and the custom-field
+        // procedures, as the admin pages use them.
+        [Fact]
+        public void CustomTableRoundMakesColumnsAddsARecordReadsItBackAndDropsAColumn()
+        {
+            const string table = "U_T016Round";
+            var helper = new TableHelper(Db.ConnectionString);
+            if (helper.Exists(table))
+                helper.Drop(new CustomTable { TableName = table });
+            try
+            {
+                helper.Update(new CustomTable
+                {
+                    TableName = table,
+                    DisplaySortColumn = "U_Code",
+                    Columns =
+                    {
+                        new CustomColumn { TableName = table, ColumnName = "U_Name", DataType = "nvarchar", MaxLength = 40, Description = "Name", DefaultValue = "", Visible = true, SortOrder = 1 },
+                        new CustomColumn { TableName = table, ColumnName = "U_Code", DataType = "int", Description = "Code", DefaultValue = "", Visible = true, SortOrder = 2 }
+                    }
+                });
+                helper.UpdateAllRecords(new UpdateRecordModelInput { TableName = table, Records = { new CustomTableRecord { Values = { "", "Widget", "7" } }, new CustomTableRecord { Values = { "", "Bolt", "3" } } } });
+
+                Assert.Contains(table, helper.GetList("T016", null).Select(t => t.TableName));
+                Assert.Equal(new[] { "U_Name Name", "U_Code Code" }, helper.Detail(table).Columns.Select(c => c.ColumnName + " " + c.Description));
+                // Records come in display sort column order, paged.
+                var all = helper.GetLinkTableRecords(table, "", null, true, 1, 10);
+                Assert.Equal(new[] { "Bolt 3", "Widget 7" }, all.UpdateRecordModelInput.Records.Select(r => r.Values[1] + " " + r.Values[2]));
+                Assert.Equal(2, all.RecordPager.TotalItems);
+                var found = helper.GetLinkTableRecords(table, "idg", null, true, 1, 10).UpdateRecordModelInput.Records.Single();
+                Assert.Equal("Widget", found.Values[1]);
+                Assert.Equal(found.Values, helper.GetLinkTableRecords(table, "", found.Values[0], true, 1, 10).UpdateRecordModelInput.Records.Single().Values);
+
+                helper.Drop(new CustomColumn { TableName = table, ColumnName = "U_Code" });
+                Assert.Equal(new[] { "U_Name" }, helper.Detail(table).Columns.Select(c => c.ColumnName));
+            }
+            finally
+            {
+                helper.Drop(new CustomTable { TableName = table });
+            }
+        }
 
         [Fact]
         public void CustomTableRecordIsSavedReadAndDroppedWithItsSettings()

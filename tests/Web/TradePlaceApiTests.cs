@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using NORDEMEX.eCommerce.Domain.Entities;
@@ -16,9 +17,11 @@ namespace NORDEMEX.Tests.Web
     {
         static readonly XNamespace T = "http://xml.tradeplace.com/schemas/TradeXML/1.0.0/TradeXML.dtd";
 
-        static XDocument Post(string serviceName, string businessMessage)
+        // A null businessMessage posts an empty body. With astuteUrl the site's Astute stock service
+        // is there.
+        static XDocument Post(string serviceName, string businessMessage, string astuteUrl = null)
         {
-            var body = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><!DOCTYPE TradeplaceMessage SYSTEM \"http://xml.tradeplace.com/schemas/TradeXML/2.0.0/TradeXML.dtd\">"
+            var body = businessMessage == null ? "" : "<?xml version=\"1.0\" encoding=\"UTF-8\"?><!DOCTYPE TradeplaceMessage SYSTEM \"http://xml.tradeplace.com/schemas/TradeXML/2.0.0/TradeXML.dtd\">"
                 + "<TradeplaceMessage xmlns=\"" + T.NamespaceName + "\" productionMode=\"T\"><TransportEnvelope><Routing><To>SELLER</To><From>HUB</From></Routing>"
                 + "<CreationDate><Year>2026</Year><Month>5</Month><Day>4</Day></CreationDate></TransportEnvelope><BusinessMessage>" + businessMessage + "</BusinessMessage></TradeplaceMessage>";
             var started = DateTime.Now.AddSeconds(-1);
@@ -38,7 +41,14 @@ namespace NORDEMEX.Tests.Web
                 string reply;
                 try
                 {
-                    reply = WebHost.Start("008_NORDEMEXTradePlaceRESTAPI", site, "Global.asax", "Web.config").Send("POST", "api/" + serviceName, "application/xml", body);
+                    if (astuteUrl != null)
+                    {
+                        Directory.CreateDirectory(site);
+                        File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../008_NORDEMEXTradePlaceRESTAPI/Web.config"))
+                            .Replace("http://127.0.0.1:8094/EnquiryService.asmx", astuteUrl + "EnquiryService.asmx"));
+                    }
+                    reply = WebHost.Start("008_NORDEMEXTradePlaceRESTAPI", site, astuteUrl == null ? new[] { "Global.asax", "Web.config" } : new[] { "Global.asax" })
+                        .Send("POST", "api/" + serviceName, "application/xml", body);
                 }
                 finally
                 {
@@ -74,6 +84,70 @@ namespace NORDEMEX.Tests.Web
             Assert.Equal("211", reply.Descendants(T + "ErrorCode").Single().Value);
             // The reply is routed back to the sender.
             Assert.Equal("HUB", reply.Descendants(T + "To").Single().Value);
+        }
+
+        [Fact]
+        public void AvailabilityForKnownCustomerAnswersEachLineFromProductAndAstuteStock()
+        {
+            // Two products of the customer's request, the first asked for by its EAN and the second
+            // by its product code; Astute has 3 of the first free and 10 of the second.
+            bool control = Db.Count("ECommerce_Control", "1 = 1") == 0, company = Db.Count("Company_Details", "1 = 1") == 0;
+            if (control)
+                Db.Sql("INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('H16NODE', GETDATE(), 0, 0, 0, 0, 0)");
+            if (company)
+                Db.Sql("INSERT Company_Details (CompanyName, WarehouseCode) VALUES ('H16', 'WH1')");
+            int account = Db.Sql("INSERT Accounts (AccountCode, AccountName, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES ('H16ACC', 'H16', 0, 0, GETDATE())");
+            int unit = Db.Sql("INSERT UnitOfMeasurement (Code, Name) VALUES ('EA', 'H16 each')");
+            int group = Db.Sql("INSERT UnitOfMeasurement_Group (Name) VALUES ('H16')");
+            const string product = "INSERT Product_Detail (ProductDetailCode, ProductDetailName, GtinNumber, ProductBOId, ProductDetailActiveFlag, ProductDetailAvailableForSaleFlag, ProductType, DateTimeStamp, CreationDate, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
+                                   "VALUES (@p0, @p1, @p2, @p3, 'Y', 'Y', 'S', GETDATE(), GETDATE(), 0, 1, 0, 0, 0, 0, 0, @p4, @p5)";
+            int bo1 = Db.Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES ('H16BO1')"), bo2 = Db.Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES ('H16BO2')");
+            Db.Sql(product, "H16P1", "H16 one", "5000000016001", bo1, group, unit);
+            Db.Sql(product, "H16P2", "H16 two", null, bo2, group, unit);
+            var stock = new System.Collections.Generic.Dictionary<string, int> { { "H16BO1", 3 }, { "H16BO2", 10 } };
+            XDocument reply;
+            try
+            {
+                using (var astute = new FakeEndpoint())
+                {
+                    astute.ReplyTo = request =>
+                    {
+                        var codes = Regex.Match(request, "<itemCodes>([^<]*)</itemCodes>").Groups[1].Value.Split(',');
+                        return "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetFreeStockByStringResponse xmlns=\"http://tempuri.org/\"><GetFreeStockByStringResult>"
+                            + string.Concat(codes.Where(stock.ContainsKey).Select(c => "<GetFreeStockLevel><ItemCode>" + c + "</ItemCode><FreeStockLevel>" + stock[c] + "</FreeStockLevel><NextPODate>2026-06-01T00:00:00</NextPODate>"
+                                + "<NextPODate2>2026-06-01T00:00:00</NextPODate2><EstimatedDeliveryDate>2026-06-15T00:00:00</EstimatedDeliveryDate></GetFreeStockLevel>"))
+                            + "</GetFreeStockByStringResult></GetFreeStockByStringResponse></soap:Body></soap:Envelope>";
+                    };
+                    reply = Post("ProductAvailability", "<ProductAvailabilityRequest><ProductAvailabilityRequestHeader><SellerCode>S1</SellerCode>"
+                        + "<CustomerCode customerCodeQualifier=\"OEM\">h16acc</CustomerCode></ProductAvailabilityRequestHeader><ProductAvailabilityRequestLineItems>"
+                        + "<ProductAvailabilityRequestLineItem><Material materialQualifier=\"EAN\">5000000016001</Material><Quantity>5</Quantity></ProductAvailabilityRequestLineItem>"
+                        + "<ProductAvailabilityRequestLineItem><Material materialQualifier=\"OEM\">H16P2</Material><Quantity>2</Quantity></ProductAvailabilityRequestLineItem>"
+                        + "</ProductAvailabilityRequestLineItems></ProductAvailabilityRequest>", astute.Url);
+                }
+            }
+            finally
+            {
+                Db.Sql("DELETE Product_Detail WHERE ProductBOId IN (@p0, @p1); DELETE Product_BackOffice_Links WHERE ProductBOId IN (@p0, @p1); DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p2; " +
+                       "DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p3; DELETE Accounts WHERE AccountId = @p4", bo1, bo2, group, unit, account);
+                if (control)
+                    Db.Sql("DELETE ECommerce_Control WHERE NodeKey = 'H16NODE'");
+                if (company)
+                    Db.Sql("DELETE Company_Details WHERE CompanyName = 'H16'");
+            }
+
+            Assert.Equal("S", reply.Descendants(T + "MessageType").Single().Value);
+            var lines = reply.Descendants(T + "ProductAvailabilityReplyLineItem").ToList();
+            Assert.Equal(new[] { "5000000016001 EAN 5 3 15", "H16P2 OEM 2 2 15" }, lines.Select(l => l.Element(T + "Material").Value + " " + l.Element(T + "Material").Attribute("materialQualifier").Value + " "
+                + l.Element(T + "QuantityRequested").Value + " " + l.Descendants(T + "ConfirmedQuantity").Single().Value + " " + l.Descendants(T + "Day").Single().Value));
+        }
+
+        [Fact]
+        public void AvailabilityWithEmptyBodyGetsInvalidRequestReply()
+        {
+            var reply = Post("ProductAvailability", null);
+
+            Assert.Equal("E", reply.Descendants(T + "MessageType").Single().Value);
+            Assert.Equal("500", reply.Descendants(T + "ErrorCode").Single().Value);
         }
 
         [Fact]

@@ -221,9 +221,9 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             
             var dataExchangeMessage = new DataExchangeMessage();
             formatter = new CustomXmlMediaTypeFormatter();
-            // The request and response are both serialized through their runtime types, so both
-            // must be non-null.
-            dataExchangeMessage.RequestMessage = formatter.SerializeObject(request, request.GetType());
+            // The request and response are both serialized through their runtime types; a null
+            // request (an empty body) is logged with no request message.
+            dataExchangeMessage.RequestMessage = request == null ? null : formatter.SerializeObject(request, request.GetType());
             dataExchangeMessage.DataExchangeId = dataExchange.Id;
             dataExchangeMessage.ResponseMessage = formatter.SerializeObject(response, response.GetType()).ToString();
             dataExchangeMessageRepository.Add(dataExchangeMessage);

@@ -84,6 +84,8 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
         /// </summary>
         public Models.ProductAvailabilityReply.TradeplaceMessage GetInitialResponse(ProductAvailabilityReplyLineItems productAvailabilityReplyLineItems)
         {
+            // With no request (an empty body) the reply is built from an empty message.
+            Models.ProductAvailabilityRequest.TradeplaceMessage Request = this.Request ?? new Models.ProductAvailabilityRequest.TradeplaceMessage();
             // The processing date uses the server's local time.
             ProductAvailabilityReply productAvailabilityReply = new ProductAvailabilityReply()
             {
