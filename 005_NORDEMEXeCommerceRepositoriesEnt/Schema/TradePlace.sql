@@ -62,13 +62,7 @@ BEGIN
        OR (UPPER(LTRIM(RTRIM(@OEMOrGLN))) = 'OEM' AND UPPER(LTRIM(RTRIM(AccountCode))) = UPPER(LTRIM(RTRIM(@CustomerCode))))
     ORDER BY AccountId
 
-    SELECT p.ProductDetailId, p.ProductGenericId, p.BrandName, p.DefaultMediaId, p.ProductDetailActiveFlag, p.ProductDetailAvailableForSaleFlag,
-        p.ProductDetailGenericDefaultFlag, p.ProductDetailStockAvailableFlag, p.ProductDetailCode, p.ProductDetailSKUCode, p.ProductDetailName,
-        p.ProductDetailDescription, p.ProductGenericCode, p.ProductGenericName, p.ProductGenericDescription, p.ProductImageAlt, p.ProductImageTitle,
-        p.IsOnPromotion, p.Height, p.Width, p.[Length], p.[Weight], p.HeightUnit, p.WidthUnit, p.WeightUnit, p.TextField1, p.TextField2, p.Style,
-        p.ProductType, p.GtinNumber, p.ColourName, p.ColorCode, p.SizeCode, p.SizeSortOrder, p.ConfigurationDesc, p.TypeofGoodsName, p.GroupName,
-        p.SubGroupName, p.DateTimeStamp, p.CreationDate, p.SEOTitle, p.PackagingDesc, p.PackagingNoOfItems, p.ProductBOAnalysisCode9Id, p.ProductBOCode,
-        pr.InitialPriceExVat, pr.SalesPriceExVat, pr.SalesPriceIncVat, pr.PriceListPriceExVat, pr.PriceListPriceIncVat, pr.RRPIncVat,
+    SELECT p.*, pr.InitialPriceExVat, pr.SalesPriceExVat, pr.SalesPriceIncVat, pr.PriceListPriceExVat, pr.PriceListPriceIncVat, pr.RRPIncVat,
         pr.HasPricePromotion, pr.PORPercentage, pr.SpecialPriceFound,
         r.Material, r.MaterialQualifier, r.RequestedQuantity, @SellerCode AS SellerCode
     FROM @TradePlaceProductId r
@@ -94,13 +88,7 @@ BEGIN
     -- The brand's active products for sale, with the account's prices; with visibility groups in
     -- use, only those visible to one of the account's customer types. Each stands for its EAN
     -- (its GTIN number), or its OEM code (its product code) when it has none.
-    SELECT p.ProductDetailId, p.ProductGenericId, p.BrandName, p.DefaultMediaId, p.ProductDetailActiveFlag, p.ProductDetailAvailableForSaleFlag,
-        p.ProductDetailGenericDefaultFlag, p.ProductDetailStockAvailableFlag, p.ProductDetailCode, p.ProductDetailSKUCode, p.ProductDetailName,
-        p.ProductDetailDescription, p.ProductGenericCode, p.ProductGenericName, p.ProductGenericDescription, p.ProductImageAlt, p.ProductImageTitle,
-        p.IsOnPromotion, p.Height, p.Width, p.[Length], p.[Weight], p.HeightUnit, p.WidthUnit, p.WeightUnit, p.TextField1, p.TextField2, p.Style,
-        p.ProductType, p.GtinNumber, p.ColourName, p.ColorCode, p.SizeCode, p.SizeSortOrder, p.ConfigurationDesc, p.TypeofGoodsName, p.GroupName,
-        p.SubGroupName, p.DateTimeStamp, p.CreationDate, p.SEOTitle, p.PackagingDesc, p.PackagingNoOfItems, p.ProductBOAnalysisCode9Id, p.ProductBOCode,
-        pr.InitialPriceExVat, pr.SalesPriceExVat, pr.SalesPriceIncVat, pr.PriceListPriceExVat, pr.PriceListPriceIncVat, pr.RRPIncVat,
+    SELECT p.*, pr.InitialPriceExVat, pr.SalesPriceExVat, pr.SalesPriceIncVat, pr.PriceListPriceExVat, pr.PriceListPriceIncVat, pr.RRPIncVat,
         pr.HasPricePromotion, pr.PORPercentage, pr.SpecialPriceFound,
         CASE WHEN ISNULL(p.GtinNumber, '') <> '' THEN p.GtinNumber ELSE p.ProductDetailCode END AS Material,
         CASE WHEN ISNULL(p.GtinNumber, '') <> '' THEN 'EAN' ELSE 'OEM' END AS MaterialQualifier,
