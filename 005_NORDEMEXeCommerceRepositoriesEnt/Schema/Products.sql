@@ -286,7 +286,7 @@ BEGIN
             SET @Level = SUBSTRING(@Item, CHARINDEX('<FreeStockLevel>', @Item) + 16, CHARINDEX('</FreeStockLevel>', @Item) - CHARINDEX('<FreeStockLevel>', @Item) - 16)
         IF @Code IS NOT NULL
             UPDATE Product_Detail SET ProductDetailStockAvailableFlag = CASE WHEN CONVERT(decimal(28, 6), @Level) > 0 THEN 'Y' ELSE 'N' END
-            WHERE ProductBOId IN (SELECT ProductBOId FROM Product_BackOffice_Links WHERE ProductBOCode = @Code)
+            WHERE ProductBOId IN (SELECT ProductBOId FROM Product_BackOffice_Links WHERE ProductBOCode = @Code);
         SET @At = @End
     END
 END
@@ -322,14 +322,17 @@ BEGIN
         JOIN Bom_Header h ON h.ASLCode = b.ASLCodeComp AND h.ALAAccount = b.ALAAccountComp
         JOIN Bom_Components c ON c.BomFPId = h.BomFPId
         WHERE b.ABBLevel < 10)
+    SELECT * INTO #Bom FROM Bom
+
     INSERT INTO Bom_Build (ABBUniqueId, BomFPId, BomCompId, ASLCodeFP, ALAAccountFP, ASLCodeComp, ALAAccountComp, ABBLevel, ABBItemNo, ABBQtyRequired,
         ABBSubAssembly, ADTType, ABBAddToOrder, ABCDescription, ABCSequence, DateTimeStamp)
     SELECT @ABBUniqueId, b.BomFPId, b.BomCompId, @AstuteFPLedger, @AstuteFPCode, b.ASLCodeComp, b.ALAAccountComp, b.ABBLevel,
         ROW_NUMBER() OVER (ORDER BY b.ABBLevel, b.ABCSequence, b.BomCompId), b.Qty,
         CASE WHEN EXISTS (SELECT 1 FROM Bom_Header h WHERE h.ASLCode = b.ASLCodeComp AND h.ALAAccount = b.ALAAccountComp) THEN 'Y' ELSE 'N' END,
         b.ABCType, CASE WHEN b.ABBLevel = 1 THEN 'Y' ELSE 'N' END, b.ABCDescription, b.ABCSequence, GETDATE()
-    FROM Bom b
+    FROM #Bom b
 
+    DROP TABLE #Bom
     RETURN 0
 END
 GO
