@@ -65,8 +65,8 @@ namespace NORDEMEX.Tests.CustomFields
         {
             const string table = "U_T002Job";
             var helper = new CoreTableHelper(Db.ConnectionString);
-            // The table, columns and settings as TableHelper.Update leaves them (Update itself calls
-            // column procedures the database lacks yet); U_Currency links to the core All_Currencies.
+            // The table, columns and settings as TableHelper.Update leaves them; U_Currency links to
+            // the core All_Currencies.
             Connection.ExecuteCommandText("IF OBJECT_ID(N'U_T002Job') IS NOT NULL DROP TABLE [dbo].[U_T002Job]; " + Cleanup +
                 "CREATE TABLE [dbo].[U_T002Job]([Id] INT IDENTITY(1,1) NOT NULL CONSTRAINT [PK_U_T002Job] PRIMARY KEY, [U_Email] nvarchar(50) NULL, [U_Code] int NULL, [U_Currency] int NULL); " +
                 "INSERT INTO [dbo].[All_Currencies] ([CurrencyName], [ISOCurrencyCode], [DateTimeStamp]) VALUES ('T002 Euro', 'EUR', GETDATE()); " +

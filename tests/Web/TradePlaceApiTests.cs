@@ -90,7 +90,8 @@ namespace NORDEMEX.Tests.Web
         public void AvailabilityForKnownCustomerAnswersEachLineFromProductAndAstuteStock()
         {
             // Two products of the customer's request, the first asked for by its EAN and the second
-            // by its product code; Astute has 3 of the first free and 10 of the second.
+            // by its product code; Astute has 3 of the first free and 10 of the second. A third
+            // material is no product.
             bool control = Db.Count("ECommerce_Control", "1 = 1") == 0, company = Db.Count("Company_Details", "1 = 1") == 0;
             if (control)
                 Db.Sql("INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('H16NODE', GETDATE(), 0, 0, 0, 0, 0)");
@@ -122,6 +123,7 @@ namespace NORDEMEX.Tests.Web
                         + "<CustomerCode customerCodeQualifier=\"OEM\">h16acc</CustomerCode></ProductAvailabilityRequestHeader><ProductAvailabilityRequestLineItems>"
                         + "<ProductAvailabilityRequestLineItem><Material materialQualifier=\"EAN\">5000000016001</Material><Quantity>5</Quantity></ProductAvailabilityRequestLineItem>"
                         + "<ProductAvailabilityRequestLineItem><Material materialQualifier=\"OEM\">H16P2</Material><Quantity>2</Quantity></ProductAvailabilityRequestLineItem>"
+                        + "<ProductAvailabilityRequestLineItem><Material materialQualifier=\"OEM\">H16NONE</Material><Quantity>1</Quantity></ProductAvailabilityRequestLineItem>"
                         + "</ProductAvailabilityRequestLineItems></ProductAvailabilityRequest>", astute.Url);
                 }
             }
@@ -135,9 +137,9 @@ namespace NORDEMEX.Tests.Web
                     Db.Sql("DELETE Company_Details WHERE CompanyName = 'H16'");
             }
 
-            Assert.Equal("S", reply.Descendants(T + "MessageType").Single().Value);
+            Assert.Equal("E", reply.Descendants(T + "MessageType").Single().Value);
             var lines = reply.Descendants(T + "ProductAvailabilityReplyLineItem").ToList();
-            Assert.Equal(new[] { "5000000016001 EAN 5 3 15", "H16P2 OEM 2 2 15" }, lines.Select(l => l.Element(T + "Material").Value + " " + l.Element(T + "Material").Attribute("materialQualifier").Value + " "
+            Assert.Equal(new[] { "H16NONE OEM 1 0 00", "5000000016001 EAN 5 3 15", "H16P2 OEM 2 2 15" }, lines.Select(l => l.Element(T + "Material").Value + " " + l.Element(T + "Material").Attribute("materialQualifier").Value + " "
                 + l.Element(T + "QuantityRequested").Value + " " + l.Descendants(T + "ConfirmedQuantity").Single().Value + " " + l.Descendants(T + "Day").Single().Value));
         }
 
