@@ -4,7 +4,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Configuration
 {
     /// <summary>
-    /// Maps WareHouse to WareHouses; basket lines and order history lines may name one.
+    /// Maps WareHouse to WareHouses; basket lines and order history lines may name a warehouse.
     /// </summary>
     public class WareHouseConfiguration : EntityTypeConfiguration<WareHouse>
     {
@@ -27,8 +27,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Configuration
             ToTable("WareHouses");
             #endregion Table & Column Mappings
 
-            // Basket and history lines name their warehouse once one is worked out for them, so
-            // their WareHouseId may be empty (a nullable column, as the migration adds it).
+            // WareHouseId on basket and history lines is nullable (int?, and so the migration
+            // Add_Warehouse_OrderLines adds it): lines written without a warehouse keep null.
             HasMany(x => x.UserOrderBasketLines).WithOptional(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
             HasMany(x => x.UserOrderHistoryLines).WithOptional(x => x.WareHouse).HasForeignKey(x => x.WareHouseId);
         }
