@@ -154,7 +154,7 @@ AS BEGIN
 					WHERE h.PromotionListId IN (b.PromotionList1Id, b.PromotionList2Id, b.PromotionList3Id) AND h.[Type] = 'Q'
 						AND ((j.ProductOrPromotionCategory = 'P' AND j.ProductBOId = @ProductBOId) OR (j.ProductOrPromotionCategory = 'C'
 							AND EXISTS (SELECT * FROM Promotion_Group_Link g WHERE g.ProductBOId = @ProductBOId AND g.PromotionGroupId = j.PromotionGroupId))))))
-	ORDER BY b.CustomerId DESC, b.CustomerTypeId DESC
+	ORDER BY ISNULL(b.CustomerId, 0) DESC, ISNULL(b.CustomerTypeId, 0) DESC
 
 	OPEN promheader_cursor
 	FETCH NEXT FROM promheader_cursor INTO @PromotionId, @PromotionHeaderId, @PromotionLineId, @OfferCode, @PromotionCurrency
@@ -326,7 +326,7 @@ AS BEGIN
 		AND (b.CustomerTypeFlag = 'A' OR (b.CustomerTypeFlag = 'S' AND b.CustomerId = @CustomerId)
 			OR (b.CustomerTypeFlag = 'T' AND EXISTS (SELECT * FROM Customer_Type_Link f WHERE f.CustomerId = @CustomerId AND f.CustomerTypeId = b.CustomerTypeId)))
 		AND (ISNULL(b.VoucherPromotion, '') <> 'Y' OR EXISTS (SELECT * FROM Promotion_Vouchers v WHERE v.PromotionHeaderId = b.PromotionHeaderId AND v.VoucherId = @OrderVoucherId))
-	ORDER BY b.CustomerId DESC, b.CustomerTypeId DESC
+	ORDER BY ISNULL(b.CustomerId, 0) DESC, ISNULL(b.CustomerTypeId, 0) DESC
 
 	OPEN promheader_cursor
 	FETCH NEXT FROM promheader_cursor INTO @PromotionId, @PromotionHeaderId, @PromotionLineId, @PromotionTypeCode, @OfferCode, @PromotionGroupId,
