@@ -261,7 +261,7 @@ BEGIN
     SET NOCOUNT ON
 
     -- The message's response is Astute's stock list as FetchStockLevelsManagement stores it
-    -- (<StockLevelsList><ItemCode/>..<FreeStockLevel/></StockLevelsList> ...): each item's products
+    -- (<StockLevelsList><ItemCode xmlns="http://tempuri.org/">..</FreeStockLevel></StockLevelsList> ...): each item's products
     -- (by back-office code) are in stock ('Y') when its free stock is above 0, else 'N'.
     DECLARE @Xml nvarchar(max)
     DECLARE @At int = 1
@@ -281,9 +281,9 @@ BEGIN
         SET @Code = NULL
         SET @Level = '0'
         IF CHARINDEX('</ItemCode>', @Item) > 0
-            SET @Code = SUBSTRING(@Item, CHARINDEX('<ItemCode>', @Item) + 10, CHARINDEX('</ItemCode>', @Item) - CHARINDEX('<ItemCode>', @Item) - 10)
+            SET @Code = SUBSTRING(@Item, CHARINDEX('>', @Item, CHARINDEX('<ItemCode', @Item)) + 1, CHARINDEX('</ItemCode>', @Item) - CHARINDEX('>', @Item, CHARINDEX('<ItemCode', @Item)) - 1)
         IF CHARINDEX('</FreeStockLevel>', @Item) > 0
-            SET @Level = SUBSTRING(@Item, CHARINDEX('<FreeStockLevel>', @Item) + 16, CHARINDEX('</FreeStockLevel>', @Item) - CHARINDEX('<FreeStockLevel>', @Item) - 16)
+            SET @Level = SUBSTRING(@Item, CHARINDEX('>', @Item, CHARINDEX('<FreeStockLevel', @Item)) + 1, CHARINDEX('</FreeStockLevel>', @Item) - CHARINDEX('>', @Item, CHARINDEX('<FreeStockLevel', @Item)) - 1)
         IF @Code IS NOT NULL
             UPDATE Product_Detail SET ProductDetailStockAvailableFlag = CASE WHEN CONVERT(decimal(28, 6), @Level) > 0 THEN 'Y' ELSE 'N' END
             WHERE ProductBOId IN (SELECT ProductBOId FROM Product_BackOffice_Links WHERE ProductBOCode = @Code);

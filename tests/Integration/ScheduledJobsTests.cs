@@ -77,9 +77,14 @@ namespace NORDEMEX.Tests.Integration
             }
         }
         [Fact]
-        public void StartRunsFetchStockLevelsAgainstTheAstuteStandInAndStoresItsReply()
+        public void StartRunsFetchStockLevelsAgainstTheAstuteStandInAndSetsTheStockFlags()
         {
             var job = AddJob("Astute", "FetchStockLevels");
+            var bo = Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES ('BO-1001')");
+            var uomGroup = Sql("INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", tag);
+            var uom = Sql("INSERT UnitOfMeasurement (Code) VALUES (@p0)", tag);
+            var product = Sql("INSERT Product_Detail (ProductDetailCode, ProductDetailStockAvailableFlag, DateTimeStamp, CreationDate, ProductBOId, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
+                              "VALUES (@p0, 'N', GETDATE(), GETDATE(), @p1, 0, 0, 0, 0, 0, 0, 0, @p2, @p3)", tag, bo, uomGroup, uom);
             var control = Sql("INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('demo', GETDATE(), 0, 0, 0, 0, 0)");
             var company = Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES (@p0, '02', GETDATE())", tag);
             using (var astute = new StandIn("Services", "Astute", "stubs/Services/Astute/data.json"))
@@ -89,15 +94,17 @@ namespace NORDEMEX.Tests.Integration
                 {
                     Assert.Equal(0, Program.Run(ConnectionString, new[] { "FetchStockLevels" }));
 
-                    // Warehouse 02 of the stand-in's data holds one item, BO-1001.
+                    // Warehouse 02 of the stand-in's data holds one item, BO-1001, with free stock.
                     Assert.Contains("\"Operation\": \"FetchStockLevels\"", File.ReadAllText(astute.DataFile));
                     Assert.Equal(1, Count("Data_Exchange_Message", "ResponseMessage LIKE '%>BO-1001</ItemCode>%' AND ResponseMessage NOT LIKE '%BO-1002%' AND DataExchangeId IN (SELECT DataExchangeId FROM Data_Exchange WHERE ServiceConfigurationId = @p0 AND Status = @p1)",
                                           job, (int)DataExchangeStatusType.Completed));
+                    Assert.Equal(1, Count("Product_Detail", "ProductDetailId = @p0 AND RTRIM(ProductDetailStockAvailableFlag) = 'Y'", product));
                 }
                 finally
                 {
                     RemoveJob(job);
-                    Sql("DELETE System_Configuration WHERE SystemConfigID = @p0; DELETE Company_Details WHERE CompanyId = @p1; DELETE ECommerce_Control WHERE ControlId = @p2", urls, company, control);
+                    Sql("DELETE System_Configuration WHERE SystemConfigID = @p0; DELETE Company_Details WHERE CompanyId = @p1; DELETE ECommerce_Control WHERE ControlId = @p2; DELETE Product_Detail WHERE ProductDetailId = @p3; " +
+                        "DELETE Product_BackOffice_Links WHERE ProductBOId = @p4; DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p5; DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p6", urls, company, control, product, bo, uomGroup, uom);
                 }
             }
         }
