@@ -53,7 +53,7 @@ static class Host
     }
 
     /// <summary>appsettings.json in the program's folder or the nearest folder above it.</summary>
-    static string FindSettings()
+    public static string FindSettings()
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
         {
