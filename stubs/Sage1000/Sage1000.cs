@@ -91,8 +91,7 @@ sealed class Sage1000 : StandIn<Sage1000Data>
         ["SalesTransactions/v3v4"] = "TransactionType AmountPaidToDate TransactionTotal OrderReference TransactionDate InvoiceDueDate TransactionNumber AssociatedDocuments",
         ["DocumentImages/v2"] = "DocNum OrderNumber Reference DocumentType DocDate FileName",
         ["DocumentImages/v3v4"] = "OrderNumber Reference DocumentType DocDate FileName DocNum",
-        ["CustomerMedia"] = "ProductCode ModifiedDate CustomerCode MediaType MediaUrl UpdateType",
-        ["SalesAnalysis"] = ""
+        ["CustomerMedia"] = "ProductCode ModifiedDate CustomerCode MediaType MediaUrl UpdateType"
     };
 
     static readonly HttpClient Http = new();
@@ -118,8 +117,9 @@ sealed class Sage1000 : StandIn<Sage1000Data>
         var body = request.SoapBody();
         string Arg(string name) => body.Descendants().FirstOrDefault(e => e.Name.LocalName == name)?.Value ?? "";
         var customer = Arg("CustomerAccount");
-        Reply Rows(string member, string type, IEnumerable<Row> rows, string result = null) => RowsReply(version, request.SoapAction.Split('/').Last(), member, type, rows, result);
-        return request.SoapAction?.Split('/').Last() switch
+        var operation = request.SoapAction?.Split('/').Last();
+        Reply Rows(string member, string type, IEnumerable<Row> rows, string result = null) => RowsReply(version, operation, member, type, rows, result);
+        return operation switch
         {
             "GetUsers" => Rows("response", "Users", Since(Data.Customers, "ModifiedDate", Arg("UpdateDate"))),
             "GetAddresses" => Rows("addressesResponse", "Addresses", Since(Data.Addresses, "ModifiedDate", Arg("UpdateDate"))),
@@ -138,8 +138,8 @@ sealed class Sage1000 : StandIn<Sage1000Data>
             "GetSalesAnalysis" => Rows("analysisResponse", "SalesAnalysis", Data.SalesAnalysis.Where(a => Match(a, "CustomerCode", customer))),
             "GetDocumentImageList" => Rows("docImageResponse", "DocumentImages", Data.DocumentImages.Where(d => Value(d, "DocNum") == Arg("DocNum"))),
             "GetCustomerMedia" => Rows("GetCustomerMediaResponse", "CustomerMedia", Since(Data.CustomerMedia, "ModifiedDate", Arg("UpdateDate")).Where(m => Match(m, "CustomerCode", Arg("CustomerCode")))),
-            "SOInbound" => Wrapped(version, "SOInbound", SalesOrder(body)),
-            var operation => Reply.SoapFault("The Sage 1000 stand-in has no operation " + operation)
+            "SOInbound" => Wrapped(version, operation, SalesOrder(body)),
+            _ => Reply.SoapFault("The Sage 1000 stand-in has no operation " + operation)
         };
     }
 
