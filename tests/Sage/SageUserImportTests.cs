@@ -6,9 +6,9 @@ using static NORDEMEX.Tests.Db;
 
 namespace NORDEMEX.Tests.Sage
 {
-    // The v1 user import as the integration start runs it (SageIntegration.Execute, job
-    // Sagev1000/ImportUsers): each customer's web login made through Membership and Roles on the
-    // database's aspnet_* procedures.
+    // The user import as the integration start runs it (SageIntegration.Execute, job
+    // Sagev1000/ImportUsers, and v2-v4's): each customer's web login made through Membership and
+    // Roles on the database's aspnet_* procedures.
     public partial class SageJobsTests
     {
         // The shop's defaults that the import needs (currency, country, visibility group) and its job
@@ -18,11 +18,13 @@ namespace NORDEMEX.Tests.Sage
             private readonly FakeEndpoint sage;
             public readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 12);
             private readonly int job, currency, country, visibility, control;
+            private readonly Type integration;
 
-            public UserImport(FakeEndpoint sage)
+            public UserImport(FakeEndpoint sage, string serviceType = "Sagev1000", Type integration = null)
             {
                 this.sage = sage;
-                job = AddJob("Sagev1000", "ImportUsers");
+                this.integration = integration ?? typeof(SageIntegration);
+                job = AddJob(serviceType, "ImportUsers");
                 currency = Sql("INSERT All_Currencies (ISOCurrencyCode, DateTimeStamp) VALUES ('GBP', GETDATE())");
                 country = Sql("INSERT All_Countries (ISOCountryCode2, DateTimeStamp, VatRegistrationNumberInUse, ApplyVatToRetailCustomers, ExtraNoOfDaysRequiredForDelivery, MaximumOrderWeight, " +
                               "AddressValidation, BillToSurcharge, ShipToSurcharge, AlternativeSurcharge, CollectionAddressSurcharge) VALUES ('GB', GETDATE(), 0, 0, 0, 0, 0, 0, 0, 0, 0)");
@@ -37,14 +39,15 @@ namespace NORDEMEX.Tests.Sage
                 return Tag + "@" + name + ".example";
             }
 
-            // Runs the import with Sage sending one customer of the type and e-mail given (its trade
-            // user name is the tag).
-            public void Run(string customerType, string email)
+            // Runs the import with Sage sending one customer of the type and e-mail given (its code
+            // and trade user name the tag unless given).
+            public void Run(string customerType, string email, string code = null)
             {
+                code = code ?? Tag;
                 sage.Reply = Reply("GetUsers", "response", "<row><EmailAddress>" + email + "</EmailAddress><ModifiedDate>2024-05-06 07:08:09</ModifiedDate>" +
-                    "<CustomerType>" + customerType + "</CustomerType><UserName>" + Tag + "</UserName><PaymentType>" + Tag + "</PaymentType><Password>pass" + Tag + "</Password>" +
-                    "<Active>Y</Active><CustomerCode>" + Tag + "</CustomerCode></row>");
-                new SageIntegration(ConnectionString).Execute();
+                    "<CustomerType>" + customerType + "</CustomerType><UserName>" + code + "</UserName><PaymentType>" + Tag + "</PaymentType><Password>pass" + Tag + "</Password>" +
+                    "<Active>Y</Active><CustomerCode>" + code + "</CustomerCode></row>");
+                integration.GetMethod("Execute").Invoke(Activator.CreateInstance(integration, ConnectionString), null);
             }
 
             public void Dispose()
@@ -52,7 +55,7 @@ namespace NORDEMEX.Tests.Sage
                 foreach (var name in new[] { Tag, Email("one"), Email("two") })
                     Membership.DeleteUser(name);
                 Sql("DELETE User_Addresses WHERE UserId IN (SELECT UserId FROM Users WHERE UserName LIKE @p0); DELETE Users WHERE UserName LIKE @p0; " +
-                    "DELETE Customer_Type_Link WHERE CustomerId IN (SELECT AccountId FROM Accounts WHERE AccountCode = @p1); DELETE Accounts WHERE AccountCode = @p1; " +
+                    "DELETE Customer_Type_Link WHERE CustomerId IN (SELECT AccountId FROM Accounts WHERE AccountCode LIKE @p0); DELETE Accounts WHERE AccountCode LIKE @p0; " +
                     "DELETE PaymentProfileBOLines WHERE PaymentProfileBOID IN (SELECT PaymentProfileBOID FROM PaymentProfileBO WHERE PaymentProfileBOCode = @p1); " +
                     "DELETE PaymentProfileBO WHERE PaymentProfileBOCode = @p1; DELETE All_Payment_Methods WHERE PaymentMethodBOCode = @p1; DELETE ECommerce_Control WHERE ControlId = @p2; " +
                     "DELETE Customer_Type WHERE CustomerTypeId = @p3; DELETE All_Countries WHERE CountryId = @p4; DELETE All_Currencies WHERE CurrencyId = @p5",
@@ -85,18 +88,23 @@ namespace NORDEMEX.Tests.Sage
             }
         }
 
-        // A retail customer's user name is its e-mail: a new e-mail takes the old login out of its
-        // role and deletes it, and makes one under the new name.
-        [Fact]
-        public void V1UserImportReplacesARetailCustomersLoginWithOneUnderItsNewEmail()
+        // Sage has no user ids: a trade customer is matched by its user name, a retail one (its user
+        // name its e-mail) by its e-mail, so each keeps its own user and login.
+        [Theory]
+        [InlineData("Sagev1000", typeof(SageIntegration))]
+        [InlineData("Sagev1000v2", typeof(Sagev1000v2Integration))]
+        [InlineData("Sagev1000v3", typeof(Sagev1000v3Integration))]
+        [InlineData("Sagev1000v4", typeof(Sagev1000v4Integration))]
+        public void UserImportKeepsATradeAndARetailCustomersOwnUsersAndLogins(string serviceType, Type integration)
         {
-            using (var import = new UserImport(sage))
+            using (var import = new UserImport(sage, serviceType, integration))
             {
-                import.Run("R", import.Email("one"));
-                import.Run("R", import.Email("two"));
+                import.Run("T", import.Email("one"));
+                import.Run("R", import.Email("two"), import.Tag + "b");
 
+                Assert.Equal(1, Count("Users", "UserName = @p0 AND UserEmailAddress = @p1", import.Tag, import.Email("one")));
                 Assert.Equal(1, Count("Users", "UserName = @p0", import.Email("two")));
-                Assert.Equal(0, Count("aspnet_Users", "UserName = @p0", import.Email("one")));
+                Assert.Equal(1, Logins(import.Tag, import.Email("one")));
                 Assert.Equal(1, Logins(import.Email("two"), import.Email("two")));
                 Assert.Equal(new[] { "Retail" }, Roles.GetRolesForUser(import.Email("two")));
             }

@@ -236,7 +236,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                 {
                                                     string strResut = "";
                                                     UserSave pUserSave = new UserSave(ECommerceConnectionString);
-                                                    var userSaveRes = pUserSave.SaveUserDetails(pManagementUser, true, true, defaultCustomerType,
+                                                    var userSaveRes = pUserSave.SaveUserDetails(pManagementUser, false, true, defaultCustomerType,
                                                         userRepository, customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository,
                                                         paymentProfileBORepository, repLinkRepository, accountRepository, notesRepository, customerTypeRepository, systemConfigurationRepository, null, ref strResut);
                                                     if (!string.IsNullOrEmpty(strResut))

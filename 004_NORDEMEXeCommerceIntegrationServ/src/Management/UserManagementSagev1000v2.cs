@@ -290,7 +290,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             {
                                                 string message = "";
                                                 UserSave userSave = new UserSave(ECommerceConnectionString);
-                                                CommonClasses.SaveResult saveResut = userSave.SaveUserDetails(user, true, true, customerType, userRepository
+                                                CommonClasses.SaveResult saveResut = userSave.SaveUserDetails(user, false, true, customerType, userRepository
                                                     , customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository, paymentProfileBORepository
                                                     , repLinkRepository, accountRepository, notesRepository, customerTypeRepository, systemConfigurationRepository, null, ref message);
 

@@ -293,7 +293,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             {
                                                 string errorMsg = "";
                                                 UserSave UserSave = new UserSave(ECommerceConnectionString);
-                                                SaveResult saveresult = UserSave.SaveUserDetails(eComUser, true, true, customerVisibilityDefaultGroup, userRepository, customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository, paymentProfileBORepository, repLinkRepository, accountRepository, notesRepository, customerTypeRepository, systemConfigurationRepository,null, ref errorMsg);
+                                                SaveResult saveresult = UserSave.SaveUserDetails(eComUser, false, true, customerVisibilityDefaultGroup, userRepository, customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository, paymentProfileBORepository, repLinkRepository, accountRepository, notesRepository, customerTypeRepository, systemConfigurationRepository,null, ref errorMsg);
                                                 if (!String.IsNullOrEmpty(errorMsg))
                                                 {
                                                     MessageLog.AppendLine(errorMsg);

@@ -303,7 +303,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             {
                                                 string szErrorResult = "";
                                                 UserSave userSaver = new UserSave(ECommerceConnectionString);
-                                                CommonClasses.SaveResult saveResult = userSaver.SaveUserDetails(objNewUser, true, true, visGroup, userRepository, customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository,
+                                                CommonClasses.SaveResult saveResult = userSaver.SaveUserDetails(objNewUser, false, true, visGroup, userRepository, customerTypeLinkRepository, allPaymentMethodRepository, paymentProfileBOLineRepository,
                                                                                                 paymentProfileBORepository, repLinkRepository, accountRepository, notesRepository, customerTypeRepository, systemConfigurationRepository, null, ref szErrorResult);
 
                                                 if (!string.IsNullOrEmpty(szErrorResult))
