@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
+using System.IO;
 using System.Linq;
+using System.Net.Configuration;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using Xunit;
@@ -83,6 +86,44 @@ namespace NORDEMEX.Tests.Sage
 
             Assert.Equal("SO1", result.SageResult.Single().OrderNumber);
             Assert.Contains("<CustomerAccount>C1</CustomerAccount><MonthsOfHistory>6</MonthsOfHistory><ContactCode>P1</ContactCode>", sage.Requests[0]);
+        }
+
+        // A despatch is mailed to its user through the 'Order Despatch' template (v1); v4 refuses one
+        // whose carrier is unknown. Until the shop's seed ships the template, a smallest one is added.
+        [Fact]
+        public void V1DespatchIsMailedToItsUserAndV4RefusesOneWithAnUnknownCarrier()
+        {
+            Sql("IF NOT EXISTS (SELECT 1 FROM WebContent WHERE ContentType = 25 AND ItemDescription = 'Order Despatch') BEGIN INSERT MediaLibrarys (Name) VALUES ('Media'); " +
+                "INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Active, SortOrder, MediaId, OrderType, Email_From, Email_To) " +
+                "VALUES (0, 25, 'Order Despatch', '@OrderNO', 1, 0, SCOPE_IDENTITY(), 0, 'CompanyEmailSupport', 'UserEmailAddress') END");
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var jobs = new[] { AddJob("Sagev1000", "GetSalesOrderDespatches"), AddJob("Sagev1000v4", "GetSalesOrderDespatches") };
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, DateTimeStamp) VALUES (@p0, 'shop@despatch.example', GETDATE())", tag);
+            foreach (var user in new[] { "v1", "v4" })
+                Sql("INSERT Users (UserName, UserEmailAddress, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", tag + user, tag + user + "@despatch.example");
+            Func<string, string, string> despatch = (user, shipper) => Reply("GetSalesOrderDespatches", "orderDespatchesResponse",
+                "<row><DespatchChangeDate>2024-05-06 07:08:09</DespatchChangeDate><UserCode>" + tag + user + "</UserCode><OrderNo>SO-" + user + "</OrderNo>" + shipper + "</row>");
+            try
+            {
+                using (var smtp = new StandIn("Services", "Smtp", null, ((SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp")).Network.Port))
+                {
+                    sage.Reply = despatch("v1", "");
+                    new SageIntegration(ConnectionString).Execute();
+                    sage.Reply = despatch("v4", "<Shipper>Nobody</Shipper>");
+                    new Sagev1000v4Integration(ConnectionString).Execute();
+
+                    var mails = Directory.GetFiles(smtp.DataFile).Select(File.ReadAllText).ToList();
+                    Assert.Contains(mails, mail => mail.Contains("To: " + tag + "v1@despatch.example"));
+                    Assert.DoesNotContain(mails, mail => mail.Contains(tag + "v4"));
+                    Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Added = 0 AND Failed = 1", jobs[1]));
+                }
+            }
+            finally
+            {
+                foreach (var job in jobs)
+                    RemoveJob(job);
+                Sql("DELETE Communications WHERE EmailAddress LIKE @p0; DELETE Users WHERE UserName LIKE @p0; DELETE Company_Details WHERE CompanyId = @p1", tag + "%", company);
+            }
         }
 
         // The run's imports share one try, so a failing step before the despatches skips them.

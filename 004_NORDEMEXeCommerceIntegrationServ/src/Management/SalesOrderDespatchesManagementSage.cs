@@ -51,6 +51,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             dataExchangeAuditRepository = new eCommerce.Repositories.EntityFramework.DataExchangeAuditRepository(DbContext);
             serviceConfigurationRepository = new eCommerce.Repositories.EntityFramework.ServiceConfigurationRepository(DbContext);
             companyDetailRepository = new eCommerce.Repositories.EntityFramework.CompanyDetailRepository(DbContext);
+            webContentRepository = new eCommerce.Repositories.EntityFramework.WebContentRepository(DbContext);
             userOrderHistoryHeaderRepository = new eCommerce.Repositories.EntityFramework.UserOrderHistoryHeaderRepository(DbContext);
             dataExchangeMessageRepository = new eCommerce.Repositories.EntityFramework.DataExchangeMessageRepository(DbContext);
             communicationRepository = new eCommerce.Repositories.EntityFramework.CommunicationRepository(DbContext);

@@ -476,9 +476,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         /// <returns></returns>
         private Helpers.ManagementOrderDespatchDetail FillInUserInformation(ArrayOfGetSalesOrderDespatchesResponseTypeRowRow sageDetail)
         {
-            // This builds the mail and tracking details for one despatch row. A missing UserCode
-            // or OrderNo, or an exception, sets nFlag to false, and nFlag is what bContinue ends
-            // up holding.
+            // This builds the mail and tracking details for one despatch row. A failed check or an
+            // exception sets nFlag to false, and nFlag is what bContinue ends up holding.
             Helpers.ManagementOrderDespatchDetail returnDetail = new Helpers.ManagementOrderDespatchDetail();
             returnDetail.isMarketPlaceUser = false;
             bool nFlag = true;
@@ -501,14 +500,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         {
                             MessageLog.AppendLine("<b style='color: red;'>EmailAddress is empty for userCode : " + sageDetail.UserCode + "</b><br>");
                             logger.Error("EmailAddress is empty for userCode : " + sageDetail.UserCode);
-                            returnDetail.bContinue = false;
+                            nFlag = false;
                         }
                     }
                     else
                     {
                         MessageLog.AppendLine("<b style='color: red;'>user not found for userCode : " + sageDetail.UserCode + "</b><br>");
                         logger.Error("user not found for userCode : " + sageDetail.UserCode);
-                        returnDetail.bContinue = false;
+                        nFlag = false;
                     }
                 }
                 else
@@ -546,7 +545,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         {
                             MessageLog.AppendLine("<b style='color: red;'>TrackingURL is empty for Shipper : " + sageDetail.Shipper + "</b><br>");
                             logger.Error("TrackingURL is empty for Shipper : " + sageDetail.Shipper);
-                            returnDetail.bContinue = false;
+                            nFlag = false;
                         }
 
                     }
@@ -554,7 +553,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     {
                         MessageLog.AppendLine("<b style='color: red;'>carrier not found for Shipper : " + sageDetail.Shipper + "</b><br>");
                         logger.Error("carrier not found for Shipper : " + sageDetail.Shipper);
-                        returnDetail.bContinue = false;
+                        nFlag = false;
                     }
 
                 }
