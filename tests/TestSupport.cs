@@ -90,22 +90,23 @@ namespace NORDEMEX.Tests
     }
 
     // A stand-in program of stubs/ (built beside the tests, in the same BUILD_SLOT), run for a test on
-    // a free port of 127.0.0.1 with a copy of the given data file, so what it records stays out of the
-    // tree: dotnet stubs/<program>/bin/Debug/net10.0/<program>.dll <name> --port <port> --data <copy>.
+    // a free port of 127.0.0.1 (or the one given) with a copy of the given data file (without one, a new
+    // folder, as Smtp's), so what it records stays out of the tree:
+    // dotnet stubs/<program>/bin/Debug/net10.0/<program>.dll <name> --port <port> --data <copy>.
     internal sealed class StandIn : IDisposable
     {
         private readonly Process process;
         public readonly string DataFile = Path.GetTempFileName();
         public readonly string Url;
 
-        public StandIn(string program, string name, string dataFile)
+        public StandIn(string program, string name, string dataFile, int port = 0)
         {
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "NORDEMEX.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
             var slot = Environment.GetEnvironmentVariable("BUILD_SLOT");
             var dll = Path.Combine(root, "stubs", program, string.IsNullOrEmpty(slot) ? "bin" : "bin." + slot, "Debug", "net10.0", program + ".dll");
-            File.Copy(Path.Combine(root, dataFile), DataFile, true);
-            var port = FreePort();
+            if (dataFile == null) File.Delete(DataFile); else File.Copy(Path.Combine(root, dataFile), DataFile, true);
+            if (port == 0) port = FreePort();
             Url = "http://127.0.0.1:" + port + "/";
             process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + name + " --port " + port + " --data \"" + DataFile + "\"") { UseShellExecute = false });
             for (var tries = 0; ; tries++)
@@ -134,7 +135,7 @@ namespace NORDEMEX.Tests
         {
             if (!process.HasExited) process.Kill();
             process.Dispose();
-            File.Delete(DataFile);
+            if (Directory.Exists(DataFile)) Directory.Delete(DataFile, true); else File.Delete(DataFile);
         }
     }
 }

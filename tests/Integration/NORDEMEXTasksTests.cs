@@ -142,6 +142,79 @@ namespace NORDEMEX.Tests.Integration
             }
         }
 
+        // A due reminder leaves out the baskets of these user types (a guest's among them).
+        [Theory]
+        [InlineData("N")]
+        [InlineData("G")]
+        [InlineData("E")]
+        [InlineData("Z")]
+        [InlineData("M")]
+        public void SendAbandonEmailLeavesOutTheBasketsOfGuestsAndChannelUsers(string userType)
+        {
+            var tag = Guid.NewGuid().ToString();
+            var job = AddJob("NORDEMEXTasks", "SendAbandonEmail");
+            var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
+            var template = Sql("INSERT WebContent (BranchNumber, ContentType, ItemDescription, Active, SortOrder, MediaId, OrderType) VALUES (0, 25, @p0, 1, 0, @p1, 0)", tag, media);
+            Sql("INSERT Abandon_Email (SendTime, Reminder, EmailTemplateId, DateTimeStamp) VALUES ('1-MM', 1, @p0, GETDATE())", template);
+            var cache = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) VALUES ('System', 'Basic Settings', 'ProductIndexAndCache', 'http://shop.test/', 'u', 'p', GETDATE())");
+            var series = Sql("INSERT Order_Series (SeriesNumber, DateTimeStamp) VALUES ('T', GETDATE())");
+            var user = Sql("INSERT Users (UserName, UserEmailAddress, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p0, @p1, GETDATE())", tag, userType);
+            var basket = Sql("INSERT User_Order_Basket_Header_Details (UserId, OrderType, SeriesId, DateTimeStamp, CanEdit, DiscountAmnt, DiscountPerc, ChargeGoodsAmount, ChargeVatAmount) VALUES (@p0, @p1, @p2, @p3, 0, 0, 0, 0, 0)",
+                             user, (int)OrderType.Ecommerce, series, DateTime.Now.AddDays(-1));
+            try
+            {
+                var response = new NORDEMEXTasksIntegration(ConnectionString).SendAbandonEmail();
+
+                Assert.True(response.Success, response.Message);
+                Assert.Equal(0, Count("Abandon_Email_History", "OrderId = @p0", basket));
+            }
+            finally
+            {
+                RemoveJob(job);
+                Sql("DELETE Abandon_Email_History WHERE OrderId = @p0; DELETE User_Order_Basket_Header_Details WHERE OrderId = @p0; DELETE Users WHERE UserId = @p1; DELETE Order_Series WHERE SeriesId = @p2; " +
+                    "DELETE Abandon_Email WHERE EmailTemplateId = @p3; DELETE WebContent WHERE WebContentId = @p3; DELETE MediaLibrarys WHERE MediaId = @p4; DELETE System_Configuration WHERE SystemConfigID = @p5", basket, user, series, template, media, cache);
+            }
+        }
+
+        // SAP B1 has none of the discontinued product in stock: the template's mail lists it.
+        [Fact]
+        public void SendDiscountinuedItemEmailMailsTheDiscontinuedItemsOutOfStock()
+        {
+            var tag = Guid.NewGuid().ToString("N");
+            var job = AddJob("NORDEMEXTasks", "SendDiscountinuedItemEmail");
+            var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
+            // The migrations' template, until a seed script ships it: the smallest row that works.
+            Sql("IF NOT EXISTS (SELECT 1 FROM WebContent WHERE ItemDescription = 'Discontinued Item Notification') INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Email_From, Email_CC, Active, SortOrder, MediaId, OrderType) " +
+                "VALUES (0, 25, 'Discontinued Item Notification', '@ProductDetailCodes', 'CompanyEmailSupport', 'CompanyEmailSupport', 1, 0, @p0, 0)", media);
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', '01', GETDATE())", tag);
+            var bo = Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES (@p0)", tag);
+            var uomGroup = Sql("INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", tag);
+            var uom = Sql("INSERT UnitOfMeasurement (Code) VALUES (@p0)", tag);
+            var product = Sql("INSERT Product_Detail (ProductDetailCode, Discontinued, ProductDetailActiveFlag, DateTimeStamp, CreationDate, ProductBOId, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
+                              "VALUES (@p0, 'Y', 'Y', GETDATE(), GETDATE(), @p1, 0, 0, 0, 0, 0, 0, 0, @p2, @p3)", tag, bo, uomGroup, uom);
+            using (var sap = new FakeEndpoint { Reply = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><GetStockByStringResponse xmlns=\"http://tempuri.org/\"><GetStockByStringResult><row><FreeStockQuantity>0</FreeStockQuantity></row></GetStockByStringResult></GetStockByStringResponse></s:Body></s:Envelope>" })
+            using (var smtp = new StandIn("Services", "Smtp", null, 12525))
+            {
+                var credentials = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, GETDATE())", sap.Url + "b1");
+                try
+                {
+                    var response = new NORDEMEXTasksIntegration(ConnectionString).SendDiscountinuedItemEmail();
+
+                    Assert.True(response.Success, response.Message);
+                    var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(smtp.DataFile)));
+                    Assert.Contains("support@shop.test", mail);
+                    Assert.Contains(tag, mail);
+                }
+                finally
+                {
+                    RemoveJob(job);
+                    Sql("DELETE Communications WHERE MessageText LIKE @p7; DELETE Product_Detail WHERE ProductDetailId = @p0; DELETE Product_BackOffice_Links WHERE ProductBOId = @p1; DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p2; " +
+                        "DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p3; DELETE Company_Details WHERE CompanyId = @p4; DELETE WebContent WHERE MediaId = @p5; DELETE MediaLibrarys WHERE MediaId = @p5; DELETE System_Configuration WHERE SystemConfigID = @p6",
+                        product, bo, uomGroup, uom, company, media, credentials, "%" + tag + "%");
+                }
+            }
+        }
+
         [Fact]
         public void ErpCredentialsTakeTheBackOfficeSystemFromTheConfigurationRow()
         {

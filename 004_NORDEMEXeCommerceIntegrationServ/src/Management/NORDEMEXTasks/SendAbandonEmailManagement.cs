@@ -125,7 +125,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                     userOrderBasketHeaderRepository.Query.Where(x =>
                                                     x.User != null &&
                                                     x.OrderType == OrderType.Ecommerce &&
-                                                    ((x.User.UserTypeFlag != "N") || (x.User.UserTypeFlag != "G") || (x.User.UserTypeFlag != "E") || (x.User.UserTypeFlag != "Z") || (x.User.UserTypeFlag != "M")) &&
+                                                    ((x.User.UserTypeFlag != "N") && (x.User.UserTypeFlag != "G") && (x.User.UserTypeFlag != "E") && (x.User.UserTypeFlag != "Z") && (x.User.UserTypeFlag != "M")) &&
                                                     !b2cUsers.Any(z => z == x.UserId.ToString())
                                             ).ToList().ForEach(item =>
                                             {
