@@ -51,6 +51,7 @@ namespace NORDEMEX.Tests.Integration
                               "DateTimeStamp, CreationDate, ProductBOId, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
                               "VALUES (@p0, 'Kettle', '<p>A  red\tkettle</p>', 'Y', 'Y', @p1, @p2, '5012345678900', GETDATE(), GETDATE(), @p3, 0, 0, 1.5, 0, 0, 0, 0, @p4, @p5)", tag, tax, brand, bo, uomGroup, uom);
             var productMedia = Sql("INSERT Product_Media (ProductDetailId, MediaId, ProductImageTypeFlag, DateTimeStamp) VALUES (@p0, @p1, 0, GETDATE())", product, media);
+            Sql("INSERT Url_Lookup (ProductDetailId, EntityId, EntityName, Slug, DateTimeStamp, IsActive) VALUES (@p0, @p0, 'product', 'red-kettle', GETDATE(), 1)", product);
             try
             {
                 var response = new NORDEMEXTasksIntegration(ConnectionString).UpdateGoogleProductFeeds();
@@ -60,14 +61,14 @@ namespace NORDEMEX.Tests.Integration
                 Assert.StartsWith("id\ttitle\tdescription\t", feed[0]);
                 // The price (column 10) is the pricing procedure's, left out here.
                 var line = feed[1].Split('\t');
-                Assert.Equal(new[] { tag, "Kettle", "\"A red kettle\"", "", "", "http://shop.test/", "http://shop.test/media/" + tag + ".jpg", "new", "out of stock" }, line.Take(9));
+                Assert.Equal(new[] { tag, "Kettle", "\"A red kettle\"", "", "", "http://shop.test/red-kettle", "http://shop.test/media/" + tag + ".jpg", "new", "out of stock" }, line.Take(9));
                 Assert.Equal(new[] { "5012345678900", tag, tag, "GB::Standard shipping:4.95", "1.5 kg" }, line.Skip(10));
                 Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1", job, (int)DataExchangeStatusType.Success));
             }
             finally
             {
                 RemoveJob(job);
-                Sql("DELETE Product_Media WHERE ProductImageId = @p0; DELETE Product_Detail WHERE ProductDetailId = @p1; DELETE Product_BackOffice_Links WHERE ProductBOId = @p2; " +
+                Sql("DELETE Product_Media WHERE ProductImageId = @p0; DELETE Url_Lookup WHERE ProductDetailId = @p1; DELETE Product_Detail WHERE ProductDetailId = @p1; DELETE Product_BackOffice_Links WHERE ProductBOId = @p2; " +
                     "DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p3; DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p4; DELETE MediaLibrarys WHERE MediaId = @p5; DELETE All_Brands WHERE BrandId = @p6; " +
                     "DELETE Users WHERE UserId = @p7; DELETE Accounts WHERE AccountId = @p8; DELETE Languages WHERE LanguageId = @p9; DELETE All_Countries WHERE CountryId = @p10",
                     productMedia, product, bo, uomGroup, uom, media, brand, user, account, language, country);

@@ -464,7 +464,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 }
 
                 // The product page URL is the site URL, a slash, and the slug.
-                newproduct.ProductLink = SiteURL + "/" + newproduct.ProductDetailSlug;
+                newproduct.ProductLink = SiteURL + "/" + product.GetPrimarySlug();
 
                 var shippingfee = systemConfigurationRepository.Query.Where(s => s.MainCategory == "Shipping Settings" && s.SubCategory == "Free Delivery Settings" && s.SystemConfigType == "PriceOverFreeDelivery").FirstOrDefault();
 
