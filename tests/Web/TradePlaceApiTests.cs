@@ -117,7 +117,7 @@ namespace NORDEMEX.Tests.Web
                         var codes = Regex.Match(request, "<itemCodes>([^<]*)</itemCodes>").Groups[1].Value.Split(',');
                         return "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetFreeStockByStringResponse xmlns=\"http://tempuri.org/\"><GetFreeStockByStringResult>"
                             + string.Concat(codes.Where(stock.ContainsKey).Select(c => "<GetFreeStockLevel><ItemCode>" + c + "</ItemCode><FreeStockLevel>" + stock[c] + "</FreeStockLevel><NextPODate>2026-06-01T00:00:00</NextPODate>"
-                                + "<NextPODate2>2026-06-01T00:00:00</NextPODate2><EstimatedDeliveryDate>2026-06-15T00:00:00</EstimatedDeliveryDate></GetFreeStockLevel>"))
+                                + "<NextPODate2>2026-06-01T00:00:00</NextPODate2><EstimatedDeliveryDate>2031-06-15T00:00:00</EstimatedDeliveryDate></GetFreeStockLevel>"))
                             + "</GetFreeStockByStringResult></GetFreeStockByStringResponse></soap:Body></soap:Envelope>";
                     };
                     reply = Post("ProductAvailability", "<ProductAvailabilityRequest><ProductAvailabilityRequestHeader><SellerCode>S1</SellerCode>"
@@ -140,8 +140,8 @@ namespace NORDEMEX.Tests.Web
 
             Assert.Equal("E", reply.Descendants(T + "MessageType").Single().Value);
             var lines = reply.Descendants(T + "ProductAvailabilityReplyLineItem").ToList();
-            Assert.Equal(new[] { "H16NONE OEM 1 0 00", "5000000016001 EAN 5 3 15", "H16P2 OEM 2 2 15" }, lines.Select(l => l.Element(T + "Material").Value + " " + l.Element(T + "Material").Attribute("materialQualifier").Value + " "
-                + l.Element(T + "QuantityRequested").Value + " " + l.Descendants(T + "ConfirmedQuantity").Single().Value + " " + l.Descendants(T + "Day").Single().Value));
+            Assert.Equal(new[] { "H16NONE OEM 1 0 00 0", "5000000016001 EAN 5 3 15 2031", "H16P2 OEM 2 2 15 2031" }, lines.Select(l => l.Element(T + "Material").Value + " " + l.Element(T + "Material").Attribute("materialQualifier").Value + " "
+                + l.Element(T + "QuantityRequested").Value + " " + l.Descendants(T + "ConfirmedQuantity").Single().Value + " " + l.Descendants(T + "Day").Single().Value + " " + l.Descendants(T + "Year").Single().Value));
         }
 
         [Fact]

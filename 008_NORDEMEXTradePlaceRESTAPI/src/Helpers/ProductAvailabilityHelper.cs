@@ -282,7 +282,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                                 {
                                     Day = stock.EstimatedDeliveryDate.Day.ToString("00"),
                                     Month = stock.EstimatedDeliveryDate.Month.ToString("00"),
-                                    Year = DateTime.Now.Year,
+                                    Year = stock.EstimatedDeliveryDate.Year,
                                 },
 
                             },
