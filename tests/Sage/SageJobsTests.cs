@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using Xunit;
@@ -83,6 +85,42 @@ namespace NORDEMEX.Tests.Sage
 
             Assert.Equal("SO1", result.SageResult.Single().OrderNumber);
             Assert.Contains("<CustomerAccount>C1</CustomerAccount><MonthsOfHistory>6</MonthsOfHistory><ContactCode>P1</ContactCode>", sage.Requests[0]);
+        }
+
+        // A despatch of an Amazon order sets it complete on ChannelUnity (the FakeEndpoint at
+        // ChannelUnityEventUrl), shipped now: UTC on the 24-hour clock.
+        [Fact]
+        public void V3DespatchOfAnAmazonOrderTellsChannelUnityItShippedNow()
+        {
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 16);
+            var job = AddJob("Sagev1000v3", "GetSalesOrderDespatches");
+            var cu = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn11, DateTimeStamp) " +
+                         "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', 'm', 'u', 'p', 'k', 'http://127.0.0.1/shop', 's', '1', '2', '1', 'E1', GETDATE())");
+            var carrier = Sql("INSERT Carrier (CarrierName, TrackingURL, IsCarrierOwnTransport, CutOffDespatchTime) VALUES (@p0, 'http://track.test/', 0, '16:00')", tag);
+            var user = Sql("INSERT Users (UserName, UserEmailAddress, DateTimeStamp) VALUES (@p0, 'amazon@shop.test', GETDATE())", tag);
+            var series = Sql("INSERT Order_Series (SeriesNumber, DateTimeStamp) VALUES ('T', GETDATE())");
+            var order = Sql("INSERT User_Order_History_Header_Details (UserId, SeriesId, OrderReference, OrderType, OrderStatusType, DateTimeStamp, CanEdit, DiscountAmnt, DiscountPerc, ChargeGoodsAmount, ChargeVatAmount) VALUES (@p0, @p1, @p2, @p3, @p4, GETDATE(), 0, 0, 0, 0, 0)",
+                            user, series, tag, (int)OrderType.Amazon, (int)OrderStatusType.Ordered);
+            var company = Sql("INSERT Company_Details (CompanyName) VALUES (@p0)", tag);
+            var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
+            var template = Sql("INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Active, SortOrder, MediaId, OrderType) VALUES (0, 25, 'Order Despatch', 'x', 1, 0, @p0, 0)", media);
+            sage.Reply = Reply("GetSalesOrderDespatches", "orderDespatchesResponse", "<row><DespatchChangeDate>2026-01-01</DespatchChangeDate><UserCode>" + tag + "</UserCode><CustomerCode>" + tag + "</CustomerCode><OrderNo>SO1</OrderNo><Shipper>" + tag + "</Shipper></row>");
+            try
+            {
+                using (var channelUnity = new FakeEndpoint(18092) { Reply = "<ChannelUnity><Status>OK</Status></ChannelUnity>" })
+                {
+                    new Sagev1000v3Integration(ConnectionString).GetSalesOrderDespatch(null);
+
+                    var shipped = Regex.Match(channelUnity.Requests.Single(), "<ShipmentDate>(.*)</ShipmentDate>").Groups[1].Value;
+                    Assert.InRange(DateTime.ParseExact(shipped, "yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture).ToUniversalTime(), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+                }
+            }
+            finally
+            {
+                RemoveJob(job);
+                Sql("DELETE WebContent WHERE WebContentId = @p0; DELETE MediaLibrarys WHERE MediaId = @p1; DELETE User_Order_History_Header_Details WHERE OrderId = @p2; DELETE Order_Series WHERE SeriesId = @p3; " +
+                    "DELETE Users WHERE UserId = @p4; DELETE Carrier WHERE CarrierId = @p5; DELETE System_Configuration WHERE SystemConfigID = @p6; DELETE Company_Details WHERE CompanyId = @p7", template, media, order, series, user, carrier, cu, company);
+            }
         }
 
         // The run's imports share one try, so a failing step before the despatches skips them.

@@ -881,7 +881,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             string node = "<SubscriptionID>" + subscriptionId + "</SubscriptionID>" +
                 "<OrderID>" + shippingDetails.RemoteOrderId + "</OrderID>" +
                 "<OrderStatus>" + orderStatus + "</OrderStatus>" +
-                "<ShipmentDate>" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("hh:mm:ss") + "+00:00</ShipmentDate>" +
+                "<ShipmentDate>" + DateTime.UtcNow.ToString("yyyy-MM-dd") + "T" + DateTime.UtcNow.ToString("HH:mm:ss") + "+00:00</ShipmentDate>" +
                 "<CarrierName>" + shippingDetails.CarrierName + "</CarrierName>" +
                 "<ShipmentMethod>" + shippingDetails.ShipmentMethod + "</ShipmentMethod>" +
                 "<TrackingNumber>" + shippingDetails.EcommerceOrderId.ToString() + "</TrackingNumber>";
