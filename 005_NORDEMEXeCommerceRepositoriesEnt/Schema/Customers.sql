@@ -15,8 +15,8 @@ AS
 BEGIN
     -- The caller counts the rows updated, so NOCOUNT stays off.
     UPDATE User_Addresses
-    SET Latitude = (SELECT TOP 1 CONVERT(decimal(18, 2), NULLIF(l.Latitude, '')) FROM @LatLongDetails l WHERE l.AddressId = User_Addresses.AddressId),
-        Longitude = (SELECT TOP 1 CONVERT(decimal(18, 2), NULLIF(l.Longitude, '')) FROM @LatLongDetails l WHERE l.AddressId = User_Addresses.AddressId)
+    SET Latitude = (SELECT TOP 1 CONVERT(decimal(9, 6), NULLIF(l.Latitude, '')) FROM @LatLongDetails l WHERE l.AddressId = User_Addresses.AddressId),
+        Longitude = (SELECT TOP 1 CONVERT(decimal(9, 6), NULLIF(l.Longitude, '')) FROM @LatLongDetails l WHERE l.AddressId = User_Addresses.AddressId)
     WHERE AddressId IN (SELECT AddressId FROM @LatLongDetails)
 END
 GO

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
@@ -138,6 +139,31 @@ namespace NORDEMEX.Tests.Integration
                 {
                     Sql("DELETE Users WHERE UserName = @p0; DELETE System_Configuration WHERE SystemConfigID = @p1", tag, row);
                     RemoveJob(job);
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateUserAddressStoresTheGeocodedLatitudeAndLongitudeOfAResellerAddressWithSixDecimals()
+        {
+            var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+                          "VALUES ('3rd Party Integrations', 'Google Map API', 'GoogleMaps', 'true', 'key', GETDATE())");
+            var account = Sql("INSERT Accounts (AccountCode, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES (@p0, 0, 0, GETDATE())", Guid.NewGuid().ToString());
+            var address = Sql("INSERT User_Addresses (UserPostCode, DateTimeStamp) VALUES ('SW1A 1AA', GETDATE())");
+            Sql("INSERT Reseller_Address (AccountId, AddressId, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", account, address);
+            using (new FakeEndpoint(18093) { Reply = "{\"results\": [{\"geometry\": {\"location\": {\"lat\": 51.501009, \"lng\": -0.141588}}}]}" })
+            {
+                try
+                {
+                    var response = new NORDEMEXTasksIntegration(ConnectionString).UpdateUserAddress(new List<string> { address.ToString() });
+
+                    Assert.True(response.Success, response.Message);
+                    Assert.Equal(1, Count("User_Addresses", "AddressId = @p0 AND Latitude = 51.501009 AND Longitude = -0.141588", address));
+                }
+                finally
+                {
+                    Sql("DELETE Reseller_Address WHERE AddressId = @p0; DELETE User_Addresses WHERE AddressId = @p0; DELETE Accounts WHERE AccountId = @p1; " +
+                        "DELETE System_Configuration WHERE SystemConfigID = @p2", address, account, row);
                 }
             }
         }
