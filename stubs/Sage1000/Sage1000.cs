@@ -10,9 +10,6 @@
 // The same endpoint takes MailChimp's <EndPoint>/lists/subscribe.json (UserManagementMailchimp posts it
 // there): it hands the request on to the MailChimp stand-in at the "MailChimpUrl" setting.
 using System.Globalization;
-using System.Text;
-using System.Text.Json;
-using System.Text.Json.Nodes;
 using System.Xml.Linq;
 using Row = System.Collections.Generic.Dictionary<string, string>;
 
@@ -94,23 +91,10 @@ sealed class Sage1000 : StandIn<Sage1000Data>
         ["CustomerMedia"] = "ProductCode ModifiedDate CustomerCode MediaType MediaUrl UpdateType"
     };
 
-    static readonly HttpClient Http = new();
-    string mailChimpUrl;
-
-    public override void Start(int port, string dataFile)
-    {
-        var settings = JsonNode.Parse(File.ReadAllText(Host.FindSettings()), documentOptions: new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
-        mailChimpUrl = (string)settings[nameof(Sage1000)]?["MailChimpUrl"] ?? "http://127.0.0.1:8095";
-        base.Start(port, dataFile);
-    }
-
     protected override Reply Answer(Request request)
     {
         if (request.Path.EndsWith("/lists/subscribe.json"))
-        {
-            var reply = Http.PostAsync(mailChimpUrl.TrimEnd('/') + "/lists/subscribe.json", new StringContent(request.Body, Encoding.UTF8, "application/json")).Result;
-            return new Reply((int)reply.StatusCode, "application/json", reply.Content.ReadAsStringAsync().Result);
-        }
+            return Host.MailChimp(nameof(Sage1000), request);
         var version = request.Path.Trim('/').Split('/')[0];
         if (version is not ("v1" or "v2" or "v3" or "v4"))
             return Reply.SoapFault("The path of the Sage 1000 stand-in's endpoint names the version: /v1/, /v2/, /v3/ or /v4/");

@@ -1,4 +1,4 @@
-// Stand-in for SAP Business One's integration service (B1i): one program, its port and data file in
+// Stand-in for SAP Business One's integration service (B1i): one program, its port, data file and MailChimp's address in
 // appsettings.json. See SapB1.cs and ../Services/Host.cs.
 namespace StandIns;
 

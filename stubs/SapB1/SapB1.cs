@@ -10,6 +10,7 @@
 // Items whose U_ODSUK_SendToEcom is "N" (as CreateItem's configured parts are sent) stay out of the shop's
 // imports. CreateBP, CreateItem, UpdateItem, CreateBPCodes, DeleteBPCodes and CreateOrder change the data
 // and write it back; what they refuse is a SOAP fault whose detail carries the "reason" the callers read.
+// MailChimp's <EndPoint>/lists/subscribe.json goes on to the MailChimp stand-in at the "MailChimpUrl" setting.
 using System.Globalization;
 using System.Text.Json.Nodes;
 using System.Xml.Linq;
@@ -43,6 +44,8 @@ sealed class SapB1 : StandIn<SapB1Data>
 
     protected override Reply Answer(Request request)
     {
+        if (request.Path.EndsWith("/lists/subscribe.json"))
+            return Host.MailChimp(nameof(SapB1), request);
         var body = request.SoapBody();
         var op = body.Name.LocalName;
         string Arg(string name) => ((string)body.Element(T + name) ?? "").Trim();
