@@ -73,7 +73,7 @@ namespace NORDEMEX.Tests.Repositories
                 DataTable export = Repository().ExportProducts(Db.ConnectionString, "sapb1v1");
 
                 var row = export.Rows.Cast<DataRow>().Single(r => (string)r["ProductDetailCode"] == tag + "0");
-                Assert.Equal(new object[] { "U", "Main", tag, "6", "1.50", "12.50", "20.00", tag + "1", tag + "0" },
+                Assert.Equal(new object[] { "U", "Main", tag, "6", "1.500000", "12.50", "20.00", tag + "1", tag + "0" },
                     new[] { "UpdateType", "ProductDetailName", "Brand", "CaseSize", "Weight", "TradePrice", "RRPrice", "AssociateProducts", "ProductBOCode" }.Select(c => row[c]));
                 Assert.Equal(1, export.Rows.Cast<DataRow>().Count(r => (string)r["ProductDetailCode"] == tag + "1"));
             }
