@@ -135,6 +135,18 @@ CREATE FUNCTION session_context(text) RETURNS text LANGUAGE sql STABLE AS 'SELEC
 CREATE TABLE sys.sql_modules (object_id integer GENERATED ALWAYS AS IDENTITY (START WITH 1000000000) PRIMARY KEY,
   name citext NOT NULL UNIQUE, type char(2) NOT NULL, definition text NOT NULL);
 
+-- Defaults, named as ADD CONSTRAINT n DEFAULT v FOR c names them (sys.name_default keeps the name as
+-- the comment of PostgreSQL's default), else DF__<table>__<column>.
+CREATE VIEW sys.default_constraints AS
+  SELECT coalesce(obj_description(d.oid, 'pg_attrdef'), 'DF__' || c.relname || '__' || a.attname)::citext AS name, d.oid::integer AS object_id,
+         c.relnamespace::integer AS schema_id, d.adrelid::integer AS parent_object_id, d.adnum::integer AS parent_column_id, 'D'::char(2) AS type,
+         ('(' || regexp_replace(pg_get_expr(d.adbin, d.adrelid), '::\w+(\([\d,]+\))?( with(out)? time zone)?', '', 'g') || ')')::citext AS definition
+  FROM pg_attrdef d JOIN pg_class c ON c.oid = d.adrelid JOIN pg_attribute a ON a.attrelid = d.adrelid AND a.attnum = d.adnum
+  WHERE c.relnamespace = 'dbo'::regnamespace AND a.attgenerated = '';
+CREATE PROCEDURE sys.name_default(t regclass, c name, n text) LANGUAGE sql AS $$
+  INSERT INTO pg_description SELECT d.oid, 'pg_attrdef'::regclass, 0, n FROM pg_attrdef d
+  JOIN pg_attribute a ON a.attrelid = d.adrelid AND a.attnum = d.adnum WHERE d.adrelid = t AND a.attname = c$$;
+
 -- Catalog views, for the existence checks the code makes.
 CREATE VIEW sys.objects AS
   SELECT c.relname::citext AS name, c.oid::integer AS object_id, c.relnamespace::integer AS schema_id,
@@ -142,7 +154,10 @@ CREATE VIEW sys.objects AS
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = 'dbo' AND c.relkind IN ('r', 'v', 'p')
   UNION ALL
-  SELECT name, object_id, 'dbo'::regnamespace::oid::integer, type FROM sys.sql_modules WHERE type <> 'TT';
+  SELECT name, object_id, 'dbo'::regnamespace::oid::integer, type FROM sys.sql_modules WHERE type <> 'TT'
+  UNION ALL
+  SELECT name, object_id, schema_id, type FROM sys.default_constraints;
+CREATE VIEW dbo.sysobjects AS SELECT name, object_id AS id, type AS xtype, type FROM sys.objects;
 CREATE VIEW sys.tables AS SELECT name, object_id, schema_id, type FROM sys.objects WHERE type = 'U';
 CREATE VIEW sys.procedures AS SELECT name, object_id, schema_id, type FROM sys.objects WHERE type = 'P';
 CREATE VIEW sys.types AS SELECT name, object_id AS user_type_id, true AS is_table_type FROM sys.sql_modules WHERE type = 'TT';
@@ -157,3 +172,25 @@ CREATE FUNCTION db_id(text DEFAULT current_database()) RETURNS integer LANGUAGE 
   'SELECT oid::integer FROM pg_database WHERE datname::citext = $1::citext';
 CREATE FUNCTION object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $$
   SELECT object_id FROM sys.objects WHERE name = regexp_replace(translate($1, '[]"', ''), '^.*\.', '')::citext LIMIT 1$$;
+
+-- INFORMATION_SCHEMA.COLUMNS as SQL Server gives it: a column's type as CREATE or ALTER TABLE wrote it
+-- (the stand-in keeps that as the column's comment), else PostgreSQL's type under its SQL Server name.
+DROP VIEW information_schema.columns CASCADE;
+CREATE VIEW information_schema.columns AS
+  SELECT current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, c.relname::citext AS table_name, a.attname::citext AS column_name,
+         a.attnum::integer AS ordinal_position, d.definition AS column_default, (CASE WHEN a.attnotnull THEN 'NO' ELSE 'YES' END)::citext AS is_nullable, t.data_type,
+         CASE WHEN t.data_type IN ('char', 'nchar', 'varchar', 'nvarchar', 'binary', 'varbinary') THEN CASE t.size WHEN 'max' THEN -1 ELSE coalesce(t.size::integer, 1) END
+              WHEN t.data_type IN ('text', 'image') THEN 2147483647 WHEN t.data_type = 'ntext' THEN 1073741823 END AS character_maximum_length,
+         CASE t.data_type WHEN 'tinyint' THEN 3 WHEN 'smallint' THEN 5 WHEN 'int' THEN 10 WHEN 'bigint' THEN 19 WHEN 'money' THEN 19 WHEN 'smallmoney' THEN 10
+              WHEN 'real' THEN 24 WHEN 'float' THEN CASE WHEN t.size::integer <= 24 THEN 24 ELSE 53 END WHEN 'decimal' THEN coalesce(t.size::integer, 18) WHEN 'numeric' THEN coalesce(t.size::integer, 18) END AS numeric_precision,
+         CASE WHEN t.data_type IN ('tinyint', 'smallint', 'int', 'bigint') THEN 0 WHEN t.data_type IN ('money', 'smallmoney') THEN 4
+              WHEN t.data_type IN ('decimal', 'numeric') THEN coalesce(t.scale::integer, 0) END AS numeric_scale
+  FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid
+  LEFT JOIN sys.default_constraints d ON d.parent_object_id = a.attrelid::integer AND d.parent_column_id = a.attnum
+  CROSS JOIN LATERAL (SELECT lower(substring(x FROM '^\w+'))::citext AS data_type, lower(substring(x FROM '\((\w+)')) AS size, substring(x FROM ',(\d+)') AS scale
+    FROM coalesce(col_description(a.attrelid, a.attnum), CASE format_type(a.atttypid, a.atttypmod) WHEN 'integer' THEN 'int' WHEN 'boolean' THEN 'bit'
+      WHEN 'citext' THEN 'nvarchar(max)' WHEN 'text' THEN 'nvarchar(max)' WHEN 'double precision' THEN 'float' WHEN 'uuid' THEN 'uniqueidentifier'
+      WHEN 'bytea' THEN 'varbinary(max)' WHEN 'timestamp(3) without time zone' THEN 'datetime' WHEN 'timestamp(0) without time zone' THEN 'smalldatetime'
+      WHEN 'timestamp without time zone' THEN 'datetime2' WHEN 'timestamp with time zone' THEN 'datetimeoffset'
+      ELSE replace(replace(format_type(a.atttypid, a.atttypmod), 'numeric', 'decimal'), ' without time zone', '') END) x) t
+  WHERE c.relnamespace = 'dbo'::regnamespace AND c.relkind IN ('r', 'v', 'p') AND a.attnum > 0 AND NOT a.attisdropped;

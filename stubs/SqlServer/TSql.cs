@@ -276,10 +276,13 @@ sealed class Catalog
     public readonly HashSet<string> Schemas = new(StringComparer.OrdinalIgnoreCase) { "dbo", "sys", "information_schema" };
     /// <summary>Procedures, functions and table types (sys.sql_modules): name -> (type, T-SQL definition).</summary>
     public readonly Dictionary<string, (string Type, string Definition)> Modules = new(StringComparer.OrdinalIgnoreCase);
+    /// <summary>Defaults (sys.default_constraints): name -> column.</summary>
+    public readonly Dictionary<string, string> Defaults = new(StringComparer.OrdinalIgnoreCase);
 
-    public void Add(string schema, string relation, string column, uint table, short number, string type)
+    public void Add(string schema, string relation, string column, uint table, short number, string type, string dflt)
     {
         types[(table, number)] = type;
+        if (dflt != null) Defaults[dflt] = column;
         var key = relation.ToLowerInvariant();
         if (!relations.TryGetValue(key, out var list)) relations[key] = list = new();
         var rel = list.FirstOrDefault(r => r.Schema == schema && r.Name == relation);
@@ -307,6 +310,8 @@ sealed class Catalog
 sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, string> systemVariable)
 {
     List<Dictionary<string, string>> scope = [];
+    // Statements after a CREATE or ALTER TABLE: its columns' declared types and defaults' names.
+    readonly List<Tok> after = [];
     readonly List<List<Dictionary<string, string>>> levels = [];
     readonly Dictionary<string, string> aliases = new(StringComparer.OrdinalIgnoreCase);
     // table or alias -> its table's columns, for qualified column names
@@ -358,7 +363,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
         if (t[0].Is("CREATE", "ALTER", "DROP") && t.Count > 2)
         {
             var ddl = Ddl(t);
-            if (ddl != null) return Render(ddl);
+            if (ddl != null) return Render([.. ddl, .. after]);
         }
         return Render(Rw(t));
     }
@@ -521,9 +526,10 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             // Keys and checks name the columns as this statement spells them.
             scope.Insert(0, items.Where(x => x[0].IsName).ToDictionary(x => x[0].Text.ToLowerInvariant(), x => x[0].Text));
             o.Add(Raw(t[2].Kind == K.Temp ? "CREATE TEMP TABLE" : "CREATE TABLE"));
-            o.AddRange(Rw(t[2..open]));
+            var table = Rw(t[2..open]);
+            o.AddRange(table);
             o.Add(Raw("("));
-            Items(items, "", o);
+            Items(items, "", o, t[2].Kind == K.Temp ? null : table);
             o.Add(Raw(")"));
             return o;
         }
@@ -532,13 +538,15 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             var at = 2;
             while (at < t.Count && !t[at].Is("ADD", "ALTER", "DROP", "WITH", "CHECK", "NOCHECK")) at++;
             o.Add(Raw("ALTER TABLE"));
-            o.AddRange(Rw(t[2..at]));
+            var table = Rw(t[2..at]);
+            o.AddRange(table);
+            if (t[2].Kind == K.Temp) table = null;
             if (at + 1 < t.Count && t[at].Is("WITH")) at += 2;
             if (at >= t.Count || t[at].Is("CHECK", "NOCHECK")) return [];
             var rest = t[(at + 1)..];
             if (t[at].Is("ADD"))
             {
-                Items(Lexer.Split(rest, 0, rest.Count), "ADD ", o);
+                Items(Lexer.Split(rest, 0, rest.Count), "ADD ", o, table);
             }
             else if (t[at].Is("ALTER"))
             {
@@ -547,17 +555,21 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 var end = rest.FindIndex(x => x.Is("NULL", "NOT"));
                 var type = Types.Map(rest[2..(end < 0 ? rest.Count : end)]);
                 o.AddRange([Raw("ALTER COLUMN"), c, Raw("TYPE " + type + " USING"), c, Raw("::" + type)]);
+                Declared(table, c, rest[2..(end < 0 ? rest.Count : end)]);
                 if (end >= 0) o.AddRange([Raw(", ALTER COLUMN"), c, Raw(rest[end].Is("NOT") ? "SET NOT NULL" : "DROP NOT NULL")]);
             }
             else
             {
-                var what = rest[0].Is("COLUMN", "CONSTRAINT") ? rest[0].Up : "COLUMN";
-                var names = Lexer.Split(rest, rest[0].Is("COLUMN", "CONSTRAINT") ? 1 : 0, rest.Count);
+                var what = "COLUMN";
+                var names = Lexer.Split(rest, 0, rest.Count);
                 for (var n = 0; n < names.Count; n++)
                 {
                     if (n > 0) o.Add(new Tok(K.Op, ","));
-                    o.Add(Raw("DROP " + what));
-                    o.AddRange(Rw(names[n]));
+                    if (names[n][0].Is("COLUMN", "CONSTRAINT")) what = names[n][0].Up;
+                    var dropped = names[n][names[n][0].Is("COLUMN", "CONSTRAINT") ? 1.. : ..];
+                    // A default is no constraint in PostgreSQL: the column's default goes.
+                    if (what == "CONSTRAINT" && catalog.Defaults.TryGetValue(dropped[^1].Text, out var column)) o.AddRange([Raw("ALTER COLUMN"), new Tok(K.Quoted, column), Raw("DROP DEFAULT")]);
+                    else o.AddRange([Raw("DROP " + what), .. Rw(dropped)]);
                 }
             }
             return o;
@@ -577,12 +589,21 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
     }
 
     /// <summary>Column definitions and table constraints, each after the given prefix.</summary>
-    void Items(List<List<Tok>> items, string prefix, List<Tok> o)
+    void Items(List<List<Tok>> items, string prefix, List<Tok> o, List<Tok> table)
     {
         for (var n = 0; n < items.Count; n++)
         {
             var item = items[n];
             if (n > 0) o.Add(new Tok(K.Op, ","));
+            // [CONSTRAINT n] DEFAULT v FOR c: the column's default, under its name.
+            var d = item[0].Is("CONSTRAINT") ? 2 : 0;
+            var @for = item.FindIndex(x => x.Is("FOR"));
+            if (item[d].Is("DEFAULT") && @for > d)
+            {
+                o.AddRange([Raw("ALTER COLUMN"), Name(item[@for + 1]), Raw("SET DEFAULT"), .. Rw(item[(d + 1)..@for])]);
+                if (d > 0) after.AddRange([Raw("; CALL sys.name_default("), new Tok(K.Str, Render(table)), Raw(","), new Tok(K.Str, Name(item[@for + 1]).Text), Raw(","), new Tok(K.Str, item[1].Text), Raw(")")]);
+                continue;
+            }
             if (prefix != "") o.Add(Raw(prefix.Trim()));
             var kept = new List<Tok>();
             var at = 0;
@@ -592,6 +613,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 o.Add(new Tok(K.Quoted, item[0].Text));
                 var end = item.Count > 2 && item[2].IsOp("(") ? Lexer.Match(item, 2) + 1 : 2;
                 o.Add(Raw(Types.Map(item[1..end])));
+                Declared(table, o[^2], item[1..end]);
                 at = end;
             }
             for (; at < item.Count; at++)
@@ -604,11 +626,19 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 }
                 else if (k.Is("COLLATE")) at++;
                 else if (k.Is("WITH") && at + 1 < item.Count && item[at + 1].IsOp("(")) at = Lexer.Match(item, at + 1);
+                // WITH VALUES: PostgreSQL gives the new column's rows its default anyway.
+                else if (k.Is("WITH") && at + 1 < item.Count && item[at + 1].Is("VALUES")) at++;
                 else if (k.Is("ON") && at + 1 < item.Count && !item[at + 1].Is("DELETE", "UPDATE")) at++;
                 else if (!k.Is("CLUSTERED", "NONCLUSTERED", "ROWGUIDCOL", "SPARSE", "ASC", "DESC")) kept.Add(k);
             }
             o.AddRange(Rw(kept));
         }
+    }
+
+    /// <summary>The column's T-SQL type as its comment, for INFORMATION_SCHEMA.COLUMNS (none for temporary tables).</summary>
+    void Declared(List<Tok> table, Tok column, List<Tok> type)
+    {
+        if (table != null) after.AddRange([Raw("; COMMENT ON COLUMN"), .. table, new Tok(K.Op, "."), column, Raw("IS"), new Tok(K.Str, string.Concat(type.Select(x => x.Text)).ToLowerInvariant())]);
     }
 
     static bool IsHint(List<Tok> t, int i) => i < t.Count && t[i].Kind == K.Word && Hints.Contains(t[i].Text);
