@@ -60,6 +60,49 @@ namespace NORDEMEX.Tests.CustomFields
             }
         }
 
+        // A column linked to another custom table reads back as SQL Server gives it and shows the
+        // linked record in the shop; a default set, changed, saved again and removed keeps the
+        // column and its records.
+        [Fact]
+        public void LinkedColumnShowsItsRecordInTheShopAndDefaultsKeepTheColumnAndItsRecords()
+        {
+            const string colour = "U_T023Colour", table = "U_T023Item";
+            var helper = new TableHelper(Db.ConnectionString);
+            foreach (var name in new[] { table, colour })
+                if (helper.Exists(name)) helper.Drop(new CustomTable { TableName = name });
+            try
+            {
+                helper.Update(new CustomTable { TableName = colour, Columns = { new CustomColumn { TableName = colour, ColumnName = "U_Name", DataType = "nvarchar", MaxLength = 20, DefaultValue = "" } } });
+                helper.UpdateAllRecords(new UpdateRecordModelInput { TableName = colour, Records = { new CustomTableRecord { Values = { "", "Red" } } } });
+                var red = helper.GetLinkTableRecords(colour, "", null, true, 1, 10).UpdateRecordModelInput.Records.Single().Values[0];
+                var item = new CustomTable { TableName = table, Columns = {
+                    new CustomColumn { TableName = table, ColumnName = "U_Colour", DataType = "int", LinkTable = colour, ShowAllColumn = true, DefaultValue = "", SortOrder = 1 },
+                    new CustomColumn { TableName = table, ColumnName = "U_Size", DataType = "nvarchar", MaxLength = 40, DefaultValue = "", SortOrder = 2 } } };
+                helper.Update(item);
+                helper.UpdateAllRecords(new UpdateRecordModelInput { TableName = table, Records = { new CustomTableRecord { Values = { "", red, "L" } }, new CustomTableRecord { Values = { "", null, "XL" } } } });
+
+                Assert.Equal(new[] { "U_Colour int 0 U_T023Colour", "U_Size nvarchar 40 " }, helper.Detail(table).Columns.Select(c => c.ColumnName + " " + c.DataType + " " + c.MaxLength + " " + c.LinkTable));
+                Func<string> shop = () => string.Join(", ", helper.GetLinkTableRecords(table, "", null, false, 1, 10).UpdateRecordModelInput.Records.Select(r => string.Join(" ", r.Values.Skip(1))));
+                Assert.Equal(red + " L Red,  XL ", shop());
+                // A new or changed default makes the column anew (its rows take the default), an
+                // unchanged one is added by name, and a removed one leaves the rows as they are.
+                foreach (var dflt in new[] { "M", "S", "S", "" })
+                {
+                    item.Columns[1].DataType = "nvarchar"; // Update wrote the length into it
+                    item.Columns[1].DefaultValue = dflt;
+                    helper.Update(item);
+                    var size = dflt == "" ? "S" : dflt;
+                    Assert.Equal(red + " " + size + " Red,  " + size + " ", shop());
+                    Assert.Equal(dflt == "" ? 0 : 1, Db.Count("INFORMATION_SCHEMA.COLUMNS", "TABLE_NAME = @p0 AND COLUMN_DEFAULT IS NOT NULL", table));
+                }
+            }
+            finally
+            {
+                helper.Drop(new CustomTable { TableName = table });
+                helper.Drop(new CustomTable { TableName = colour });
+            }
+        }
+
         [Fact]
         public void CustomTableRecordIsSavedReadAndDroppedWithItsSettings()
         {
