@@ -1550,9 +1550,9 @@ create table [dbo].[Service_Configuration] (
     [LoggingEnabled] [bit] not null,
     [IntervalMinutes] [int] not null,
     [IntervalHours] [nvarchar](max) null,
-    [Flag] [nvarchar](max) null,
-    [Alert] [bit] not null,
-    [FetchRecordsByTypeFlag] [nvarchar](max) null,
+    [Flag] [nvarchar](max) null default 'I',
+    [Alert] [bit] not null default 0,
+    [FetchRecordsByTypeFlag] [nvarchar](max) null default 'D',
     [LastUniqueId] [nvarchar](max) null,
     [AlertEmailAddress] [nvarchar](max) null,
     primary key ([ServiceConfigurationId])
@@ -1629,7 +1629,7 @@ create table [dbo].[System_Configuration] (
     [SystemConfigColumn14] [nvarchar](max) null,
     [SystemConfigColumn15] [nvarchar](max) null,
     [Notes] [nvarchar](max) null,
-    [DateTimeStamp] [datetime] not null,
+    [DateTimeStamp] [datetime] not null default getdate(),
     [MainCategory] [nvarchar](max) null,
     [SubCategory] [nvarchar](max) null,
     [RoleId] [uniqueidentifier] null,
@@ -1947,13 +1947,13 @@ create table [dbo].[WebContent] (
     [CustomerTypeId] [int] null,
     [PageAccess] [nvarchar](max) null,
     [PageURL] [nvarchar](max) null,
-    [MediaId] [int] not null,
+    [MediaId] [int] null,
     [Email_From] [nvarchar](max) null,
     [Email_To] [nvarchar](max) null,
     [Email_CC] [nvarchar](max) null,
     [Email_BCC] [nvarchar](max) null,
     [DeliveryAddrees] [nvarchar](max) null,
-    [OrderType] [int] not null,
+    [OrderType] [int] not null default 0,
     primary key ([WebContentId])
 );
 alter table [dbo].[User_BuyingSchemes] add constraint [Account_AccountARCustomerBuyingSchemes] foreign key ([DictionaryARCustomerId]) references [dbo].[Accounts]([AccountId]);

@@ -415,10 +415,12 @@ sealed partial class Session
                 }
             }
             var outputs = new List<(Variable Inner, Variable Outer)>();
-            foreach (var a in args.Skip(2))
+            foreach (var (a, n) in args.Skip(2).Select((a, n) => (a, n)))
             {
-                var v = inner[a[0].Text];
-                var value = a.Skip(2).Where(x => !x.Is("OUTPUT", "OUT")).ToList();
+                // @p = value, or the value alone for the n-th declared parameter.
+                var named = a.Count > 1 && a[1].IsOp("=");
+                var v = named ? inner[a[0].Text] : inner.Values.ElementAt(n);
+                var value = a.Skip(named ? 2 : 0).Where(x => !x.Is("OUTPUT", "OUT")).ToList();
                 v.Value = v.Type.Coerce(Scalar(value));
                 if (a[^1].Is("OUTPUT", "OUT")) outputs.Add((v, Var(value[0].Text)));
             }

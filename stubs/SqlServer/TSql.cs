@@ -278,6 +278,8 @@ sealed class Catalog
     public readonly Dictionary<string, (string Type, string Definition)> Modules = new(StringComparer.OrdinalIgnoreCase);
     /// <summary>Defaults (sys.default_constraints): name -> column.</summary>
     public readonly Dictionary<string, string> Defaults = new(StringComparer.OrdinalIgnoreCase);
+    /// <summary>Tables with an identity column: name -> their other columns, which INSERT without a column list fills.</summary>
+    public readonly Dictionary<string, string> Insertable = new(StringComparer.OrdinalIgnoreCase);
 
     public void Add(string schema, string relation, string column, uint table, short number, string type, string dflt)
     {
@@ -357,7 +359,8 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 var alias = i + 1 < t.Count && t[i + 1].Is("AS") ? i + 2 : i + 1;
                 if (alias < t.Count && t[alias].IsName && !Keywords.Contains(t[alias].Text)) qualifiers[t[alias].Text] = rel.Value.Columns;
             }
-            // Column aliases keep their case in the result, and later references find them.
+            // Column aliases keep their case in the result, and later references find them ('alias' too).
+            if (i > 0 && t[i - 1].Is("AS") && t[i].Kind == K.Str) t[i] = new Tok(K.Quoted, t[i].Text);
             if (i > 0 && t[i - 1].Is("AS") && t[i].IsName && !Keywords.Contains(t[i].Text)) aliases.TryAdd(t[i].Text, t[i].Text);
         }
         if (t[0].Is("CREATE", "ALTER", "DROP") && t.Count > 2)
@@ -453,6 +456,15 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
                 continue;
             }
             if (k.Is("INSERT") && next != null && !next.Is("INTO")) { o.Add(k); o.Add(Raw("INTO")); continue; }
+            // INSERT t VALUES/SELECT without a column list fills the columns after the identity.
+            if (k.IsName && next != null && next.Is("VALUES", "SELECT") && o.Count > 1 && o[0].Is("INSERT") && o.Skip(1).All(x => x.Text.Equals("INTO", StringComparison.OrdinalIgnoreCase) || x.IsOp(".") || catalog.Schemas.Contains(x.Text)) && catalog.Insertable.TryGetValue(k.Text, out var filled))
+            {
+                o.Add(Name(k));
+                o.Add(Raw("(" + filled + ")"));
+                continue;
+            }
+            // UPDATE t SET ... FROM t [WHERE ...]: the FROM names the updated table itself.
+            if (k.Is("FROM") && t[0].Is("UPDATE") && next != null && next.IsName && next.Text.Equals(t[1].Text, StringComparison.OrdinalIgnoreCase) && (i + 2 == t.Count || t[i + 2].Is("WHERE"))) { i++; continue; }
             // SELECT ... INTO #t makes a temporary table; WITH's common table expressions may refer to themselves.
             if (k.Is("INTO") && next?.Kind == K.Temp && !(prev?.Is("INSERT") ?? false)) { o.Add(Raw("INTO TEMP")); continue; }
             if (k.Is("WITH") && i == 0 && next != null && next.IsName) { o.Add(Raw("WITH RECURSIVE")); continue; }
