@@ -36,10 +36,13 @@ namespace NORDEMEX.Tests
             return Sql("SELECT COUNT(*) FROM " + table + " WHERE " + where, values);
         }
 
-        // An enabled job that is due on every check (last run long ago) and keeps 30 days.
+        // An enabled job that is due on every check (last run long ago) and keeps 30 days, in place of
+        // the job's row of the schema's migration rows; their other jobs of the type (stamped when the
+        // database was made) go off, so that only the jobs the test adds run.
         public static int AddJob(string serviceType, string serviceName)
         {
-            return Sql("INSERT Service_Configuration (ServiceType, ServiceName, Enabled, PurgeNoOfDays, UpdateDateTimeOnFailure, DateTimeStamp, LatestServiceUpdateDateTimeStamp, LoggingEnabled, IntervalMinutes, Flag, Alert) " +
+            RemoveJob(Sql("SELECT ServiceConfigurationId FROM Service_Configuration WHERE ServiceType = @p0 AND ServiceName = @p1", serviceType, serviceName));
+            return Sql("UPDATE Service_Configuration SET Enabled = 0 WHERE ServiceType = @p0 AND DateTimeStamp > '2000-01-01'; INSERT Service_Configuration (ServiceType, ServiceName, Enabled, PurgeNoOfDays, UpdateDateTimeOnFailure, DateTimeStamp, LatestServiceUpdateDateTimeStamp, LoggingEnabled, IntervalMinutes, Flag, Alert) " +
                        "VALUES (@p0, @p1, 1, 30, 1, '2000-01-01', '2000-01-01', 0, 0, 'I', 0)", serviceType, serviceName);
         }
 

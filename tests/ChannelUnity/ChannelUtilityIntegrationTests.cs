@@ -19,7 +19,7 @@ namespace NORDEMEX.Tests.ChannelUnity
         {
             var tag = Guid.NewGuid().ToString("N").Substring(0, 16);
             var job = Db.AddJob("ChannelUtility", "SendCategoryData");
-            var account = Db.Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, DateTimeStamp) " +
+            var account = Db.Sql("DELETE System_Configuration WHERE SystemConfigType = 'ChannelUnity'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, DateTimeStamp) " +
                                  "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', @p0, 'u', 'p', 'k', 'http://127.0.0.1/shop', 's', '1', '2', '1', GETDATE())", tag);
             var group = Db.Sql("INSERT All_Groups (GroupName, DateTimeStamp, ProductLayoutType) VALUES (@p0, GETDATE(), 0)", tag);
             var link = Db.Sql("INSERT Product_Links (GroupId, DateTimeStamp) VALUES (@p0, GETDATE())", group);
@@ -57,7 +57,7 @@ namespace NORDEMEX.Tests.ChannelUnity
             var service = Db.Sql("INSERT Services (DeliverSunFlag, DeliverMonFlag, DeliverTueFlag, DeliverWedFlag, DeliverThurFlag, DeliverFriFlag, DeliverSatFlag, LeadTime, CutOffTime, AllowFreeDelivery, FreeDeliveryQualifyingValue, CalculationType, CustomerSpecific, CustomerOverride) " +
                                  "VALUES (0, 1, 1, 1, 1, 1, 0, 1, '16:00', 0, 0, 0, 0, 0)");
             var charge = Db.Sql("INSERT DeliveryCharge (CarrierId, ServiceId, CountryId, FromValue, FromVolume, AlternativeDeliveryCharge, CollectionAddressDeliveryCharge, FromWeight, BillToDeliveryCharge, ShipToDeliveryCharge) VALUES (@p0, @p1, @p2, 0, 0, 0, 0, 0, 0, 0)", carrier, service, country);
-            var account = Db.Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn10, DateTimeStamp) " +
+            var account = Db.Sql("DELETE System_Configuration WHERE SystemConfigType = 'ChannelUnity'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn10, DateTimeStamp) " +
                                  "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', 'test-merchant', 'test-user', 'test-password', 'test-key', 'http://127.0.0.1/shop', 's', '1', '2', @p0, 'T101', GETDATE())", charge.ToString());
             var company = Db.Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES ('ChannelUnity test', '01', GETDATE())");
             // New orders take series 0 (OrderManagementCU sets none).

@@ -120,7 +120,7 @@ namespace NORDEMEX.Tests.Integration
             var job = AddJob("NORDEMEXTasks", "UpdateSubscriber");
             using (var mailChimp = new StandIn("Services", "MailChimp", "stubs/Services/MailChimp/data.json"))
             {
-                var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, DateTimeStamp) " +
+                var row = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, DateTimeStamp) " +
                               "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, 'nordemex-newsletter', 'apikey', GETDATE())", mailChimp.Url + "b1i");
                 Sql("INSERT Users (UserName, UserEmailAddress, FirstName, LastName, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p1, 'Ann', 'Tester', 'C', GETDATE())", tag, tag + "@example.com");
                 Sql("INSERT Users (UserName, UserEmailAddress, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p1, 'C', GETDATE())", tag, tag + "-no-address");
@@ -244,7 +244,7 @@ namespace NORDEMEX.Tests.Integration
         [Fact]
         public void ErpCredentialsTakeTheBackOfficeSystemFromTheConfigurationRow()
         {
-            var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+            var row = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
                           "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', 'http://127.0.0.1:8095/b1', GETDATE())");
             try
             {

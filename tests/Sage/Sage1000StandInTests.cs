@@ -15,7 +15,7 @@ namespace NORDEMEX.Tests.Sage
 
         public Sage1000StandInTests()
         {
-            credentials = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+            credentials = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
                               "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'sagev1000v4', @p0, GETDATE())", sage.Url + "v4/");
             company = Sql("INSERT Company_Details (CompanyName, WarehouseCode, DateTimeStamp) VALUES ('SAGETEST', '01', GETDATE())");
             currency = Sql("INSERT All_Currencies (CurrencyName, ISOCurrencyCode, DateTimeStamp) VALUES ('SAGETEST', 'GBP', GETDATE())");

@@ -22,7 +22,7 @@ namespace NORDEMEX.Tests.Sage
 
         public SageJobsTests()
         {
-            credentials = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+            credentials = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
                               "VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'Sagev1000', @p0, GETDATE())", sage.Url);
         }
 

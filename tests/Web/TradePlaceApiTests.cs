@@ -196,6 +196,9 @@ namespace NORDEMEX.Tests.Web
                             "CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('test', @p0, @p1, GETDATE(), 0, 0, 0, 0, 0)", new object[] { currency, country });
                     if (Db.Count("Company_Details", "1 = 1") == 0)
                         add("Company_Details", "CompanyId", "INSERT Company_Details (CompanyName, CountryId, WarehouseCode) VALUES (@p0, @p1, 'W1')", new object[] { tag, country });
+                    // Visibility groups off (the schema's BasicSiteSettings have them on): the customer has none.
+                    Db.Sql("UPDATE System_Configuration SET SystemConfigColumn6 = 'false' WHERE SystemConfigType = 'BasicSiteSettings'");
+                    cleanup.Add("UPDATE System_Configuration SET SystemConfigColumn6 = 'true' WHERE SystemConfigType = 'BasicSiteSettings'");
                     add("Order_Series", "SeriesId", "INSERT Order_Series (OrderType, SeriesNumber, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", new object[] { (int)eCommerce.Domain.Enums.OrderType.Orders, tag });
                     var unitGroup = add("UnitOfMeasurement_Group", "UnitOfMeasurementGroupId", "INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", new object[] { tag });
                     var unit = add("UnitOfMeasurement", "UnitOfMeasurementId", "INSERT UnitOfMeasurement (Code, Name) VALUES (@p0, @p0)", new object[] { tag });
