@@ -1,6 +1,8 @@
 -- NORDEMEXDbContext's tables as its EF6 model gives them (ObjectContext.CreateDatabaseScript,
 -- SQL Server provider). stubs/SqlServer makes its database from this script. Decimal columns
 -- whose precision a migration gives keep the migration's (the model leaves them at 18, 2).
+-- The defaults that MigrationRows.sql's statements rely on are the migrations' too, as is the
+-- null WebContent.MediaId (AddColumn_MediaId_WebContent).
 create table [dbo].[Abandon_Email] (
     [AbandonId] [int] not null identity,
     [SendTime] [nvarchar](max) null,
