@@ -157,7 +157,7 @@ namespace NORDEMEX.Tests.Integration
             var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
             var template = Sql("INSERT WebContent (BranchNumber, ContentType, ItemDescription, Active, SortOrder, MediaId, OrderType) VALUES (0, 25, @p0, 1, 0, @p1, 0)", tag, media);
             Sql("INSERT Abandon_Email (SendTime, Reminder, EmailTemplateId, DateTimeStamp) VALUES ('1-MM', 1, @p0, GETDATE())", template);
-            var cache = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) VALUES ('System', 'Basic Settings', 'ProductIndexAndCache', 'http://shop.test/', 'u', 'p', GETDATE())");
+            var cache = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ProductIndexAndCache'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) VALUES ('System', 'Basic Settings', 'ProductIndexAndCache', 'http://shop.test/', 'u', 'p', GETDATE())");
             var series = Sql("INSERT Order_Series (SeriesNumber, DateTimeStamp) VALUES ('T', GETDATE())");
             var user = Sql("INSERT Users (UserName, UserEmailAddress, UserTypeFlag, DateTimeStamp) VALUES (@p0, @p0, @p1, GETDATE())", tag, userType);
             var basket = Sql("INSERT User_Order_Basket_Header_Details (UserId, OrderType, SeriesId, DateTimeStamp, CanEdit, DiscountAmnt, DiscountPerc, ChargeGoodsAmount, ChargeVatAmount) VALUES (@p0, @p1, @p2, @p3, 0, 0, 0, 0, 0)",
@@ -183,10 +183,6 @@ namespace NORDEMEX.Tests.Integration
         {
             var tag = Guid.NewGuid().ToString("N");
             var job = AddJob("NORDEMEXTasks", "SendDiscountinuedItemEmail");
-            var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
-            // The migrations' template, until a seed script ships it: the smallest row that works.
-            Sql("IF NOT EXISTS (SELECT 1 FROM WebContent WHERE ItemDescription = 'Discontinued Item Notification') INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Email_From, Email_CC, Active, SortOrder, MediaId, OrderType) " +
-                "VALUES (0, 25, 'Discontinued Item Notification', '@ProductDetailCodes', 'CompanyEmailSupport', 'CompanyEmailSupport', 1, 0, @p0, 0)", media);
             var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', '01', GETDATE())", tag);
             var bo = Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES (@p0)", tag);
             var uomGroup = Sql("INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", tag);
@@ -196,7 +192,7 @@ namespace NORDEMEX.Tests.Integration
             using (var sap = new FakeEndpoint { Reply = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><GetStockByStringResponse xmlns=\"http://tempuri.org/\"><GetStockByStringResult><row><FreeStockQuantity>0</FreeStockQuantity></row></GetStockByStringResult></GetStockByStringResponse></s:Body></s:Envelope>" })
             using (var smtp = new StandIn("Services", "Smtp", null, 12525))
             {
-                var credentials = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, GETDATE())", sap.Url + "b1");
+                var credentials = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, GETDATE())", sap.Url + "b1");
                 try
                 {
                     var response = new NORDEMEXTasksIntegration(ConnectionString).SendDiscountinuedItemEmail();
@@ -209,9 +205,42 @@ namespace NORDEMEX.Tests.Integration
                 finally
                 {
                     RemoveJob(job);
-                    Sql("DELETE Communications WHERE MessageText LIKE @p7; DELETE Product_Detail WHERE ProductDetailId = @p0; DELETE Product_BackOffice_Links WHERE ProductBOId = @p1; DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p2; " +
-                        "DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p3; DELETE Company_Details WHERE CompanyId = @p4; DELETE WebContent WHERE MediaId = @p5; DELETE MediaLibrarys WHERE MediaId = @p5; DELETE System_Configuration WHERE SystemConfigID = @p6",
-                        product, bo, uomGroup, uom, company, media, credentials, "%" + tag + "%");
+                    Sql("DELETE Communications WHERE MessageText LIKE @p6; DELETE Product_Detail WHERE ProductDetailId = @p0; DELETE Product_BackOffice_Links WHERE ProductBOId = @p1; DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p2; " +
+                        "DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p3; DELETE Company_Details WHERE CompanyId = @p4; DELETE System_Configuration WHERE SystemConfigID = @p5",
+                        product, bo, uomGroup, uom, company, credentials, "%" + tag + "%");
+                }
+            }
+        }
+
+        // A failed run of a job with Alert set is mailed to its alert address on the schema's
+        // "Alert Email" template (WebContent of AddRows_WebContent_EmailTemplate).
+        [Fact]
+        public void SendAlertEmailsMailsAnAlertingJobsFailedRunOnTheShippedTemplate()
+        {
+            var tag = Guid.NewGuid().ToString("N");
+            var alerts = AddJob("NORDEMEXTasks", "NORDEMEXSendAlertEmail");
+            var job = AddJob("NORDEMEXTasks", "PurgeGuestUsers");
+            Sql("UPDATE Service_Configuration SET Alert = 1, AlertEmailAddress = 'ops@shop.test' WHERE ServiceConfigurationId = @p0", job);
+            var run = Sql("INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, 0, GETDATE())", job, (int)DataExchangeStatusType.Failed);
+            Sql("INSERT Data_Exchange_Audit (DataExchangeId, AuditMessage, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", run, tag);
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', '01', GETDATE())", tag);
+            using (var smtp = new StandIn("Services", "Smtp", null, 12525))
+            {
+                try
+                {
+                    var response = new NORDEMEXTasksIntegration(ConnectionString).SendAlertEmails();
+
+                    Assert.True(response.Success, response.Message);
+                    var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(smtp.DataFile)));
+                    Assert.Contains("ops@shop.test", mail);
+                    Assert.Contains("We have found following errors since", mail);
+                    Assert.Contains(tag, mail);
+                }
+                finally
+                {
+                    RemoveJob(job);
+                    RemoveJob(alerts);
+                    Sql("DELETE Communications WHERE EmailAddress = 'ops@shop.test'; DELETE Company_Details WHERE CompanyId = @p0", company);
                 }
             }
         }
@@ -219,7 +248,7 @@ namespace NORDEMEX.Tests.Integration
         [Fact]
         public void UpdateUserAddressStoresTheGeocodedLatitudeAndLongitudeOfAResellerAddressWithSixDecimals()
         {
-            var row = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
+            var row = Sql("DELETE System_Configuration WHERE SystemConfigType = 'GoogleMaps'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) " +
                           "VALUES ('3rd Party Integrations', 'Google Map API', 'GoogleMaps', 'true', 'key', GETDATE())");
             var account = Sql("INSERT Accounts (AccountCode, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES (@p0, 0, 0, GETDATE())", Guid.NewGuid().ToString());
             var address = Sql("INSERT User_Addresses (UserPostCode, DateTimeStamp) VALUES ('SW1A 1AA', GETDATE())");

@@ -19,7 +19,7 @@ namespace NORDEMEX.Tests.Integration
         {
             var values = new object[] { mainCategory, subCategory, type, null, null, null, null, null, null };
             Array.Copy(columns, 0, values, 3, columns.Length);
-            return Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, DateTimeStamp) " +
+            return Sql("DELETE System_Configuration WHERE SystemConfigType = @p2; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, DateTimeStamp) " +
                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, GETDATE())", values);
         }
 
