@@ -1628,6 +1628,10 @@ INSERT [dbo].[Service_Configuration]
         ([ServiceType], [ServiceName], [Enabled], [PurgeNoOfDays], [DateTimeStamp], [UpdateDateTimeOnFailure], [LatestServiceUpdateDateTimeStamp], [LoggingEnabled], [IntervalMinutes], [Flag], [IntervalHours]) VALUES
         (N'Sagev1000v4', N'ImportCustomerMedia', 1, 14, GetDate(), 1,CAST(N'1900-01-01 00:00:00.000' AS DateTime), 0, 0, N'I', NULL)
 GO
+INSERT[dbo].[Service_Configuration]
+        ([ServiceType], [ServiceName], [Enabled], [PurgeNoOfDays], [DateTimeStamp], [UpdateDateTimeOnFailure], [LatestServiceUpdateDateTimeStamp], [LoggingEnabled], [IntervalMinutes], [Flag], [IntervalHours]) VALUES
+        (N'Sagev1000v4', N'ExportSalesOrder', 1, 14, GetDate(), 1,CAST(N'1900-01-01 00:00:00.000' AS DateTime), 0, 0, N'I', NULL)
+GO
 -- 201709291200223_AddRow_System_Configuration_ERPOrderAPI
 Insert Into System_Configuration (SystemConfigType,SystemConfigColumn1,SystemConfigColumn2,Notes,DateTimeStamp)
                 Values
@@ -4361,9 +4365,151 @@ Insert Into Service_Configuration (ServiceType,ServiceName,Enabled,PurgeNoOfDays
                   Values
                   ('NORDEMEXTasks','PurgeCustomerProductPrice',0,14,GETDATE(),1,GETDATE(),1,0,'I',0)
 GO
+-- 201806251200257_Add_SystemConfig_MyAccounInvoiceColumn
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Invoice Summary Column Display')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [DateTimeStamp], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [SystemConfigColumn15],
+                [RoleId]) 
+                  VALUES(
+                N'Page Settings',
+                N'My Account Page', 
+                N'Invoice Summary Column Display',
+                N'1-ADLDate (Date) , 2-ASDType (Type) , 3-ADLDocNo (Document), 4-ASDIdentity (Id) ,5-ADLRef (Reference), 6-ADLDueDate (Due Date), 7-ADCOutstanding (Owing), 8-Image [IsDisplayed (true/false)]',
+                N'true', 
+                N'true',
+                N'true', 
+                N'true',
+                N'true',
+                GETDATE(), 
+                N'true',
+                N'true',
+                N'true',
+                NULL, 
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL,
+                (SELECT RoleId from aspnet_Roles where rolename = 'Administrator')) END
+GO
+-- 201806251200258_Add_SystemConfig_PasswordValidation
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Password Validation')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [DateTimeStamp], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [SystemConfigColumn15],
+                [RoleId]) 
+                  VALUES(
+                N'System',
+                N'Basic Settings', 
+                N'Password Validation',
+                N'1-Regex',
+                N'^[\w0-9]{7,}$', 
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                GETDATE(), 
+                NULL,
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL,
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) END
+GO
 -- 201806281200258_Alter_SystemConfig_MyAccounInvoiceColumn
 DELETE FROM System_Configuration
               WHERE SystemConfigType = N'Invoice Summary Column Display'
+GO
+INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [DateTimeStamp], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [SystemConfigColumn15],
+                [RoleId]) 
+                  VALUES(
+                N'Page Settings',
+                N'My Account Page', 
+                N'Invoice Summary Column Display',
+                N'1-ADLDate (Date) , 2-ASDType (Type) , 3-ADLDocNo (Document), 4-ASDIdentity (Id) ,5-ADLRef (Reference), 6-ADLDueDate (Due Date), 7-ADCOutstanding (Owing), 8-Image, 9-ADCGoods (Goods), 10-ADCVat (VAT), 11-ADCAmountCur (Total)  [IsDisplayed (true/false)]',
+                N'true', 
+                N'true',
+                N'true', 
+                N'true',
+                N'true',
+                GETDATE(), 
+                N'true',
+                N'true',
+                N'true',
+                N'true',
+                N'true',
+                N'true',
+                NULL, 
+                NULL,
+                NULL,
+                NULL,(SELECT RoleId from aspnet_Roles where rolename = 'Administrator'))
 GO
 -- 201806291200059_Update_SystemConfiguration_UPSParcelWeightCalculation
 Update System_Configuration set 
@@ -4683,6 +4829,58 @@ GO
             getdate(),1,0,'I',
             null,0,null,'D',null)
 GO
+-- 201808221200052_Add_SystemConfiguration_TelesalesPriceListChoice
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Choice of Price List')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [DateTimeStamp], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [SystemConfigColumn15],
+                [RoleId]) 
+                  VALUES(
+                N'Tele Sales',
+                N'Configuration', 
+                N'Choice of Price List',
+                N'1 - Allow Operator to select Price List in Telesales Screen (True/False)
+2 - Choose from All Price Lists or From a selection (All/Selection)
+3 - Selected Prices Lists seperated by comma, eg. PriceList1,PriceList2,PriceList5
+4 - Default Selected Price List',
+                N'false', 
+                N'Selection', 
+                N'PriceList1,PriceList2,PriceList5', 
+                N'PriceList1', 
+                NULL,
+                GETDATE(), 
+                NULL,
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL,
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) END
+GO
 -- 201808301200052_Update_SystemConfiguration_BasketPage_DisplayDiscountCodeOption
 UPDATE System_Configuration set 
 		                SystemConfigColumn6='true', 
@@ -4794,6 +4992,92 @@ If Exists (Select * from System_Configuration where SystemConfigType = 'Authoriz
 GO
 -- 201810031200257_Service_Configuration_Remove_UpdateProductPriceB2CUsers
 Delete From Service_Configuration where ServiceName='UpdateProductPriceB2CUsers'
+GO
+-- 201810051200257_Add_Row_Sys_Config_Telesales_CreateAccount
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'CreateAccountTelesales')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([SystemConfigType]
+                ,[SystemConfigColumn1]
+                ,[SystemConfigColumn2]
+                ,[SystemConfigColumn3]
+                ,[SystemConfigColumn4]
+                ,[SystemConfigColumn5]
+                ,[DateTimeStamp]                
+                ,[Notes]
+                ,[RoleId]
+                ,[MainCategory]
+                ,[SubCategory])
+            VALUES
+                ( N'CreateAccountTelesales'
+                ,'','','',0,'Trade',GETDATE()                            
+                ,'1=Default Notes, 2=Price List, 3=Payment Profile, 4=Sales Rep (UserId), 5=Customer Type(Trade,Retail)'
+                , (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')
+                ,'ERP System Setup'
+                ,'Telesales Create Account Defaults') END
+GO
+-- 201810081200258_Add_SystemConfiguration_AvalaraConfiguration
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Avalara Tax API')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'3rd Party Integrations',
+                N'Avalara Tax API', 
+                N'Avalara Tax API',
+                N'1 - Apply Avalara Tax (True/False)
+2 - AppName,AppVersion,MachineName,AvaTaxEnvironment
+3 - AccountId
+4 - LicenseKey
+5 - CompanyCode
+6 - LogToFile - Add log path ex - C:\Logs
+7 - ProductTaxCode - Keep blank if you want to use : P0000000
+8 - ProductItemCode (SKU,BuildCode,NewProductCode)
+9 - DeliveryChargeTaxCode - Keep blank if you want to use : P0000000
+10 - DeliveryChargeItemCode - Keep blank if you do not want to send item code for delivery charge item 
+11 - DeliveryChargeItemDescription - Keep blank if you do not want to send item description for delivery charge item
+12 - ShipFromLocationCode - LocationCode of your company addrees - keep blank if you want to send order delivery address
+13 - TaxCalculationType (LineItem/Header)
+14 - DocumentType (SalesOrder,SalesInvoice)
+',
+                N'false', 
+                N'ExitStore,6.0,NORDEMEX,SandBox', 
+                N'YOUR_ACCOUNT_ID', 
+                N'YOUR_LICENSE_KEY', 
+                N'talribex_Live',
+                N'C:\Logs', 
+                N'',
+                N'SKU',
+                N'', 
+                N'',
+                N'', 
+                N'', 
+                N'LineItem',
+                N'SalesOrder',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
 GO
 -- 201810121200258_Update_Sys_Confi_BackOfficeSystemCodes
 UPDATE System_Configuration SET   
@@ -4957,6 +5241,54 @@ if Exists (Select * from System_Configuration where SystemConfigType ='Authorize
 	                     where SystemConfigType ='AuthorizeNetPayment' 
                     END
 GO
+-- 201810241200263_Add_SystemConfiguration_Ziptastic_API
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Ziptastic API')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'3rd Party Integrations',
+                N'Ziptastic API', 
+                N'Ziptastic API',
+                N'1 - API URL, 2 - API Key (for free version this should be empty), Free API URL : https://ziptasticapi.com/ and Paid Service URL : https://zip.getziptastic.com/v3/US/' ,
+                N'https://ziptasticapi.com/', 
+                N'', 
+                N'', 
+                N'', 
+                N'',
+                N'', 
+                N'',
+                N'',
+                N'', 
+                N'',
+                N'', 
+                N'', 
+                N'',
+                N'',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
+GO
 -- 201810311200264_Move_SysConfig_B2CAnonymousUseAccount_To_BasicSettings
 If Exists (Select * from System_Configuration where SystemConfigType = 'B2CAnonymUserAccount')
                 BEGIN
@@ -4993,10 +5325,73 @@ Update System_Configuration set SystemConfigColumn7='false,false',
 						 where SystemConfigType='ProductPage' and MainCategory='Page Settings' and SubCategory='Product Detail Page Settings'
 GO
 -- 201811171200266_Add_Telesales_Configuration
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'TeleSalesConfiguration')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'Tele Sales',
+                N'Configuration', 
+                N'TeleSalesConfiguration',
+                N'1=Item code of cancelled order line (amend order)' ,
+                N'CANCELLED-LINE',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
+GO
 UPDATE System_Configuration 
                   SET SystemConfigColumn1='CANCELLED-LINE', SystemConfigColumn2 ='',
                   Notes='1=Item code of cancelled order line (amend order)'
                   Where SystemConfigType='TeleSalesConfiguration'
+GO
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'LicencedFieldSales')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'Field Sales',
+                N'Configuration', 
+                N'LicencedFieldSales',
+                N'1=Field Sales Max.Users ' ,
+                N'5',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
+GO
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'LicencedTeleSales')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'Tele Sales',
+                N'Configuration', 
+                N'LicencedTeleSales',
+                N'1=Tele Sales Max.Users ' ,
+                N'5',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
 GO
 -- 201812141200269_Update_Sys_Config_Notes_DisplayProductGenericCode
 Update System_Configuration set
@@ -5083,11 +5478,113 @@ SET @newContent = (Select REPLACE(@oldContent, 'GetReviewWidget()', 'reviewsWidg
 Update WebContent Set Content = @newContent
 where ContentType=1 and Area = 1
 GO
+-- 201901191200272_Add_System_Configuration_OrderSummaryConfiguration
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+                WHERE SystemConfigType = N'Order Summary Display')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [DateTimeStamp],
+                [RoleId]) 
+                  VALUES(
+                N'Page Settings', 
+                N'My Account Page',
+                N'Order Summary Display',
+                N'1 - Copy Order (True/False),
+2 - Tracking (True/False)
+',
+                N'false', 
+                N'false', 
+                N'', 
+                N'', 
+                N'',
+                N'', 
+                N'',
+                N'',
+                N'', 
+                N'',
+                N'', 
+                N'', 
+                N'',
+                N'',
+                GETDATE(),
+                (SELECT RoleId from aspnet_Roles where rolename = 'Administrator')) 
+                END
+GO
 -- 201901281200276_Add_Column_All_Countries_AddressValidation
 update System_Configuration set SystemConfigColumn1 = null, Notes = '2 - MultipleShipTo (true/false)    3 - Calculate DeliveryCharge Based on (     3.1 - OrderGoodsValue      3.2 - OrderTotalValue = OrderGoodsValue + OrderVatValue      3.3 - PaymentGoodsValue      3.4 - PaymentTotalValue = PaymentGoodsValue + PaymentVatValue)     4 - CarrierServiceSelection (radio/dropdown)     5 - (true/false) Display customer specific delivery options',DateTimeStamp = GETDATE() where SystemConfigType = 'ShippingSettings'
 GO
 -- 201902051200273_Add_Sys_Config_ShowGenericDescription
 Update System_Configuration set SystemConfigColumn6 ='false',Notes = '1-ListingPageView (List/Narrow/Grid)'+CHAR(13)+'2-GenericProductsOnly (true/false)'+CHAR(13)+'3-Search_DisplayAllFilters (true/false)'+CHAR(13)+'4-Display Product Generic Code B2B,B2C (comma seprated value - true/false)'+CHAR(13)+'5-Display Brand Name B2B,B2C (comma seprated value - true/false)'+CHAR(13)+' 6-Display Product Generic Description(true/false)',DateTimeStamp= GETDATE() where SystemConfigType='ProductListing'
+GO
+-- 201902061200073_Add_SystemConfiguration_FieldSalesPriceListChoice
+IF Not EXISTS(SELECT 1 FROM System_Configuration
+              WHERE SystemConfigType = N'Field Sales Choice of Price List')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+                ([MainCategory], 
+                [SubCategory], 
+                [SystemConfigType], 
+                [Notes],
+                [SystemConfigColumn1],
+                [SystemConfigColumn2], 
+                [SystemConfigColumn3], 
+                [SystemConfigColumn4],
+                [SystemConfigColumn5], 
+                [DateTimeStamp], 
+                [SystemConfigColumn6], 
+                [SystemConfigColumn7], 
+                [SystemConfigColumn8], 
+                [SystemConfigColumn9],
+                [SystemConfigColumn10], 
+                [SystemConfigColumn11],
+                [SystemConfigColumn12],
+                [SystemConfigColumn13], 
+                [SystemConfigColumn14],
+                [SystemConfigColumn15],
+                [RoleId]) 
+                  VALUES(
+                N'Field Sales',
+                N'Configuration', 
+                N'Field Sales Choice of Price List',
+                N'1 - Allow Operator to select Price List in fieldsales Screen (True/False)
+2 - Choose from All Price Lists or From a selection (All/Selection)
+3 - Selected Prices Lists seperated by comma, eg. PriceList1,PriceList2,PriceList5
+4 - Default Selected Price List',
+                N'false', 
+                N'Selection', 
+                N'PriceList1,PriceList2,PriceList5', 
+                N'PriceList1', 
+                NULL,
+                GETDATE(), 
+                NULL,
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL, 
+                NULL,
+                NULL,
+                NULL,
+                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) END
 GO
 -- 201902191200074_Update_SystemConfiguration_Notes_Ziptastic_API
 update System_Configuration set Notes='1 - API URL'+Char(13)+'Free API URL: https://zip.getziptastic.com/v2/'+CHAR(13)+'Paid API URL: https://zip.getziptastic.com/v3/'+CHAR(13)+'2 - API Licence Key (for free version this should be empty)' where SystemConfigType='Ziptastic API'
@@ -5109,6 +5606,27 @@ WHERE SystemConfigType = 'ProductListing' AND MainCategory='Page Settings' AND S
 GO
 -- 201903291200079_Update_SystemConfiguration_NORDEMEXWebServiceUrls
 UPDATE System_Configuration SET SystemConfigColumn4 ='http://www.licensing-demo.example/NORDEMEX.Licence.WebServices/LicenceService.asmx' WHERE SystemConfigType='NORDEMEXWebServiceUrls'
+GO
+-- 201904191200080_Add_SystemConfiguration_DisplayRandomFeatureProducts
+IF NOT EXISTS(SELECT 1 FROM System_Configuration WHERE SystemConfigType = N'DisplayRandomFeatureProducts')
+BEGIN
+    INSERT[dbo].[System_Configuration](
+	[MainCategory], 
+    [SubCategory], 
+    [SystemConfigType], 
+    [Notes],
+    [SystemConfigColumn1],
+    [DateTimeStamp],
+    [RoleId]) 
+VALUES(
+    N'Page Settings',
+    N'Home Page Settings', 
+    N'Display Random Feature Products',
+    N'1 - Display Random Feature Products on Homepage (True/False)',
+    N'false',
+    GETDATE(),
+    (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+END
 GO
 -- 201904191200080_Update_Sys_Config_ListingDisplayOptions_Colour_Variation_And_FilterItemAsSize
 Update System_Configuration set SystemConfigColumn8='false',SystemConfigColumn9='Teeth,Grade', Notes = '1-ListingPageView (List/Narrow/Grid)'+CHAR(13)+'2-GenericProductsOnly (true/false)'+CHAR(13)+'3-Search_DisplayAllFilters (true/false)'+CHAR(13)+'4-Display Product Generic Code B2B,B2C (comma seprated value - true/false)'+CHAR(13)+'5-Display Brand Name B2B,B2C (comma seprated value - true/false)'+CHAR(13)+'6-Display Product Generic Description(true/false)'+CHAR(13)+'7-Display Collapsible Filter Options(true/false)'+CHAR(13)+'8-Display Colour Variation (true/false)'+CHAR(13)+'9-Teeth,Grade comma seprated FilterTypeDescription'
@@ -5861,6 +6379,31 @@ GO
                 (SELECT RoleId from aspnet_Roles where rolename = 'Administrator'))
                 END
 GO
+-- 202001011200112_Add_SystemConfiguration_AdditionalCustomerTypeLink
+IF NOT EXISTS(SELECT 1 FROM System_Configuration WHERE SystemConfigType = N'AdditionalCustomerTypeLink')
+                BEGIN
+                INSERT[dbo].[System_Configuration]
+		                ([MainCategory], 
+		                [SubCategory], 
+		                [SystemConfigType], 		
+		                [SystemConfigColumn1],
+		                [SystemConfigColumn2],
+		                [SystemConfigColumn3],
+		                [Notes],
+		                [DateTimeStamp],
+		                [RoleId]) 
+                VALUES(
+		                N'System', 
+		                N'User Setting',
+		                N'AdditionalCustomerTypeLink',
+		                N'false',
+		                N'B2CPromo',
+		                N'B2BPromo',
+		                N'1 - Add additional customer type link (true/false)' + CHAR(13) + '2 - CustomerType Code For Retail User' + CHAR(13) + '3 - CustomerType Code For Trade User',
+		                GETDATE(),
+		                (SELECT RoleId from aspnet_Roles where rolename = 'Consultant')) 
+                END
+GO
 -- 202001021200113_Update_WebContent_EmailTemlate_ChangeAddress_AddShipToFields
 IF EXISTS(SELECT 1 FROM WebContent where ContentType = 25 And ItemDescription = 'Change Address')
 BEGIN 
@@ -5977,6 +6520,37 @@ GO
                     DateTimeStamp = GETDATE()
                     WHERE SystemConfigType = 'UPS'
                 
+GO
+-- 202002061200091_Remove_Duplicate_System_Configuration
+                DECLARE @SystemConfigType NVARCHAR(MAX)
+
+                DECLARE duplicate_systemConfig_cursor CURSOR FOR
+                SELECT 
+                    SystemConfigType
+                FROM system_configuration
+                WHERE SystemConfigType not in ('Group','Tax Codes','CustomStockLabels')
+                GROUP BY
+                    SystemConfigType
+                HAVING 
+                    COUNT(*) > 1;
+
+                OPEN duplicate_systemConfig_cursor
+
+                FETCH NEXT FROM duplicate_systemConfig_cursor INTO @SystemConfigType
+                WHILE @@Fetch_Status <> -1
+                BEGIN
+	
+	                WITH T
+                     AS (SELECT TOP 1 *
+                         FROM  system_configuration
+		                 where SystemConfigType=@SystemConfigType
+                         ORDER  BY datetimestamp)
+	                DELETE FROM T
+
+                FETCH NEXT FROM duplicate_systemConfig_cursor INTO @SystemConfigType
+                END
+
+                DEALLOCATE duplicate_systemConfig_cursor
 GO
 -- 202002101200090_Update_SystemConfiguration_MainCategory_SubCategory
 UPDATE System_Configuration SET MainCategory = 'Page Settings', SubCategory = 'My Account Page' WHERE SystemConfigType = 'MyAccountPageWidgets'

@@ -348,6 +348,7 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
 
     public string Rewrite(List<Tok> t)
     {
+        t = CteDelete(t);
         // Tables named in the statement decide how its column names are spelt.
         for (var i = 0; i < t.Count; i++)
         {
@@ -369,6 +370,25 @@ sealed class Rewriter(Catalog catalog, Func<string, int> parameter, Func<Tok, st
             if (ddl != null) return Render([.. ddl, .. after]);
         }
         return Render(Rw(t));
+    }
+
+    /// <summary>WITH c AS (SELECT ... FROM t ...) DELETE [FROM] c: the rows of t that c selects.</summary>
+    static List<Tok> CteDelete(List<Tok> t)
+    {
+        if (t.Count < 8 || !t[0].Is("WITH") || !t[2].Is("AS") || !t[3].IsOp("(")) return t;
+        var close = Lexer.Match(t, 3);
+        var at = close + 2 < t.Count && t[close + 1].Is("DELETE") ? (t[close + 2].Is("FROM") ? close + 3 : close + 2) : -1;
+        if (at != t.Count - 1 || !t[at].Text.Equals(t[1].Text, StringComparison.OrdinalIgnoreCase)) return t;
+        var from = -1;
+        for (int i = 4, depth = 0; i < close && from < 0; i++)
+        {
+            if (t[i].IsOp("(")) depth++;
+            else if (t[i].IsOp(")")) depth--;
+            else if (depth == 0 && t[i].Is("FROM")) from = i;
+        }
+        if (from < 0) return t;
+        var table = t[(from + 1)..(from + 2 < close && t[from + 2].IsOp(".") ? from + 4 : from + 2)];
+        return [.. t[..from], new(K.Op, ","), Raw("ctid"), .. t[from..(close + 1)], Raw("DELETE FROM"), .. table, Raw("WHERE ctid IN (SELECT ctid FROM"), t[1], Raw(")")];
     }
 
     static string Render(List<Tok> t)
