@@ -82,7 +82,8 @@ namespace NORDEMEX.Tests.ChannelUnity
             finally
             {
                 Db.RemoveJob(job);
-                Db.Sql("DELETE User_Order_History_Header_Details WHERE UserId = @p0; DELETE User_Addresses WHERE UserId = @p0; DELETE Users WHERE UserId = @p0; DELETE Order_Series WHERE SeriesId = 0; " +
+                Db.Sql("DELETE Data_Exchange WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = @p0); " +
+                       "DELETE User_Order_History_Header_Details WHERE UserId = @p0; DELETE User_Addresses WHERE UserId = @p0; DELETE Users WHERE UserId = @p0; DELETE Order_Series WHERE SeriesId = 0; " +
                        "DELETE Company_Details WHERE CompanyId = @p1; DELETE System_Configuration WHERE SystemConfigID = @p2; DELETE DeliveryCharge WHERE DeliveryChargeId = @p3; " +
                        "DELETE Services WHERE ServiceId = @p4; DELETE Carrier WHERE CarrierId = @p5; DELETE All_Countries WHERE CountryId = @p6", amazon, company, account, charge, service, carrier, country);
             }

@@ -105,8 +105,6 @@ namespace NORDEMEX.Tests.Sage
             var order = Sql("INSERT User_Order_History_Header_Details (UserId, SeriesId, OrderReference, OrderType, OrderStatusType, DateTimeStamp, CanEdit, DiscountAmnt, DiscountPerc, ChargeGoodsAmount, ChargeVatAmount) VALUES (@p0, @p1, @p2, @p3, @p4, GETDATE(), 0, 0, 0, 0, 0)",
                             user, series, tag, (int)OrderType.Amazon, (int)OrderStatusType.Ordered);
             var company = Sql("INSERT Company_Details (CompanyName) VALUES (@p0)", tag);
-            var media = Sql("INSERT MediaLibrarys (Name) VALUES (@p0)", tag);
-            var template = Sql("INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Active, SortOrder, MediaId, OrderType) VALUES (0, 25, 'Order Despatch', 'x', 1, 0, @p0, 0)", media);
             sage.Reply = Reply("GetSalesOrderDespatches", "orderDespatchesResponse", "<row><DespatchChangeDate>2026-01-01</DespatchChangeDate><UserCode>" + tag + "</UserCode><CustomerCode>" + tag + "</CustomerCode><OrderNo>SO1</OrderNo><Shipper>" + tag + "</Shipper></row>");
             try
             {
@@ -121,19 +119,16 @@ namespace NORDEMEX.Tests.Sage
             finally
             {
                 RemoveJob(job);
-                Sql("DELETE WebContent WHERE WebContentId = @p0; DELETE MediaLibrarys WHERE MediaId = @p1; DELETE User_Order_History_Header_Details WHERE OrderId = @p2; DELETE Order_Series WHERE SeriesId = @p3; " +
-                    "DELETE Users WHERE UserId = @p4; DELETE Carrier WHERE CarrierId = @p5; DELETE System_Configuration WHERE SystemConfigID = @p6; DELETE Company_Details WHERE CompanyId = @p7", template, media, order, series, user, carrier, cu, company);
+                Sql("DELETE User_Order_History_Header_Details WHERE OrderId = @p0; DELETE Order_Series WHERE SeriesId = @p1; " +
+                    "DELETE Users WHERE UserId = @p2; DELETE Carrier WHERE CarrierId = @p3; DELETE System_Configuration WHERE SystemConfigID = @p4; DELETE Company_Details WHERE CompanyId = @p5", order, series, user, carrier, cu, company);
             }
         }
 
         // A despatch is mailed to its user through the 'Order Despatch' template (v1); v4 refuses one
-        // whose carrier is unknown. Until the shop's seed ships the template, a smallest one is added.
+        // whose carrier is unknown.
         [Fact]
         public void V1DespatchIsMailedToItsUserAndV4RefusesOneWithAnUnknownCarrier()
         {
-            Sql("IF NOT EXISTS (SELECT 1 FROM WebContent WHERE ContentType = 25 AND ItemDescription = 'Order Despatch') BEGIN INSERT MediaLibrarys (Name) VALUES ('Media'); " +
-                "INSERT WebContent (BranchNumber, ContentType, ItemDescription, Content, Active, SortOrder, MediaId, OrderType, Email_From, Email_To) " +
-                "VALUES (0, 25, 'Order Despatch', '@OrderNO', 1, 0, SCOPE_IDENTITY(), 0, 'CompanyEmailSupport', 'UserEmailAddress') END");
             var tag = Guid.NewGuid().ToString("N").Substring(0, 12);
             var jobs = new[] { AddJob("Sagev1000", "GetSalesOrderDespatches"), AddJob("Sagev1000v4", "GetSalesOrderDespatches") };
             var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, DateTimeStamp) VALUES (@p0, 'shop@despatch.example', GETDATE())", tag);

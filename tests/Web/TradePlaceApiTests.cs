@@ -236,7 +236,8 @@ namespace NORDEMEX.Tests.Web
                     add("CarrierAssignmentRules", "CarrierAssignmentRuleId", "INSERT CarrierAssignmentRules (CriteriaSearchOrderNo, IncludeCountries, IncludePostCodeGroups, FromWeight, ToWeight, CarrierId, AvailableServices, DateTimeStamp) " +
                         "VALUES (1, 'Q7', @p0, 0, 1000, @p1, @p0, GETDATE())", new object[] { tag, carrier });
 
-                    cleanup.Insert(0, "DELETE User_Order_History_Line_Details WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
+                    cleanup.Insert(0, "DELETE Data_Exchange WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
+                                      "DELETE User_Order_History_Line_Details WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
                                       "DELETE User_Order_History_Header_Details WHERE UserId = " + user);
 
                     var line = "<OrderPlacementRequestLineItem><Material materialQualifier=\"OEM\">{0}</Material><Quantity>{1}</Quantity><DeliveryService>" + tag + "</DeliveryService></OrderPlacementRequestLineItem>";
