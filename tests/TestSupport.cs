@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Configuration;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -124,6 +125,13 @@ namespace NORDEMEX.Tests
                     Thread.Sleep(100);
                 }
             }
+        }
+
+        // The Smtp stand-in on the port of system.net/mailSettings, where the code's mails go; its
+        // DataFile is the folder of the mails.
+        public static StandIn Smtp()
+        {
+            return new StandIn("Services", "Smtp", null, ((SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp")).Network.Port);
         }
 
         public static int FreePort()

@@ -64,13 +64,13 @@ static class Host
     }
 
     static readonly HttpClient Http = new();
+    static readonly Lazy<JsonNode> Settings = new(() => JsonNode.Parse(File.ReadAllText(FindSettings()), documentOptions: new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }));
 
     /// <summary>Hands MailChimp's &lt;EndPoint&gt;/lists/subscribe.json, posted to an ERP stand-in (Sage 1000, SAP B1), on to
     /// the MailChimp stand-in at that stand-in's "MailChimpUrl" setting.</summary>
     public static Reply MailChimp(string standIn, Request request)
     {
-        var settings = JsonNode.Parse(File.ReadAllText(FindSettings()), documentOptions: new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
-        var url = (string)settings[standIn]?["MailChimpUrl"] ?? "http://127.0.0.1:8095";
+        var url = (string)Settings.Value[standIn]?["MailChimpUrl"] ?? "http://127.0.0.1:8095";
         var reply = Http.PostAsync(url.TrimEnd('/') + "/lists/subscribe.json", new StringContent(request.Body, Encoding.UTF8, "application/json")).Result;
         return new Reply((int)reply.StatusCode, "application/json", reply.Content.ReadAsStringAsync().Result);
     }

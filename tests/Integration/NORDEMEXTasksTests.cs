@@ -190,7 +190,7 @@ namespace NORDEMEX.Tests.Integration
             var product = Sql("INSERT Product_Detail (ProductDetailCode, Discontinued, ProductDetailActiveFlag, DateTimeStamp, CreationDate, ProductBOId, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
                               "VALUES (@p0, 'Y', 'Y', GETDATE(), GETDATE(), @p1, 0, 0, 0, 0, 0, 0, 0, @p2, @p3)", tag, bo, uomGroup, uom);
             using (var sap = new FakeEndpoint { Reply = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><GetStockByStringResponse xmlns=\"http://tempuri.org/\"><GetStockByStringResult><row><FreeStockQuantity>0</FreeStockQuantity></row></GetStockByStringResult></GetStockByStringResponse></s:Body></s:Envelope>" })
-            using (var smtp = new StandIn("Services", "Smtp", null, 12525))
+            using (var smtp = StandIn.Smtp())
             {
                 var credentials = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ERP Credentials'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, DateTimeStamp) VALUES ('ERP System Setup', 'ERP Credentials', 'ERP Credentials', 'SapB1v1', @p0, GETDATE())", sap.Url + "b1");
                 try
@@ -224,7 +224,7 @@ namespace NORDEMEX.Tests.Integration
             var run = Sql("INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, 0, GETDATE())", job, (int)DataExchangeStatusType.Failed);
             Sql("INSERT Data_Exchange_Audit (DataExchangeId, AuditMessage, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", run, tag);
             var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', '01', GETDATE())", tag);
-            using (var smtp = new StandIn("Services", "Smtp", null, 12525))
+            using (var smtp = StandIn.Smtp())
             {
                 try
                 {

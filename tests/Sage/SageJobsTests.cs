@@ -1,9 +1,7 @@
 using System;
-using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net.Configuration;
 using System.Text.RegularExpressions;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
@@ -138,7 +136,7 @@ namespace NORDEMEX.Tests.Sage
                 "<row><DespatchChangeDate>2024-05-06 07:08:09</DespatchChangeDate><UserCode>" + tag + user + "</UserCode><OrderNo>SO-" + user + "</OrderNo>" + shipper + "</row>");
             try
             {
-                using (var smtp = new StandIn("Services", "Smtp", null, ((SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp")).Network.Port))
+                using (var smtp = StandIn.Smtp())
                 {
                     sage.Reply = despatch("v1", "");
                     new SageIntegration(ConnectionString).Execute();
