@@ -1,6 +1,7 @@
 // Stand-in for one Microsoft SQL Server connection: answers the client's TDS messages (prelogin,
 // login, batches, RPCs, transaction requests) and runs each T-SQL statement on its own PostgreSQL
-// connection.
+// connection. Under MARS the messages come on logical sessions (SMP), answered in turn; they share
+// the connection's PostgreSQL connection, transaction and state.
 using System.Buffers.Binary;
 using System.Net.Sockets;
 using System.Text;
@@ -31,6 +32,9 @@ sealed partial class Session
     byte doneToken = Tds.Done;
     Frame frame = new();
     Dictionary<string, Variable> vars => frame.Vars;
+    bool mars;
+    readonly Dictionary<ushort, Smp> sessions = [];
+    Smp smp;
 
     public Session(Socket socket, int spid)
     {
@@ -80,7 +84,8 @@ sealed partial class Session
                     w.Message(0xAA, error.Number, error.State, 16, error.Message);
                     w.DoneToken(doneToken == Tds.DoneInProc ? Tds.DoneProc : doneToken, Tds.DoneError, 0, 0);
                 }
-                w.Send(net, Tds.Reply, packetSize);
+                if (smp != null) smp.Reply(w, packetSize);
+                else w.Send(p => net.Write(p), Tds.Reply, packetSize);
             }
         }
         catch (Exception e)
@@ -97,6 +102,8 @@ sealed partial class Session
 
     bool Read(out byte type, out byte status, out byte[] payload)
     {
+        // A client that asked for MARS in its prelogin turns it on once logged in.
+        if (mars && pg != null) return ReadSmp(out type, out status, out payload);
         var header = new byte[8];
         var body = new MemoryStream();
         type = status = 0;
@@ -114,6 +121,44 @@ sealed partial class Session
         return true;
     }
 
+    /// <summary>
+    /// Under MARS: SMP packets of the client's logical sessions (SYN opens one, FIN ends it, ACK
+    /// opens its window) until one session's message is whole; its reply goes on that session.
+    /// </summary>
+    bool ReadSmp(out byte type, out byte status, out byte[] payload)
+    {
+        var header = new byte[16];
+        type = status = 0;
+        payload = null;
+        while (Fill(header))
+        {
+            var id = BinaryPrimitives.ReadUInt16LittleEndian(header.AsSpan(2));
+            var data = new byte[BinaryPrimitives.ReadInt32LittleEndian(header.AsSpan(4)) - 16];
+            if (!Fill(data)) return false;
+            if (header[1] == Smp.Fin) { sessions.Remove(id); continue; }
+            if (header[1] == Smp.Syn) sessions[id] = new Smp(id, net);
+            smp = sessions[id];
+            smp.Window = BinaryPrimitives.ReadUInt32LittleEndian(header.AsSpan(12));
+            if (header[1] == Smp.Data)
+            {
+                // Each DATA packet holds one TDS packet.
+                smp.Received = BinaryPrimitives.ReadUInt32LittleEndian(header.AsSpan(8));
+                smp.Head ??= data;
+                smp.Message.Write(data.AsSpan(8));
+                if ((data[1] & 1) != 0)
+                {
+                    (type, status, payload) = (smp.Head[0], smp.Head[1], smp.Message.ToArray());
+                    smp.Head = null;
+                    smp.Message.SetLength(0);
+                    return true;
+                }
+                smp.Send(Smp.Ack, []);
+            }
+            smp.Flush();
+        }
+        return false;
+    }
+
     bool Fill(byte[] buffer)
     {
         for (var at = 0; at < buffer.Length;)
@@ -128,9 +173,12 @@ sealed partial class Session
     void PreLogin(byte[] p)
     {
         for (var at = 0; p[at] != 0xFF; at += 5)
+        {
             if (p[at] == 1) Program.Log($"[{spid}] prelogin: encryption option {p[BinaryPrimitives.ReadUInt16BigEndian(p.AsSpan(at + 1))]} (0 off, 2 not supported; the answer is 2)");
-        // Options: version, encryption (2 = not supported), instance, thread id, MARS (off).
-        byte[][] data = [[11, 0, 0x08, 0x34, 0, 0], [2], [0], [], [0]];
+            if (p[at] == 4) mars = p[BinaryPrimitives.ReadUInt16BigEndian(p.AsSpan(at + 1))] == 1;
+        }
+        // Options: version, encryption (2 = not supported), instance, thread id, MARS (on when asked).
+        byte[][] data = [[11, 0, 0x08, 0x34, 0, 0], [2], [0], [], [(byte)(mars ? 1 : 0)]];
         var offset = data.Length * 5 + 1;
         for (var i = 0; i < data.Length; i++)
         {

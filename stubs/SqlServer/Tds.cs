@@ -1,5 +1,6 @@
-// Stand-in for Microsoft SQL Server's wire protocol (TDS 7.2-7.4): packet framing, the tokens it
-// answers with, and the TYPE_INFO/value encodings that System.Data.SqlClient reads and writes.
+// Stand-in for Microsoft SQL Server's wire protocol (TDS 7.2-7.4): packet framing (and MARS's SMP
+// framing), the tokens it answers with, and the TYPE_INFO/value encodings that System.Data.SqlClient
+// reads and writes.
 using System.Buffers.Binary;
 using System.Numerics;
 using System.Text;
@@ -76,7 +77,7 @@ sealed class TdsWriter
     public static byte[] BStr(string s) => [(byte)s.Length, .. Encoding.Unicode.GetBytes(s)];
     public static byte[] BBytes(byte[] b) => [(byte)b.Length, .. b];
 
-    public void Send(Stream stream, byte type, int packetSize)
+    public void Send(Action<byte[]> send, byte type, int packetSize)
     {
         var data = ms.GetBuffer();
         int length = Length, offset = 0, max = packetSize - 8;
@@ -90,11 +91,54 @@ sealed class TdsWriter
             BinaryPrimitives.WriteUInt16BigEndian(packet.AsSpan(2), (ushort)(n + 8));
             packet[6] = id++;
             Array.Copy(data, offset, packet, 8, n);
-            stream.Write(packet);
+            send(packet);
             offset += n;
         }
         while (offset < length);
-        stream.Flush();
+    }
+}
+
+/// <summary>
+/// A logical session of a MARS connection (SMP, [MC-SMP]): its sequence numbers, the client's window
+/// (the last sequence number it takes), the message coming in and the reply packets waiting for the
+/// window. Its window lets the client send 4 packets past the last one received.
+/// </summary>
+sealed class Smp(ushort id, Stream net)
+{
+    public const byte Syn = 1, Ack = 2, Fin = 4, Data = 8;
+    public uint Received, Window;
+    uint sent;
+    public byte[] Head;
+    public readonly MemoryStream Message = new();
+    readonly Queue<byte[]> waiting = new();
+
+    public void Reply(TdsWriter w, int packetSize)
+    {
+        w.Send(waiting.Enqueue, Tds.Reply, packetSize);
+        Flush();
+    }
+
+    /// <summary>The waiting packets that the client's window takes.</summary>
+    public void Flush()
+    {
+        while (waiting.Count > 0 && sent < Window)
+        {
+            sent++;
+            Send(Data, waiting.Dequeue());
+        }
+    }
+
+    public void Send(byte flags, byte[] data)
+    {
+        var packet = new byte[16 + data.Length];
+        packet[0] = 0x53;
+        packet[1] = flags;
+        BinaryPrimitives.WriteUInt16LittleEndian(packet.AsSpan(2), id);
+        BinaryPrimitives.WriteInt32LittleEndian(packet.AsSpan(4), packet.Length);
+        BinaryPrimitives.WriteUInt32LittleEndian(packet.AsSpan(8), sent);
+        BinaryPrimitives.WriteUInt32LittleEndian(packet.AsSpan(12), Received + 4);
+        data.CopyTo(packet, 16);
+        net.Write(packet);
     }
 }
 
