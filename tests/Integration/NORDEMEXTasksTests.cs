@@ -177,13 +177,48 @@ namespace NORDEMEX.Tests.Integration
             }
         }
 
-        // SAP B1 has none of the discontinued product in stock: the template's mail lists it.
+        // The shipped 'Order Retry Limit' row (3 tries, stamped a day ago): the export's failed runs
+        // since its stamp and under the limit go back to Pending, each with an 'Order ReSent
+        // Notification' mail; the run past the limit and the one before the stamp stay Failed.
+        [Fact]
+        public void RetryFailedTransferedOrdersRequeuesTheFailedExportsUnderTheShippedLimit()
+        {
+            var job = AddJob("NORDEMEXTasks", "RetryFailedTransferedOrders");
+            var export = AddJob("SapB1", "ExportSalesOrderV3");
+            Sql("UPDATE System_Configuration SET DateTimeStamp = DATEADD(day, -1, GETDATE()) WHERE SystemConfigType = 'OrderRetryTransferCount'");
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, CompanyEmailSales, WarehouseCode, DateTimeStamp) VALUES ('Retry test', 'support@shop.test', 'sales@shop.test', '01', GETDATE())");
+            var insert = "INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, @p2, DATEADD(day, @p3, GETDATE()))";
+            var runs = new[] { Sql(insert, export, (int)DataExchangeStatusType.Failed, 0, 0), Sql(insert, export, (int)DataExchangeStatusType.Failed, 2, 0),
+                               Sql(insert, export, (int)DataExchangeStatusType.Failed, 3, 0), Sql(insert, export, (int)DataExchangeStatusType.Failed, 0, -2) };
+            using (var smtp = StandIn.Smtp())
+            {
+                try
+                {
+                    var response = new NORDEMEXTasksIntegration(ConnectionString).RetryFailedTransferedOrders();
+
+                    Assert.True(response.Success, response.Message);
+                    Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1 AND FailedAttempts = 1", runs[0], (int)DataExchangeStatusType.Pending));
+                    Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1 AND FailedAttempts = 3", runs[1], (int)DataExchangeStatusType.Pending));
+                    Assert.Equal(2, Count("Data_Exchange", "DataExchangeId IN (@p0, @p1) AND Status = @p2", runs[2], runs[3], (int)DataExchangeStatusType.Failed));
+                    Assert.Equal(2, Directory.GetFiles(smtp.DataFile).Length);
+                }
+                finally
+                {
+                    RemoveJob(job);
+                    RemoveJob(export);
+                    Sql("DELETE Communications WHERE EmailAddress = 'sales@shop.test'; DELETE Company_Details WHERE CompanyId = @p0", company);
+                }
+            }
+        }
+
+        // SAP B1 has none of the discontinued product in stock: the template's mail lists it, to the
+        // company's sales address.
         [Fact]
         public void SendDiscountinuedItemEmailMailsTheDiscontinuedItemsOutOfStock()
         {
             var tag = Guid.NewGuid().ToString("N");
             var job = AddJob("NORDEMEXTasks", "SendDiscountinuedItemEmail");
-            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', '01', GETDATE())", tag);
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, CompanyEmailSales, WarehouseCode, DateTimeStamp) VALUES (@p0, 'support@shop.test', 'sales@shop.test', '01', GETDATE())", tag);
             var bo = Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES (@p0)", tag);
             var uomGroup = Sql("INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", tag);
             var uom = Sql("INSERT UnitOfMeasurement (Code) VALUES (@p0)", tag);
@@ -199,7 +234,7 @@ namespace NORDEMEX.Tests.Integration
 
                     Assert.True(response.Success, response.Message);
                     var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(smtp.DataFile)));
-                    Assert.Contains("support@shop.test", mail);
+                    Assert.Contains("To: sales@shop.test", mail);
                     Assert.Contains(tag, mail);
                 }
                 finally

@@ -101,7 +101,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // wins; it is upper-cased and trimmed, and the result is an empty string when none
             // exists.
             SystemConfiguration orderPrefix = systemConfigurationRepository.Query
-                .Where(x => x.SystemConfigType == "APIOrderPrefix" && x.MainCategory == "ERP System Setup" && x.SubCategory == "Order Prefix" && !string.IsNullOrEmpty(x.SystemConfigColumn1))
+                .Where(x => x.SystemConfigType == "APIOrderPrefix" && x.MainCategory == "Order Settings" && x.SubCategory == "Order Prefix" && !string.IsNullOrEmpty(x.SystemConfigColumn1))
                 .FirstOrDefault();
             if (orderPrefix != null)
                 return orderPrefix.SystemConfigColumn1.ToUpper().Trim();
@@ -381,7 +381,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         {
             OrderAdditionalCharge obj = new OrderAdditionalCharge();
             SystemConfiguration orderAdditionalCharges = systemConfigurationRepository.Query
-                .Where(s => s.MainCategory == "ERP System Setup" && s.SubCategory == "AdditionalCharges" && s.SystemConfigType == "AdditionalCharges")
+                .Where(s => s.MainCategory == "Order Settings" && s.SubCategory == "AdditionalCharges" && s.SystemConfigType == "AdditionalCharges")
                 .FirstOrDefault();
             if (orderAdditionalCharges != null)
             {

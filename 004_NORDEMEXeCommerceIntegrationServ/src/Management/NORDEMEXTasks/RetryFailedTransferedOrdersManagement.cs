@@ -116,7 +116,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 // Default limit when no retry configuration row exists; retryTransferDate then
                 // stays at now, which excludes every earlier failure.
                 int retryTransferCount = 3;
-                var sysTransferRetryConf = systemConfigurationRepository.Query.Where(s => s.MainCategory == "ERP System Setup" && s.SubCategory == "Order Retry Limit" && s.SystemConfigType == "OrderRetryTransferCount" && !(string.IsNullOrEmpty(s.SystemConfigColumn1))).FirstOrDefault();
+                var sysTransferRetryConf = systemConfigurationRepository.Query.Where(s => s.MainCategory == "Order Settings" && s.SubCategory == "Order Retry Limit" && s.SystemConfigType == "OrderRetryTransferCount" && !(string.IsNullOrEmpty(s.SystemConfigColumn1))).FirstOrDefault();
                 if (sysTransferRetryConf != null)
                 {
                     // If the configured value is not a number, TryParse sets retryTransferCount to

@@ -185,7 +185,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                     communicationData.MessageText = htmlBody;
                     communicationData.UserName = companyDetail.CompanyEmailSales;
                     communicationData.EmailAddress = companyDetail.CompanyEmailSales;
-                    sendEmailResult = GetCommonUtils().SendMail(communicationRepository, communicationData, communicationData.SubjectText, htmlBody, companyDetail, GetCommonUtils().GetEmailContent("Discontinued Item Notification", webContentRepository, companyDetail));
+                    sendEmailResult = GetCommonUtils().SendMail(communicationRepository, communicationData, communicationData.SubjectText, htmlBody, companyDetail, GetCommonUtils().GetEmailContent("Discontinued Item Notification", webContentRepository, companyDetail, communicationData.EmailAddress));
                 }
                 else
                 {
