@@ -179,7 +179,8 @@ namespace NORDEMEX.Tests.Integration
 
         // The shipped 'Order Retry Limit' row (3 tries, stamped a day ago): the export's failed runs
         // since its stamp and under the limit go back to Pending, each with an 'Order ReSent
-        // Notification' mail; the run past the limit and the one before the stamp stay Failed.
+        // Notification' mail to the company's sales address; the run past the limit and the one
+        // before the stamp stay Failed.
         [Fact]
         public void RetryFailedTransferedOrdersRequeuesTheFailedExportsUnderTheShippedLimit()
         {
@@ -200,7 +201,9 @@ namespace NORDEMEX.Tests.Integration
                     Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1 AND FailedAttempts = 1", runs[0], (int)DataExchangeStatusType.Pending));
                     Assert.Equal(1, Count("Data_Exchange", "DataExchangeId = @p0 AND Status = @p1 AND FailedAttempts = 3", runs[1], (int)DataExchangeStatusType.Pending));
                     Assert.Equal(2, Count("Data_Exchange", "DataExchangeId IN (@p0, @p1) AND Status = @p2", runs[2], runs[3], (int)DataExchangeStatusType.Failed));
-                    Assert.Equal(2, Directory.GetFiles(smtp.DataFile).Length);
+                    var mails = Directory.GetFiles(smtp.DataFile);
+                    Assert.Equal(2, mails.Length);
+                    Assert.All(mails, mail => Assert.Contains("To: sales@shop.test", File.ReadAllText(mail)));
                 }
                 finally
                 {

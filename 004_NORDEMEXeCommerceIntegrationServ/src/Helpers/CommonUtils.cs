@@ -605,7 +605,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 
                 if (dataExchange != null && dataExchange.Count > 0)
                 {
-                    ManagementWebContent webContentData = GetEmailContent("Order ReSent Notification", webContentRepository, companyDetail);
+                    ManagementWebContent webContentData = GetEmailContent("Order ReSent Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                     string htmlData = webContentData.Content;
                     foreach (DataExchange dataExchangeObj in dataExchange)
                     {

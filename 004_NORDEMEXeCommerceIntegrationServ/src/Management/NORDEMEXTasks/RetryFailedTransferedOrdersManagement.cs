@@ -138,7 +138,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 if (DataExchangeTransferRetry.Any())
                 {
                     CompanyDetail companyDetail = companyDetailRepository.Query.FirstOrDefault();
-                    ManagementWebContent webContentData = GetCommonUtils().GetEmailContent("Order ReSent Notification", webContentRepository, companyDetail, "");
+                    ManagementWebContent webContentData = GetCommonUtils().GetEmailContent("Order ReSent Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                     string htmlData = webContentData.Content;
                     DataExchangeTransferRetry.ToList().ForEach(transferDataExchange =>
                     {
