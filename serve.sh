@@ -4,7 +4,7 @@
 # ASP.NET host. Debian's xsp4 4.2 stops at start on Mono 6.8 (TypeLoadException on
 # Mono.Security.Protocol.Tls.PrivateKeySelectionCallback), so the same host runs as
 # fastcgi-mono-server4 behind nginx (Debian packages mono-fastcgi-server4, nginx).
-# Usage: bash serve.sh <part folder> [port]
+# Usage: bash serve.sh <part folder> [port]   (FastCGI listens on port + 1000)
 set -euo pipefail
 site=$(cd "$1" && pwd)
 port=${2:-8080}
@@ -27,5 +27,9 @@ http {
 CONF
 export MONO_IOMAP=all
 fastcgi-mono-server4 --applications=/:"$site" --socket=tcp:127.0.0.1:$((port + 1000)) &
-trap 'kill $! 2>/dev/null; rm -rf "$run"' EXIT
-nginx -c "$run/nginx.conf"
+fastcgi=$!
+nginx -c "$run/nginx.conf" &
+# Stopped by Ctrl-C or by its PID (kill): both servers stop with it.
+trap 'kill $fastcgi $! 2>/dev/null; rm -rf "$run"' EXIT
+trap exit INT TERM
+wait $!

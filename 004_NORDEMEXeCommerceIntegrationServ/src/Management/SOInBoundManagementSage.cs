@@ -455,7 +455,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 dataExchange.Status = DataExchangeStatusType.Failed;
                                 // Get the order failure email notification content 
                                 var commonUtils1 = GetCommonUtils();
-                                ManagementWebContent managementWebContent = commonUtils1.GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, "");
+                                ManagementWebContent managementWebContent = commonUtils1.GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                                 var failureNotificationContent = managementWebContent.Content;
                                 // With no failure template content, no email is sent and only the
                                 // log records the problem.

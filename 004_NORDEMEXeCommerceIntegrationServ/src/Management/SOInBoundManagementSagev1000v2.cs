@@ -428,7 +428,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         if (!isCreated)
                         {
                             dataExchange.Status = DataExchangeStatusType.Error;
-                            ManagementWebContent webContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, "");
+                            ManagementWebContent webContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                             string result = webContent.Content;
                             if (!string.IsNullOrEmpty(result))
                             {

@@ -430,7 +430,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         if (!success)
                         {
                             dataExchange.Status = Domain.Enums.DataExchangeStatusType.Failed;
-                            ManagementWebContent mngWebContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, "");
+                            ManagementWebContent mngWebContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                             string subject = mngWebContent.Content;
                             // An empty subject from the template means no mail is attempted, and
                             // the problem is logged instead.

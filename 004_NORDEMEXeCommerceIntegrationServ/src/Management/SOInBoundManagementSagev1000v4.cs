@@ -472,7 +472,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             dataExchange.Status = DataExchangeStatusType.Error;
                             // An empty template body means no mail is sent. A configuration
                             // message is logged instead.
-                            var templateEmail = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, "");
+                            var templateEmail = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, companyDetail, companyDetail.CompanyEmailSales);
                             var body = templateEmail.Content;
                             if (!string.IsNullOrEmpty(body))
                             {

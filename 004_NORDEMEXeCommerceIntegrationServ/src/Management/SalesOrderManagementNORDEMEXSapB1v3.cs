@@ -1064,7 +1064,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             dataExchange.Status = DataExchangeStatusType.Failed;
                             // A failure mail is sent only when the template has content. Otherwise
                             // the template path is logged as the cause.
-                            var emailWebContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, defaultCompanyDetail, "");
+                            var emailWebContent = GetCommonUtils().GetEmailContent("Order Failure Notification", webContentRepository, defaultCompanyDetail, defaultCompanyDetail.CompanyEmailSales);
                             var Content = emailWebContent.Content;
                             if (!string.IsNullOrEmpty(Content))
                             {

@@ -241,7 +241,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 // ...\Content\ plus AdminSearchJSON.
                 int l = pathAdmin.LastIndexOf("SearchJSON");
                 var substring = pathAdmin.Substring(0, l);
-                substring += ("\\AdminSearchJSON");
+                substring += ("AdminSearchJSON");
 
                 if (!IO.Directory.Exists(substring))
                 {
