@@ -254,7 +254,7 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
                     if (!string.IsNullOrEmpty(customColumn.DefaultValue) && !IsLinkedColumn(customColumn))
                     {
                         // The constraint name is "df_" followed by the table name and the column
-                        // name. DropDefaultConstraint depends on this exact name.
+                        // name. DropDefaultConstraint finds the default by its column, not by this name.
                         sql = "ALTER TABLE [dbo]." + QuoteName(customColumn.TableName) + " ADD CONSTRAINT " + QuoteName("df_" + customColumn.TableName + customColumn.ColumnName) + " DEFAULT '" + customColumn.DefaultValue.Replace("'", "''") + "' FOR " + QuoteName(customColumn.ColumnName);
 
                         dbContextReadOnly.Database.ExecuteSqlCommand(sql);
@@ -275,15 +275,16 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
 
         private void DropDefaultConstraint(CustomColumn customColumn)
         {
-            string constraintName = QuoteName("df_" + customColumn.TableName + customColumn.ColumnName);
-            // Runs only when a default constraint with that name exists. That branch drops the
-            // constraint and the column in one statement.
-            StringBuilder sql = new StringBuilder("IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = OBJECT_ID(@p0) AND type = 'D')");
+            string tableName = "[dbo]." + QuoteName(customColumn.TableName);
+            // Runs only when a default constraint is bound to the column, whatever its name. That
+            // branch drops only the constraint; the column and its data stay.
+            StringBuilder sql = new StringBuilder("DECLARE @df sysname, @s nvarchar(max); SELECT @df = dc.name FROM sys.default_constraints dc JOIN sys.columns c ON c.object_id = dc.parent_object_id AND c.column_id = dc.parent_column_id WHERE dc.parent_object_id = OBJECT_ID(@p0) AND c.name = @p1;");
+            sql.Append(" IF @df IS NOT NULL");
             sql.Append(" BEGIN ");
-            sql.Append(" ALTER TABLE [dbo]." + QuoteName(customColumn.TableName) + " DROP CONSTRAINT " + constraintName + ", COLUMN " + QuoteName(customColumn.ColumnName));
+            sql.Append(" SET @s = N'ALTER TABLE ' + @p0 + N' DROP CONSTRAINT [' + REPLACE(@df, N']', N']]') + N']'; EXEC(@s);");
             sql.Append(" END");
 
-            dbContextReadOnly.Database.ExecuteSqlCommand(sql.ToString(), constraintName);
+            dbContextReadOnly.Database.ExecuteSqlCommand(sql.ToString(), tableName, customColumn.ColumnName);
         }
 
         private static string QuoteName(string name)
