@@ -322,7 +322,7 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
 
             foreach (var item in allColumns)
             {
-                var tableAliasName = GetAlias(tableAlias, item.CustomColumn.LinkTable);
+                var tableAliasName = IsLinkedColumn(item.CustomColumn) ? "[" + item.CustomColumn.LinkTable + "$$" + item.CustomColumn.ColumnName + "]" : GetAlias(tableAlias, item.CustomColumn.LinkTable);
 
                 if (IsLinkedColumn(item.CustomColumn))
                 {
@@ -362,19 +362,22 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
                     }
 
                     //Create a join query
-                    sqlJoin.Append(" LEFT JOIN ");
-                    sqlJoin.Append(" [dbo].[" + item.CustomColumn.LinkTable + "] (NOLOCK) AS " + tableAliasName);
-                    sqlJoin.Append(" ON ");
-                    sqlJoin.Append(tableAliasName + ".[" + primaryKeyName + "] = ");
+                    if (!sqlJoin.ToString().Contains(" AS " + tableAliasName + " ON "))
+                    {
+                        sqlJoin.Append(" LEFT JOIN ");
+                        sqlJoin.Append(" [dbo].[" + item.CustomColumn.LinkTable + "] (NOLOCK) AS " + tableAliasName);
+                        sqlJoin.Append(" ON ");
+                        sqlJoin.Append(tableAliasName + ".[" + primaryKeyName + "] = ");
 
-                    string linkTableName = "";
+                        string linkTableName = "";
 
-                    if (item.CustomColumn.TableName == model.CoreTableDetail.TableName)
-                        linkTableName = "[dbo].[" + model.CoreTableDetail.TableName + "]";
-                    else
-                        linkTableName = GetAlias(tableAlias, item.CustomColumn.TableName);
+                        if (item.CustomColumn.TableName == model.CoreTableDetail.TableName)
+                            linkTableName = "[dbo].[" + model.CoreTableDetail.TableName + "]";
+                        else
+                            linkTableName = GetAlias(tableAlias, item.CustomColumn.TableName);
 
-                    sqlJoin.Append(linkTableName + ".[" + item.CustomColumn.ColumnName + "]");
+                        sqlJoin.Append(linkTableName + ".[" + item.CustomColumn.ColumnName + "]");
+                    }
                 }
                 else
                 {
@@ -403,7 +406,7 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
 
             sqlCommand.Append(sqlJoin.ToString());
 
-            sqlCommand.Append(" WHERE " + QuoteIdentifier(model.CoreTableDetail.PK_Name) + " = @pkId");
+            sqlCommand.Append(" WHERE [dbo]." + QuoteIdentifier(model.CoreTableDetail.TableName) + "." + QuoteIdentifier(model.CoreTableDetail.PK_Name) + " = @pkId");
 
             return sqlCommand;
         }
