@@ -205,8 +205,8 @@ namespace NORDEMEX.eCommerce.Domain.Entities
             string quantityUOM = "";
             if (UnitOfMeasurement != null && UnitOfMeasurement.UnitOfMeasurementGroupDetail.Any() && UnitOfMeasurementId > 0)
             {
-                // Only the first detail row for the product's own unit id is used.
-                var unitOfMeasurementPreferred = UnitOfMeasurement.UnitOfMeasurementGroupDetail.FirstOrDefault(f => f.UnitOfMeasurementId == UnitOfMeasurementId);
+                // Only the detail row for the product's own unit id within the product's own group is used.
+                var unitOfMeasurementPreferred = UnitOfMeasurement.UnitOfMeasurementGroupDetail.FirstOrDefault(f => f.UnitOfMeasurementId == UnitOfMeasurementId && f.UnitOfMeasurementGroupId == UnitOfMeasurementGroupId);
                 if (unitOfMeasurementPreferred != null)
                     quantityUOM = string.Format("{0} ({1})", UnitOfMeasurement.Code, string.Format("{0:0.##}", unitOfMeasurementPreferred.Qty));
             }
