@@ -117,7 +117,7 @@ namespace NORDEMEX.eCommerce.Domain.Entities
                 if (unitOfMeasurementPreferred != null)
                 {
                     this.QuantityUOM = unitOfMeasurementPreferred.Qty;
-                    this.UnitOfMeasurementId = unitOfMeasurementId;
+                    this.UnitOfMeasurementId = unitOfMeasurementPreferred.UnitOfMeasurementId;
                 }
             }
             return this;
