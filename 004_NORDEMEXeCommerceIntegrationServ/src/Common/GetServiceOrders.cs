@@ -1743,7 +1743,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
                         if (sageInvoice.TransactionType == "Credit" || sageInvoice.TransactionType == "Cash" || sageInvoice.TransactionType == "PayPreList")
                         {
                             orderTotal = docTotal * -1;
-                            outstanding = ((docTotal * -1) - amountPaid) * -1;
+                            outstanding = (docTotal * -1) - (amountPaid * -1);
                         }
                         if (sageInvoice.TransactionType == "Invoice")
                         {
@@ -2295,11 +2295,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
                     request.Method = "HEAD";
                     // HttpWebRequest follows redirects by default, so the status tested is that of
                     // the final reply.
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-                    if (response.StatusCode == HttpStatusCode.OK)
-                        return true;
-                    return false;
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    {
+                        if (response.StatusCode == HttpStatusCode.OK)
+                            return true;
+                        return false;
+                    }
                 }
             }
             catch (Exception)
