@@ -10,12 +10,12 @@ public class ERPCredentials
 	/// </summary>
 	public ERPCredentials()
 	{
-		// These built-in defaults apply whenever the values are not overwritten from
-		// configuration, so a deployment that skips configuration connects with them.
+		// The end point and account have no built-in defaults; they must be
+		// supplied from configuration before a connection is made.
 		this.BOSystemId = "astute";
-		this.EndPoint = "http://203.0.113.10:8080/B1iXcellerator/exec/soap/vP.0010000102.in_WCSX/com.sap.b1i.vplatform.runtime/INB_WS_CALL_SYNC_XPT/INB_WS_CALL_SYNC_XPT.ipo/proc";
-		this.UserName = "B1iadmin";
-		this.Password = "<password>";
+		this.EndPoint = null;
+		this.UserName = null;
+		this.Password = null;
 	}
 
 	/// <summary>
