@@ -25,8 +25,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             // not found, GetField returns null and SetValue throws.
             FieldInfo connectionStringField = this.GetType().BaseType.GetField("_sqlConnectionString", BindingFlags.NonPublic | BindingFlags.Instance);
 
-            // base.Initialize is not called, so none of the config settings are applied here. Only
-            // the connection string is set.
+            // base.Initialize applies the config settings; the connection string is then replaced
+            // with the one given in code.
+            base.Initialize(name, config);
             connectionStringField.SetValue(this, ECommerceConnectionString);
         }
     }
