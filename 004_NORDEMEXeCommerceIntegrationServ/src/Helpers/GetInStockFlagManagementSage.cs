@@ -270,9 +270,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                             }
                                         }
                                     }
-                                    catch (Exception)
+                                    catch (Exception ex)
                                     {
                                         dbTransaction.Rollback();
+                                        MessageLog.AppendLine("<b style='color: red;'>Failed to update Available Stock  :" + ProductType.ItemCode + " " + ex + "</b><br>");
+                                        logger.Error("Failed to update Available Stock  :" + ProductType.ItemCode + " " + ex);
+                                        intFailed = intFailed + 1;
                                     }
                                     finally
                                     {
