@@ -301,13 +301,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                         }
 
                         // The cache refresh runs only when at least one product's flag actually
-                        // changed. Its result replaces bContinue, so the run's final status then
-                        // depends on the refresh rather than on the per-item results.
+                        // changed. Its result is combined with bContinue, so a failed item still
+                        // fails the run.
                         if (intSuccess > 0 && !string.IsNullOrEmpty(strProductForCache))
                         {
                             var dbContext = GetNORDEMEXDbContext();
                             systemConfigurationRepository = new SystemConfigurationRepository(dbContext);
-                            bContinue = GetCommonUtils().UpdateWebData(ref MessageLog, strProductForCache, true, true);
+                            bContinue = GetCommonUtils().UpdateWebData(ref MessageLog, strProductForCache, true, true) && bContinue;
                         }
 
                     }

@@ -289,7 +289,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                             var dbContext = GetNORDEMEXDbContext();
                             systemConfigurationRepository = new SystemConfigurationRepository(dbContext);
 
-                            result = GetCommonUtils().UpdateWebData(ref MessageLog, productID, true, true);
+                            result &= GetCommonUtils().UpdateWebData(ref MessageLog, productID, true, true);
                         }
 
                     }

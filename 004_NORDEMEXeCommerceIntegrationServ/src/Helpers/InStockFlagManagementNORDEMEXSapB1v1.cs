@@ -307,14 +307,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                         }
 
                         // Web data is refreshed only when at least one product value changed. The
-                        // refresh result becomes the run's success flag, replacing the per-row
-                        // result.
+                        // refresh result is combined with the per-row result.
                         if (updatedreccount > 0 && !String.IsNullOrEmpty(productcodes))
                         {
                             var dbContext = GetNORDEMEXDbContext();
 
                             systemConfigurationRepository = new SystemConfigurationRepository(dbContext);
-                            success = GetCommonUtils().UpdateWebData(ref MessageLog, productcodes, true, true);
+                            success = GetCommonUtils().UpdateWebData(ref MessageLog, productcodes, true, true) && success;
 
                         }
                     }
