@@ -294,7 +294,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                             // reset datacontext for systemconfiguration because database is time dependent
                             var context = GetNORDEMEXDbContext();
                             systemConfigurationRepository = new SystemConfigurationRepository(context);
-                            blnSuccess = GetCommonUtils().UpdateWebData(ref MessageLog, strchangedProducts, true, true);
+                            blnSuccess = GetCommonUtils().UpdateWebData(ref MessageLog, strchangedProducts, true, true) && blnSuccess;
                         }
                     }
                     else
