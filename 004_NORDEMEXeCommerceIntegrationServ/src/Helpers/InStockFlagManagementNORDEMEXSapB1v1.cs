@@ -281,11 +281,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 
 
                                     }
-                                    catch (Exception)
+                                    catch (Exception ex)
                                     {
-                                        // An exception in a row rolls it back without raising the
+                                        // An exception in a row rolls it back and raises the
                                         // failed count; Success stays false for that row.
                                         transaction.Rollback();
+                                        MessageLog.AppendLine("<b style='color: red;'>" + "Failed to update Available Stock  :" + sageProductDetail.ItemCode + " " + ex + "</b><br>");
+                                        logger.Error("Failed to update Available Stock  :" + sageProductDetail.ItemCode + " " + ex);
+                                        failedreccount = failedreccount + 1;
                                     }
                                     finally
                                     {
