@@ -197,6 +197,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                 var settings = new XmlWriterSettings
                 {
                     OmitXmlDeclaration = true,
+                    Encoding = new UTF8Encoding(false),
                     NamespaceHandling = NamespaceHandling.OmitDuplicates
                 };
 
