@@ -531,10 +531,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                     productDetailRepository.UpdateProductSlugs(ECommerceConnectionString, ProductIds);
                                     MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
 
-                                    // This result overwrites success, so a run whose product saves
-                                    // failed can still report success when the web data update
+                                    // This result is combined with success, so a run whose product
+                                    // saves failed still reports failure when the web data update
                                     // succeeds.
-                                    success = GetCommonUtils().UpdateWebData(ref MessageLog, ProductIds, true, true);
+                                    success = GetCommonUtils().UpdateWebData(ref MessageLog, ProductIds, true, true) && success;
                                 }
                                 catch (Exception ex)
                                 {
