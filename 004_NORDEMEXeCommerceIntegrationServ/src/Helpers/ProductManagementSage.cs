@@ -558,6 +558,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                             catch (Exception e)
                                             {
                                                 transaction.Rollback();
+                                                numFailed++;
+                                                logger.Error("Failed to add/update product :" + product.EcommerceProductCode + " Exception : " + e);
+                                                MessageLog.AppendLine("<b style='color: red;'>" + "Failed to add/update product :" + product.EcommerceProductCode + " Exception : " + e.Message + "</b><br>");
                                             }
                                             finally
                                             {
@@ -621,10 +624,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                 productDetailRepository.UpdateProductSlugs(ECommerceConnectionString, productSuccessAdded);
                                 MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
 
-                                // bSuccess is replaced outright by the web-data result, so a
-                                // successful refresh can hide product failures recorded earlier in
-                                // the loop.
-                                bSuccess = GetCommonUtils().UpdateWebData(ref MessageLog, productSuccessAdded, true, true);
+                                // bSuccess is combined with the web-data result, so product
+                                // failures recorded earlier in the loop are kept.
+                                bSuccess &= GetCommonUtils().UpdateWebData(ref MessageLog, productSuccessAdded, true, true);
                             }
                             catch (Exception e)
                             {
@@ -769,8 +771,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                         dataExchange.Added = numAdded;
                         dataExchange.Updated = numUpdated;
                         dataExchange.Deleted = 0;
-                        // Failed counts the rows counted in numFailed. Products whose save threw
-                        // an exception are not included.
+                        // Failed counts the rows counted in numFailed, including products whose
+                        // save threw an exception.
                         dataExchange.Failed = numFailed + numRecords;
                         string strErrorMsg = MessageLog.ToString();
                         // This call persists the run: status, counts, request and reply XML, and
