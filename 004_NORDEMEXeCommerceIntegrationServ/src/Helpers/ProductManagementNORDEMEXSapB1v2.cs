@@ -538,6 +538,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                 }
                                 catch (Exception ex)
                                 {
+                                    success = false;
                                     MessageLog.AppendLine("<b style='color: red;'> Update Slugs : " + ex?.ToString() + ".</b></br>");
                                 }
                             }

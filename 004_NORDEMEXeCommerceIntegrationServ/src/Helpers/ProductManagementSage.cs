@@ -630,6 +630,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                             }
                             catch (Exception e)
                             {
+                                bSuccess = false;
                                 MessageLog.AppendLine("<b style='color: red;'> Update Slugs : " + e.ToString() + ".</b></br>");
                             }
 

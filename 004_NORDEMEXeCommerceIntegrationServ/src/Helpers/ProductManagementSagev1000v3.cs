@@ -545,12 +545,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                     MessageLog.AppendLine("<b style='color: green;'>Started updating slugs for updated products.</b></br>");
                                     productDetailRepository.UpdateProductSlugs(ECommerceConnectionString, eCommerceProductIdsUpdated);
                                     MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
-                                    // From here on, bSuccess is the result of UpdateWebData, not
-                                    // the combined per-row result from the loop.
-                                    bSuccess = GetCommonUtils().UpdateWebData(ref MessageLog, eCommerceProductIdsUpdated, true, true);
+                                    // From here on, bSuccess combines the result of UpdateWebData
+                                    // with the combined per-row result from the loop.
+                                    bSuccess = GetCommonUtils().UpdateWebData(ref MessageLog, eCommerceProductIdsUpdated, true, true) && bSuccess;
                                 }
                                 catch (Exception ex)
                                 {
+                                    bSuccess = false;
                                     MessageLog.AppendLine("<b style='color: red;'> Update Slugs : " + ex.ToString() + ".</b></br>");
                                 }
                             }
