@@ -18,7 +18,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 
             // Products with no back-office record are left out of the enquiry string but still get
             // a zero-stock row below.
-            string productCodes = string.Join(",", productDetails.Where(s => s.ProductBO != null).Select(s => s.ProductBO.ProductBOCode.Trim()));
+            string productCodes = string.Join(",", productDetails.Where(s => s.ProductBO != null && s.ProductBO.ProductBOCode != null).Select(s => s.ProductBO.ProductBOCode.Trim()));
 
             switch (ERPCredentials.BOSystemId.ToLower().Trim()) {
                 case "astute":
