@@ -89,9 +89,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         };
 
                         // The returned confirmation replaces the default result, so its success
-                        // value comes from the service. Only the message is overwritten here.
+                        // value comes from the service. Only the message is overwritten here, and only on success.
                         result = nordemexServiceReference.ODSUKCreateBP(args);
-                        result.ResponseDIMsg = "created business partner successfully.";
+                        if (result.success != "error")
+                            result.ResponseDIMsg = "created business partner successfully.";
                     }
                     catch (FaultException ex)
                     {
@@ -115,6 +116,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             result.ResponseDIMsg = "Failed to Create Business Partner request. : " + reason;
                                             logger.Error("Error : " + reason);
                                             break; //Reason is a required element, we don't need to continue reading
+                                        }
+                                        else
+                                        {
+                                            faultDetailReader.Read();
                                         }
                                     }
                                     else
