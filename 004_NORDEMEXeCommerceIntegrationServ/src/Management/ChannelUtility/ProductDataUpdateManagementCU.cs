@@ -378,6 +378,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                 {
                     productDetailCode = product.ProductDetailCode;
 
+                    try
+                    {
                     decimal StockLevel = 0;                
 
                     #region stocklevel
@@ -436,16 +438,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                         StockLevel = 0;
 
                     #endregion stocklevel
-
-                    // The counter goes up as soon as the product element starts, before its prices
-                    // are fetched.
-                    updatedProductsCount++;
-                    count++;
-                    xml.WriteStartElement("Product");
-                    xml.WriteElementString("SKU", product.ProductDetailCode);
-                    xml.WriteElementString("RemoteId", "1");
-
-                    xml.WriteElementString("SourceURL", siteURL);
 
                     decimal amazonPrice = 0;
                     decimal ebayPrice = 0;
@@ -516,6 +508,16 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                         }
                     }
 
+                    // The counter goes up as soon as the product element starts, after its prices
+                    // are fetched.
+                    updatedProductsCount++;
+                    count++;
+                    xml.WriteStartElement("Product");
+                    xml.WriteElementString("SKU", product.ProductDetailCode);
+                    xml.WriteElementString("RemoteId", "1");
+
+                    xml.WriteElementString("SourceURL", siteURL);
+
                     // The generic Price element always carries the Amazon price. With no Amazon
                     // user it is written as 0, and only the Custom block holds the eBay price.
                     xml.WriteElementString("Price", amazonPrice.ToString());
@@ -532,6 +534,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                     xml.WriteEndElement();
 
                     xml.WriteEndElement();
+                    }
+                    catch (Exception ex)
+                    {
+                        failedToupdatedProductsCount++;
+                        MessageLog.AppendLine("<b style='color: red;'>Failed to add Product to XML : " + productDetailCode + " " + ex + "</b></br>");
+                        logger.Error("Failed to add Product to XML : " + productDetailCode + " " + ex);
+                    }
                 }
 
                 xml.WriteEndElement();
