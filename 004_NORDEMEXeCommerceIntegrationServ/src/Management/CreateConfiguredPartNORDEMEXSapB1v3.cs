@@ -26,8 +26,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         private readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Configured parts collected by CheckForBuildItems. This list belongs to the instance and
-        /// is never cleared here, so a second call on the same instance also sees the entries from
-        /// the first.
+        /// is cleared at the start of each CheckForBuildItems call.
         /// </summary>
         List<CommonClasses.ProductBuildOrderLine> productBuildOrderLines = new List<CommonClasses.ProductBuildOrderLine>();
         #endregion variable declaration
@@ -80,6 +79,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             response.Success = false;
             try
             {
+                productBuildOrderLines.Clear();
                 // Only lines whose product detail has a BuildId count as configurable. Every other
                 // line is ignored.
                 foreach (var ol in userOrderHistoryHeaderDetail.UserOrderHistoryLines.Where(ol => ol.ProductDetail.BuildId.HasValue))
@@ -382,17 +382,20 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     if (!iscallFromAdmin)
                     {
 
-                        // OrderHistoryLineId comes from the lines of this same order, but after
-                        // deduplication only the first matching line is updated.
-                        var orderLine = userOrderHistoryHeaderDetail.UserOrderHistoryLines.SingleOrDefault(ol => ol.Id == pbItem.OrderHistoryLineId);
-                        var notes = BuildNotesHelper.DeserializeNotes(orderLine.Notes);
-                        var buildCode = new BuildNotes();
-                        buildCode.FreeText = notes.FreeText;
-                        buildCode.BuildCode = notes.BuildCode;
-                        buildCode.OptionIds = notes.OptionIds;
-                        buildCode.NewProductCode = pbItem.ConfiguredPartNo;
-                        buildCode.ProductDescription = notes.ProductDescription;
-                        orderLine.Notes = BuildNotesHelper.SerializeNotes(buildCode);
+                        // OrderHistoryLineId comes from the lines of this same order. Every line
+                        // of the order with the same configured part number is updated.
+                        foreach (var orderLine in userOrderHistoryHeaderDetail.UserOrderHistoryLines.Where(ol => ol.Id == pbItem.OrderHistoryLineId
+                            || (ol.ProductDetail.BuildId.HasValue && CommonClasses.ProductBuildOrderLine.LimitConfiguredPartNo(ol.ProductDetail.ProductDetailCode + "-" + BuildNotesHelper.DeserializeNotes(ol.Notes).BuildCode).ToLower().Trim() == pbItem.ConfiguredPartNo.ToLower().Trim())))
+                        {
+                            var notes = BuildNotesHelper.DeserializeNotes(orderLine.Notes);
+                            var buildCode = new BuildNotes();
+                            buildCode.FreeText = notes.FreeText;
+                            buildCode.BuildCode = notes.BuildCode;
+                            buildCode.OptionIds = notes.OptionIds;
+                            buildCode.NewProductCode = pbItem.ConfiguredPartNo;
+                            buildCode.ProductDescription = notes.ProductDescription;
+                            orderLine.Notes = BuildNotesHelper.SerializeNotes(buildCode);
+                        }
                         this.userOrderHistoryLineRepository.SaveChanges();
                     }
                 }
