@@ -109,6 +109,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (existingDataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(existingDataExchange);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -283,11 +284,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 // considered for the timestamp.
                                 if (BoolValue)
                                 {
-                                    // Only rows that were saved move the timestamp forward, and
-                                    // each such row overwrites it, so it ends at the last saved
-                                    // row's ModifiedDate in reply order, not the latest date. A
-                                    // failed TryParse sets it to DateTime.MinValue.
-                                    DateTime.TryParse(ovrResultRow.ModifiedDate, out latestDateTimeStamp);
+                                    // Only rows that were saved move the timestamp forward, to
+                                    // the latest of their ModifiedDates that parse.
+                                    DateTime rowModifiedDate;
+                                    if (DateTime.TryParse(ovrResultRow.ModifiedDate, out rowModifiedDate) && rowModifiedDate > latestDateTimeStamp)
+                                        latestDateTimeStamp = rowModifiedDate;
                                 }
 
                                 // Once any row fails to fill, SageResult stays false for the rest
