@@ -208,10 +208,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     response.Success = false;
+                    operationStatusFinal = false;
                 }
 
-                // This overrides the false set by the database-error catch above, so the result
-                // reflects only the import outcome.
+                // The database-error catch above clears operationStatusFinal as well, so the result
+                // also reflects a failure to record the run.
                 response.Success = operationStatusFinal;
                 MessageLog.Clear();
             }
@@ -359,6 +360,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     response.Success = false;
+                    operationStatusFinal = false;
                 }
 
                 response.Success = operationStatusFinal;

@@ -330,6 +330,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     response.Success = false;
+                    success = false;
                 }
 
                 response.Success = success;
