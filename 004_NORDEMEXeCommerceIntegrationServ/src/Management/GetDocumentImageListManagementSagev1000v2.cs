@@ -113,10 +113,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 MessageLog.AppendLine("<b style='color: red;'> " + ex + "</b><br>");
                 logger.Error("Exception :  " + ex);
+                ret.Success = false;
             }
 
             ret.Message = MessageLog.ToString();
-            ret.Success = true;
             return ret;
         }
         #endregion
