@@ -25,8 +25,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         {}
 
         /// <summary>
-        /// Errors are reported only through Message, because Success is forced to true before
-        /// returning.
+        /// Errors are reported through Message, and Success is true only when a reply was
+        /// received and processed.
         /// </summary>
         public Helpers.Response GetDocumentImageList(string docNum)
         {
@@ -110,13 +110,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 MessageLog.AppendLine("<b style='color: red;'> " + ex?.ToString() + "</b><br>");
                 logger.Error("Exception :  " + ex?.ToString());
+                response.Success = false;
             }
 
 
             // MessageLog is not cleared here, so lines from earlier calls on the same instance
             // also appear in the message.
             response.Message = MessageLog.ToString();
-            response.Success = true;
             
             return response;
         }
