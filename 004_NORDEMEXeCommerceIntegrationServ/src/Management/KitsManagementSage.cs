@@ -208,6 +208,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             KitsSave kitsSave = new KitsSave(ECommerceConnectionString);
 
                             var kitsResult = kitsSave.SaveKits(kitsSageObject, productDetailRepository, bomHeaderRepository, bomComponentRepository);
+                            if (kitsResult.bContinue != true)
+                            {
+                                success = false;
+                            }
                             // Rows whose save returns bContinue false are not counted as added,
                             // updated or failed.
                             if (kitsResult.bContinue == true)
@@ -353,10 +357,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     response.Success = false;
+                    success = false;
                 }
 
-                // This overrides any earlier value, including the false set when the database save
-                // fails, so the reported result follows `success`.
                 response.Success = success;
                 response.Message = MessageLog.ToString();
                 MessageLog.Clear();
