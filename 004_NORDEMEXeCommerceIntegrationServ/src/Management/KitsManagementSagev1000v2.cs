@@ -387,6 +387,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     response.Success = false;
+                    bAllDone = false;
                 }
 
                 response.Success = bAllDone;
