@@ -65,6 +65,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     return response;
 
                 }
+                response.bContinue = true;
                 if (response.bContinue == true)
                 {
 
