@@ -403,7 +403,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (!string.IsNullOrEmpty(orderAdditionalCharges.SystemConfigColumn7))
                     obj.SAPVatGroup2 = orderAdditionalCharges.SystemConfigColumn7.Trim();
                 if (!string.IsNullOrEmpty(orderAdditionalCharges.SystemConfigColumn8))
-                    obj.SAPVatGroup2 = orderAdditionalCharges.SystemConfigColumn8.Trim();
+                    obj.SAPVatGroup3 = orderAdditionalCharges.SystemConfigColumn8.Trim();
             }
             return obj;
         }
