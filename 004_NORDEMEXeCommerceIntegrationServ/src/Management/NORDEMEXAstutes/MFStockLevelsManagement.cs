@@ -277,9 +277,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXAstutes
 			return mFStockPushLineItems;
 		}
 		/// <summary>
-		/// Posts the serialized message and returns the response body whatever the status code;
-		/// both branches return Content, so callers cannot tell success from an HTTP error by the
-		/// return value.
+		/// Posts the serialized message and returns the response body; a transport failure or an
+		/// HTTP error status throws instead of returning the body.
 		/// </summary>
 		public string SendRestApiCallWithXml(string XmlResponse)
 		{
@@ -298,6 +297,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXAstutes
 				if (restResponse.StatusCode == HttpStatusCode.OK)
 				{
 					return restResponse.Content;
+				}
+				if (restResponse.ResponseStatus != ResponseStatus.Completed || (int)restResponse.StatusCode >= 400)
+				{
+					throw new Exception("MFStockPush request failed: " + restResponse.StatusCode + " " + restResponse.ErrorMessage, restResponse.ErrorException);
 				}
 				return restResponse.Content;
 			}
@@ -396,6 +399,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXAstutes
 					var dataExchangeMessage = new DataExchangeMessage();
 					int TradeplaceBrandId = account.TradeplaceBrandId != null ? account.TradeplaceBrandId.Value:0;
 					MFStockSearchResult productsDetail = MFStockPushHelper.GetProductsDetail(account.Id, ERPCredentials.BOSystemId, TradeplaceBrandId);
+					if (productsDetail?.GenericItems == null || !productsDetail.GenericItems.Any())
+					{
+						continue;
+					}
 					TradeplaceMessage initialResponse = GetInitialResponse(productsDetail, account);
 					string xmlResponse = MFStockPushHelper.SerializeObject(initialResponse, typeof(TradeplaceMessage));
 					string xmlResponse1 = SendRestApiCallWithXml(xmlResponse);
