@@ -235,9 +235,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             }
             catch (Exception ex)
             {
-                // The exception is logged, but the finally block still writes the audit and status
-                // from the counts, so an interrupted run can still be stored as Passed.
+                // The exception is logged and counted as a failure, so the finally block stores an
+                // interrupted run as PassedWithErrors.
                 response.Success = false;
+                failedToSentMailUserCount++;
                 logger.Info(ex);
             }
             finally
