@@ -209,9 +209,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
             }
             catch (Exception ex)
             {
-                // The exception is only logged. The summary and status are still recorded by the
-                // finally block below.
+                // The exception is logged and counted as a failure. The summary and status are
+                // still recorded by the finally block below.
                 response.Success = false;
+                failedToAddProductCount = failedToAddProductCount + 1;
+                MessageLog.AppendLine("<b style='color: red;'> Failed to update Google product feed file. " + ex + "</b><br>");
                 logger.Info(ex);
             }
             finally
@@ -892,9 +894,19 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                 defaultLanguage = 0;
             }
 
-            // SingleOrDefault throws if more than one translation matches. That exception is not
-            // caught inside this method.
-            LanguageDescription ld = languageDescriptionRepository.Query.SingleOrDefault(d => d.LookupType == "Product" && d.LanguageId == defaultLanguage && d.EntityId == EntityId);
+            // SingleOrDefault throws if more than one translation matches. That exception fails
+            // only this product.
+            LanguageDescription ld = null;
+            try
+            {
+                ld = languageDescriptionRepository.Query.SingleOrDefault(d => d.LookupType == "Product" && d.LanguageId == defaultLanguage && d.EntityId == EntityId);
+            }
+            catch (Exception ex)
+            {
+                product.id = "Error";
+                MessageLog.AppendLine("<b style='color:red;'>Failed to read product translation Code : " + productdetail.ProductDetailCode + " Error : " + ex + "</b><br>");
+                logger.Info("Failed to read product translation Code : " + productdetail.ProductDetailCode + " Error : " + ex);
+            }
 
             // A translation replaces the title or description only when its trimmed value is
             // non-empty.
