@@ -190,7 +190,15 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                             // Saved per product so each link is written before the next product,
                             // and an error on one product leaves earlier links in place.
                             productMediaRepository.Add(pdm);
-                            productMediaRepository.SaveChanges();
+                            try
+                            {
+                                productMediaRepository.SaveChanges();
+                            }
+                            catch
+                            {
+                                productMediaRepository.Delete(pdm);
+                                throw;
+                            }
 
                             ProductDetail updatepd = productDetailRepository.Query.Where(s => s.Id == item.Id).FirstOrDefault();
                             if (updatepd != null)
