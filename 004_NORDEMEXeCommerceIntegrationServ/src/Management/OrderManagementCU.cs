@@ -168,6 +168,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
             catch(Exception ex)
             {
+                operationStatusFinal = false;
                 MessageLog.AppendLine("<b style='color: red;'>" + ex + "</b><br>");
                 logger.Error(ex);
             }
@@ -327,6 +328,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
             catch (Exception ex)
             {
+                operationStatusFinal = false;
                 MessageLog.AppendLine("<b style='color: red;'>" + ex + "</b><br>");
                 logger.Error(ex);
             }
@@ -379,8 +381,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             bool bResult = true;
             using (NORDEMEXDbContext dbContext = GetNORDEMEXDbContext())
             {
-                // All orders share one context. Entities added by a rolled-back order stay tracked
-                // in it, so the next order's SaveChanges can try to insert them again.
+                // All orders share one context. Entities tracked by a rolled-back order are
+                // detached from it, so the next order's SaveChanges does not save them again.
                 foreach (Order order in cu_Orders.Order)
                 {
                     // One transaction per order. A failed order is rolled back on its own and does
@@ -416,16 +418,24 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         {
                             failedOrderCount++;
                             dbContextTransaction.Rollback();
+                            DetachTrackedEntries(dbContext);
                         }
                     }
                     else
                     {
                         failedOrderCount++;
                         dbContextTransaction.Rollback();
+                        DetachTrackedEntries(dbContext);
                     }
                 }
             }
             return bResult;
+        }
+
+        private static void DetachTrackedEntries(NORDEMEXDbContext dbContext)
+        {
+            foreach (var entry in dbContext.ChangeTracker.Entries().ToList())
+                entry.State = EntityState.Detached;
         }
 
         /// <summary>
@@ -735,8 +745,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (userOrderHistoryHeader != null && userOrderHistoryHeader.Id != 0)
                 {
                     var serviceConfiguration = serviceConfigurationRepository.Query
-                        .Where(sc => sc.Enabled == true && (sc.ServiceType.ToUpper() == "SAPB1" || sc.ServiceType.ToUpper().Substring(0, 4) == "SAGE") && sc.ServiceName.ToUpper() == "EXPORTSALESORDER"
-                            || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV2" || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV3" || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV4")
+                        .Where(sc => sc.Enabled == true && ((sc.ServiceType.ToUpper() == "SAPB1" || sc.ServiceType.ToUpper().Substring(0, 4) == "SAGE") && sc.ServiceName.ToUpper() == "EXPORTSALESORDER"
+                            || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV2" || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV3" || sc.ServiceName.ToUpper() == "EXPORTSALESORDERV4"))
                         .FirstOrDefault();
 
                     if (serviceConfiguration != null)
@@ -783,6 +793,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 foreach (UserOrderHistoryLineDetail line in userOrderBasketLines)
                 {
+                    lineItemVatAmount = 0.0M;
+                    lineItemVatRate = 0.0M;
                     foreach (SystemConfiguration vatCode in vatCodes)
                     {
                         if (vatCode.Id == line.ProductDetail.ProductDetailTaxCodeLookupId)
@@ -796,7 +808,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     }
 
                     // The rate is a percentage, e.g. 100.00 at 20 gives 20.00. If a line matches
-                    // no VAT code, the amount and rate from the previous line are carried over.
+                    // no VAT code, no VAT is counted for it.
                     lineVat = Math.Round(((lineItemVatAmount * lineItemVatRate) / 100), 2);
                     lineVat = DeliveryCountryVatCalculation(user, country, lineVat);
 
@@ -859,13 +871,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 return response;
             }
 
-            // The eBay subscription id is required even for Amazon updates. With any other
-            // channel, subscriptionId stays empty.
-            if (string.IsNullOrEmpty(cu_Configuration.EbaySubscriptionId))
+            // Amazon updates require the Amazon subscription id; any other channel requires the
+            // eBay one. With any other channel, subscriptionId stays empty.
+            if ((channel == OrderType.Amazon.ToString() && string.IsNullOrEmpty(cu_Configuration.AmazonSubscriptionId))
+                || (channel != OrderType.Amazon.ToString() && string.IsNullOrEmpty(cu_Configuration.EbaySubscriptionId)))
             {
                 response.bOperationStatusFinal = false;
-                logger.Info("NotRun - EbaySubscriptionId is missing for Channel Utility account.");
-                summaryMessage += "NotRun - EbaySubscriptionId is missing for Channel Utility account. </br>";
+                logger.Info("NotRun - " + (channel == OrderType.Amazon.ToString() ? "Amazon" : "Ebay") + "SubscriptionId is missing for Channel Utility account.");
+                summaryMessage += "NotRun - " + (channel == OrderType.Amazon.ToString() ? "Amazon" : "Ebay") + "SubscriptionId is missing for Channel Utility account. </br>";
                 response.Message = summaryMessage;
                 return response;
             }
