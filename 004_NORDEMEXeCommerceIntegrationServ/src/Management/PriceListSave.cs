@@ -334,6 +334,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                     }
                     priceDetailRepository.SaveChanges();
+                    productDetail = productDetailrepository.Query.FirstOrDefault(pd => pd.ProductBO.ProductBOCode == productprice.ProductCode);
                 }
                 else
                 {
@@ -795,13 +796,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
 
                     // Tiers are scanned from slot 9 down to slot 1, so the zero slots at the top
-                    // are skipped first. An equal quantity replaces that tier's price. A smaller
-                    // quantity is placed where it sorts, and only the one slot it displaces moves
-                    // up one place; slots above that are not shifted. For example, tiers (1, 5, 0,
+                    // are skipped first. An equal quantity replaces that tier's price. A new
+                    // quantity is placed where it sorts, and every tier above it moves up one
+                    // place. For example, tiers (1, 5, 0,
                     // …) with qty 3 become (1, 3, 5, 0, …).
+                    bool tierExists = Array.IndexOf(tempQty, qty) >= 0;
                     for (int i = tempQty.Length - 1; i >= 0; i--)
                     {
-                        if (qty > tempQty[i])
+                        if (tempQty[i] == 0 && qty > 0)
                         {
                             continue;
                         }
@@ -813,11 +815,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         }
                         else if (tempQty[i] > qty)
                         {
+                            if (tierExists) continue;
                             tempQty[i + 1] = tempQty[i];
                             tempPrice[i + 1] = tempPrice[i];
                             tempQty[i] = qty;
                             tempPrice[i] = productPrice;
-                            break;
+                            continue;
                         }
                         else
                         {
