@@ -287,23 +287,28 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                     }
 
                                                 }
-                                                // blnSuccess is true here, and a failed row does not
-                                                // clear it, so the run is reported successful
-                                                // despite individual failures.
+                                                // blnSuccess is true here; a failed row clears it
+                                                // below, so the run is not reported successful
+                                                // when individual rows fail.
                                                 blnSuccess &= sResult;
 
                                             }
                                             else
                                             {
                                                 failed++;
+                                                blnSuccess = false;
                                                 dbContextTransaction.Rollback();
                                                 MessageLog.AppendLine("<b style='color: red;'>Failed to add promotion pointer details :" + pricepointermain.PriceListName + "</b><br>");
                                                 logger.Error("Failed to add  promotion pointer details :" + pricepointermain.PriceListName);
                                             }
 
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
+                                            failed++;
+                                            blnSuccess = false;
+                                            MessageLog.AppendLine("<b style='color: red;'>Failed to add promotion pointer details :" + pricepointermain.PriceListName + " " + ex.GetException() + "</b><br>");
+                                            logger.Error("Failed to add  promotion pointer details :" + pricepointermain.PriceListName + " " + ex.GetException());
                                             dbContextTransaction.Rollback();
                                         }
                                     }
