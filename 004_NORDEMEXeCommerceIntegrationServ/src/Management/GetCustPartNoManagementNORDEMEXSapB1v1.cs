@@ -272,11 +272,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             bProceed = bProceed && bSingleItemSuccess;
 
                             // The update timestamp ends as the ModifiedDate of the last row with a
-                            // non-empty value, in the order the service returns them, not the
-                            // latest date. A value that does not parse sets it to
-                            // DateTime.MinValue, because TryParse always writes its out argument.
-                            if (!string.IsNullOrEmpty(_nordemexProduct.ModifiedDate))
-                                DateTime.TryParse(_nordemexProduct.ModifiedDate, out ServiceConfigurationUpdate);
+                            // parsable value, in the order the service returns them, not the
+                            // latest date. A value that does not parse leaves it unchanged.
+                            DateTime modifiedDate;
+                            if (!string.IsNullOrEmpty(_nordemexProduct.ModifiedDate) && DateTime.TryParse(_nordemexProduct.ModifiedDate, out modifiedDate))
+                                ServiceConfigurationUpdate = modifiedDate;
 
                         }
                     }

@@ -318,8 +318,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             }
 
                             //Obteniendo la fecha de modificacion
-                            if (!string.IsNullOrEmpty(item.ModifiedDate))
-                                DateTime.TryParse(item.ModifiedDate, out dtLastUpdateDate);
+                            DateTime dtItemModifiedDate;
+                            if (!string.IsNullOrEmpty(item.ModifiedDate) && DateTime.TryParse(item.ModifiedDate, out dtItemModifiedDate))
+                                dtLastUpdateDate = dtItemModifiedDate;
                         }
 
                     }

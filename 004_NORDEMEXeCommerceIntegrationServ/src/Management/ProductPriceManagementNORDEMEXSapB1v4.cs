@@ -451,12 +451,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     }
                                 }
 
-                                if (!string.IsNullOrEmpty(result.ModifiedDate))
+                                DateTime modifiedDate;
+                                if (!string.IsNullOrEmpty(result.ModifiedDate) && DateTime.TryParse(result.ModifiedDate, out modifiedDate))
                                 {
-                                    // lastReconTime follows the last row that has a ModifiedDate.
-                                    // If TryParse fails, the out parameter becomes
-                                    // DateTime.MinValue.
-                                    DateTime.TryParse(result.ModifiedDate, out lastReconTime);
+                                    // lastReconTime follows the last row that has a parsable
+                                    // ModifiedDate.
+                                    lastReconTime = modifiedDate;
                                 }
 
                                 if (serviceConfiguration.FetchRecordsByTypeFlag == "U")

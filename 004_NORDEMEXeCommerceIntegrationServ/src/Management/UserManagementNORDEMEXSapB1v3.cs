@@ -487,12 +487,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         logger.Error("Failed to add new user. The user name field is empty/blank : " + responseRow.E_MailL);
                                     }
                                     // Record the latest modification date of this set
-                                    if (!string.IsNullOrEmpty(responseRow.ModifiedDate))
+                                    DateTime modifiedDate;
+                                    if (!string.IsNullOrEmpty(responseRow.ModifiedDate) && DateTime.TryParse(responseRow.ModifiedDate, out modifiedDate))
                                     {
                                         // Each row overwrites the value, so the date kept is the
                                         // last parsable row's, not the latest one. A row whose
-                                        // date does not parse sets it to DateTime.MinValue.
-                                        DateTime.TryParse(responseRow.ModifiedDate, out latestUpdateDateTime);
+                                        // date does not parse leaves it unchanged.
+                                        latestUpdateDateTime = modifiedDate;
                                     }
                                 }
                                 catch (Exception ex)
