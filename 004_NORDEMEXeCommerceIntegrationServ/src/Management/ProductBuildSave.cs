@@ -101,10 +101,15 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 // configuration; it can also delete the build itself when its last option group
                 // empties.
                 if (productBuild != null)
-                    DeleteProductBuilOptions(managementProductBuild, productBuildRepository, productBuildOptionGroupRepository, productBuildOptionRepository, productBuildOptionsSettingRepository, productBuild, managementProductBuildList, ref msgLog);
-                // Check if Product is Disabled at either end
-                if (productBuild != null && productDetail.ProductDetailActiveFlag == "N")
                 {
+                    DeleteProductBuilOptions(managementProductBuild, productBuildRepository, productBuildOptionGroupRepository, productBuildOptionRepository, productBuildOptionsSettingRepository, productBuild, managementProductBuildList, ref msgLog);
+                    int prunedBuildId = productBuild.Id;
+                    productBuild = productBuildRepository.Query.FirstOrDefault(pb => pb.Id == prunedBuildId);
+                }
+                // Check if Product is Disabled at either end
+                if (productDetail.ProductDetailActiveFlag == "N")
+                {
+                    if (productBuild == null) return SaveResult;
                     return DeleteProductBuildConfiguration(managementProductBuild, productBuildRepository, productBuildOptionGroupRepository, productBuildOptionRepository, productBuildOptionsSettingRepository, ref msgLog, SaveResult, productDetail, productBuild);
                 }
 
