@@ -83,6 +83,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             response.Success = false;
             int pageNumber = 1;
             bool bToFetchPricePointers = false;
+            bool bAllPagesSuccess = true;
 
             var serviceConfiguration = this.serviceConfigurationRepository.Query.FirstOrDefault(sc =>
                 sc.Enabled == true &&
@@ -275,9 +276,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 // ModifiedDate, so the last row parsed sets lastReconTime to the
                                 // newest change.
                                 if (serviceConfiguration.FetchRecordsByTypeFlag == "U")
-                                    getPriceListsResponse.GetPriceListsResultV4 = getPriceListsResponse.GetPriceListsResultV4.OrderBy(a => a.PriceListID).ThenBy(a => a.ListName).ThenBy(a => a.ItemCode).ThenBy(a => a.Qty).ToArray();
+                                    getPriceListsResponse.GetPriceListsResultV4 = getPriceListsResponse.GetPriceListsResultV4?.OrderBy(a => a.PriceListID).ThenBy(a => a.ListName).ThenBy(a => a.ItemCode).ThenBy(a => a.Qty).ToArray();
                                 else
-                                    getPriceListsResponse.GetPriceListsResultV4 = getPriceListsResponse.GetPriceListsResultV4.OrderBy(a => a.ModifiedDate).ThenBy(a => a.ListName).ThenBy(a => a.ItemCode).ThenBy(a => a.Qty).ToArray();
+                                    getPriceListsResponse.GetPriceListsResultV4 = getPriceListsResponse.GetPriceListsResultV4?.OrderBy(a => a.ModifiedDate).ThenBy(a => a.ListName).ThenBy(a => a.ItemCode).ThenBy(a => a.Qty).ToArray();
                             }
                         }
                         catch (FaultException fExp)
@@ -311,7 +312,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             List<string> lstPriceLists = new List<string>();
                             var recommendedretailPriceListName = GetRRPPriceListName(systemConfigurationRepository);
 
-                            foreach (var result in getPriceListsResponse.GetPriceListsResultV4)
+                            foreach (var result in getPriceListsResponse.GetPriceListsResultV4 ?? new NORDEMEXSapB1v1.GetPriceListsResponseTypeV4Row[0])
                             {
                                 decimal qty = decimal.One;
                                 // A missing, unparsable or zero quantity is treated as 1. For
@@ -395,7 +396,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             // to the first one.
                                             if (ManagementProductPrice.PriceType == "S" || ManagementProductPrice.PriceType == "V")
                                             {
-                                                bClearBreaks = !lstPriceLists.Any(priceList => priceList.Contains(ManagementProductPrice.PriceListName + ManagementProductPrice.ProductCode));
+                                                bClearBreaks = !lstPriceLists.Any(priceList => priceList == ManagementProductPrice.PriceListName + ManagementProductPrice.ProductCode);
                                             }
 
                                             // Unique-id mode never clears breaks.
@@ -437,7 +438,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             // The pair is recorded after the save whether or not
                                             // it succeeded, so a failed first row still stops
                                             // later rows of the pair from clearing breaks.
-                                            bool isExist = lstPriceLists.Any(priceList => priceList.Contains(ManagementProductPrice.PriceListName + ManagementProductPrice.ProductCode));
+                                            bool isExist = lstPriceLists.Any(priceList => priceList == ManagementProductPrice.PriceListName + ManagementProductPrice.ProductCode);
                                             if (!isExist)
                                             {
                                                 lstPriceLists.Add(ManagementProductPrice.PriceListName + ManagementProductPrice.ProductCode);
@@ -571,11 +572,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         logger.Error("Database operation failed : " + entityException);
                         MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + entityException + "</b></br>");
                         response.Success = false;
+                        bAllPagesSuccess = false;
                     }
 
-                    // This overrides the false set by the catch above, so a database failure here
-                    // is not reflected in Success.
-                    response.Success = serviceOperationSuccess;
+                    // Success stays false once any page or its database write has failed.
+                    bAllPagesSuccess &= serviceOperationSuccess;
+                    response.Success = bAllPagesSuccess;
                     response.Message = MessageLog.ToString();
                     // The log is cleared after each page. The response keeps only the message of
                     // the last page plus whatever the after-loop steps add.
