@@ -420,9 +420,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             }
                                         }
 
-                                        catch (Exception)
+                                        catch (Exception rowEx)
                                         {
+                                            numberOfImportedRecordsFailed++;
                                             transaction.Rollback();
+
+                                            MessageLog.AppendLine("<b style='color: red;'>Failed to save price details :" + getPriceListsResult.PriceListName + " " + rowEx + "</b><br>");
+                                            logger.Error("Failed to save price details :" + getPriceListsResult.PriceListName + " " + rowEx);
                                         }
                                         finally
                                         {
