@@ -46,6 +46,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     sysConfigBOGroup.SystemConfigType = "Group";
                     if (!string.IsNullOrEmpty(groupname))
                         sysConfigBOGroup.SystemConfigColumn1 = groupname.Trim();
+                    else
+                        sysConfigBOGroup.SystemConfigColumn1 = "";
 
                     if (!string.IsNullOrEmpty(groupdescription))
                         sysConfigBOGroup.SystemConfigColumn2 = groupdescription.Trim();
@@ -334,7 +336,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 {
                     // An unparsable base price is stored as 0, because TryParse leaves the output
                     // at 0.
-                    decimal.TryParse(productDetail.BasePrice.Trim(), out prodPriceValue);
+                    decimal.TryParse((productDetail.BasePrice ?? "").Trim(), out prodPriceValue);
                     prodPrice.ProductPriceValue = prodPriceValue;
                 }
 
