@@ -66,7 +66,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         if (!string.IsNullOrEmpty(productDocument.MediaLibrary.FileType) && m.Name.Trim().ToLower().Replace(m.FileType, "") != productDetail.ItemSpecFile.Trim().ToLower())
                         {
                             //******* Check if another file image exists for the product --- Start **********
-                            MediaLibrary mediaLibrary = MediaLibraryExists(parentProductDocumentMedia.FolderPath, productDetail.ItemSpecFile, productDetail.Brand.BrandName, isBrandFolderExists, mediaLibrarysRepository);
+                            MediaLibrary mediaLibrary = MediaLibraryExists(parentProductDocumentMedia.FolderPath, productDetail.ItemSpecFile, productDetail.Brand != null ? productDetail.Brand.BrandName : null, isBrandFolderExists && productDetail.Brand != null, mediaLibrarysRepository);
                             // If no library entry exists under the new name, the product keeps its
                             // current document link unchanged.
                             if (mediaLibrary != null)
@@ -351,7 +351,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         {
                             //******* Check if another product image exists for the product --- Start **********
                             //******* Check if product image exists either as unknown or at its brand specific folder. --- Start ************
-                            MediaLibrary mediaLibrary = MediaLibraryExists(parentProductImageMedia.FolderPath, productDetail.AltImage, productDetail.Brand.BrandName, isBrandFolderExists, mediaLibrarysRepository);
+                            MediaLibrary mediaLibrary = MediaLibraryExists(parentProductImageMedia.FolderPath, productDetail.AltImage, productDetail.Brand != null ? productDetail.Brand.BrandName : null, isBrandFolderExists && productDetail.Brand != null, mediaLibrarysRepository);
                             // If no entry with the new name exists, the current picture link and
                             // the default picture are kept.
                             if (mediaLibrary != null)
