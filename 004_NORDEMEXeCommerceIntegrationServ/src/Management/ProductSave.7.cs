@@ -79,9 +79,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         {
             try
             {
-                // This looks in the parent document's own folder, not in the brand folder. Unlike
-                // the image path, it does not check for an existing link, so running the import
-                // twice adds a second link with the next sequence.
+                // This looks in the parent document's own folder, not in the brand folder. Like
+                // the image path, it leaves an existing link of the same name and type as it is.
+                if (productMediaRepository.Query.Any(x => x.ProductDetailId == productDetail.Id && x.MediaId > 0 && x.MediaLibrary != null && x.MediaLibrary.Name.ToLower().Trim().Replace(x.MediaLibrary.FileType, "") == productDetailMediaName.ToLower().Trim() && x.ProductMediaType == (int)productMediaType))
+                    return;
                 MediaLibrary alternateProductImageMedia = mediaLibrarysRepository.Query.Where(x => !string.IsNullOrEmpty(x.FolderPath)
                                                                  && x.FolderPath.Trim().ToLower() == parentDocumentImageMedia.FolderPath.ToLower().Trim()
                                                                  && !string.IsNullOrEmpty(x.FileType) && !string.IsNullOrEmpty(x.Name) && x.Name.ToLower().Trim().Replace(x.FileType, "") == productDetailMediaName.ToLower().Trim()).OrderByDescending(z=>z.FolderPath).FirstOrDefault();
