@@ -78,7 +78,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 product.LengthUnit = managementproduct.LengthUnit;
                 product.ProductBOId = managementproduct.ProductBOId;
                 product.ProductType = managementproduct.ProductType;
-                product.ProductDetailTaxCodeLookupId = managementproduct.ProductDetailTaxCodeLookupId;
+                if (managementproduct.ProductDetailTaxCodeLookupId > 0)
+                    product.ProductDetailTaxCodeLookupId = managementproduct.ProductDetailTaxCodeLookupId;
                 product.Volume = managementproduct.Volume;
                 product.VolumeUnit = managementproduct.VolumeUnit;
                 product.Weight = managementproduct.Weight;
