@@ -172,9 +172,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     }
                     else
                         pricefilterItem = filterItemRepository.Query.FirstOrDefault(f => f.FilterTypeId == pricefiltertype.Id && f.FilterItemDesc == price.ToString());
+                    if (pricefilterItem == null)
+                        pricefilterItem = filterItemRepository.Query.FirstOrDefault(f => f.FilterTypeId == pricefiltertype.Id && f.FilterItemDesc == price.ToString());
                     // A created price item has range 0 to 0 and the price text as its description.
                     // For example, 12.5 with no covering band creates an item "12.5" with range
-                    // 0..0, which later range lookups only match for a price of 0.
+                    // 0..0, which later imports find again by its description.
                     if (pricefilterItem == null)
                     {
                         pricefilterItem = new FilterItem()
@@ -221,7 +223,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         {
                             DateTimeStamp = DateTime.Now,
                             FilterFromRange = 0,
-                            FilterItemDesc = productDetail.Colour.ColourName, 
+                            FilterItemDesc = productDetail.Colour != null ? productDetail.Colour.ColourName : colourName, 
                             FilterItemSortOrder = 0,
                             FilterToRange = 0,
                             FilterType = colourfiltertype
@@ -241,10 +243,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     }
                 }
                 var configurationfiltertype = filterTypeRepository.Query.FirstOrDefault(f => f.FilterSearchMethod == (int)FilterSearchMethod.Configuration);
-                if (configurationfiltertype != null)
+                if (configurationfiltertype != null && productDetail.Configuration != null)
                 {
-                    // Configuration and Size are dereferenced here with no null check. A product
-                    // without them throws, and the exception is caught by the handlers at the end.
+                    // A product without a configuration or size skips that step.
                     var configurationfilterItem = filterItemRepository.Query.FirstOrDefault(f => f.FilterTypeId == configurationfiltertype.Id && f.FilterItemDesc.Trim() == productDetail.Configuration.ConfigurationDesc.Trim());
                     if (configurationfilterItem == null)
                     {
@@ -272,7 +273,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     }
                 }
                 var sizefiltertype = filterTypeRepository.Query.FirstOrDefault(f => f.FilterSearchMethod == (int)FilterSearchMethod.Size);
-                if (sizefiltertype != null)
+                if (sizefiltertype != null && productDetail.Size != null)
                 {
                     var sizefilterItem = filterItemRepository.Query.FirstOrDefault(f => f.FilterTypeId == sizefiltertype.Id && f.FilterItemDesc.Trim() == productDetail.Size.SizeDesc.Trim());
                     if (sizefilterItem == null)
