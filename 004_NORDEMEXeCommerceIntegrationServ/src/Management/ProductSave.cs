@@ -318,7 +318,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
             // Every visibility row of the product is deleted first and then built again from the
             // five ProductVisibility fields, so groups left out of the import are removed.
-            bool allowToContinue = false;
+            bool allowToContinue = true;
             try
             {
                 // DeACTIVE all available group in the Product visibility 
