@@ -118,9 +118,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             response.Message = sb.ToString();
-            // Success is always true, even on a fault, a null reply or a missing service. Callers
-            // must check Message or whether getInvoiceLinesResponseTypeRows is null.
-            response.Success = true;
+            // Success is true only when a reply arrives; on a fault, a null reply or a missing
+            // service it stays false and Message holds the errors.
+            response.Success = reply != null;
             return response;
         }
     }
