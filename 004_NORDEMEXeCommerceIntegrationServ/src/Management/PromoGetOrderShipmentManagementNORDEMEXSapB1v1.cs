@@ -118,9 +118,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             response.Message = sb.ToString();
-            // Success is always true, even on a fault, a null reply or a missing service. Callers
-            // must check Message or whether getOrderShipPromoResponseTypeRow is null.
-            response.Success = true;
+            // Success is true only when a reply arrived; it is false on a fault, a null reply or a
+            // missing service. Callers can check Message for details.
+            response.Success = reply != null;
             return response;
         }
     }
