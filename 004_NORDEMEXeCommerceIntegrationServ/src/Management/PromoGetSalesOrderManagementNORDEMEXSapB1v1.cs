@@ -137,9 +137,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             response.Message = sbMessage.ToString();
-            // Success is true on every path, even after errors. Callers must check Message, or
-            // whether rows were set, to tell a failure from a result.
-            response.Success = true;
+            // Success is true only when no error line was recorded in Message.
+            response.Success = sbMessage.Length == 0;
             return response;
         }
     }
