@@ -97,8 +97,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             // records are sent first.
             DataExchangeList = dataExchangeRepository.Query.Where(de => de.ServiceConfigurationId == serviceConfiguration.Id && de.Status == DataExchangeStatusType.Pending && de.OrderId != null).OrderBy(de => de.Id).ToList();
 
-            // An empty pending list also returns success. After orders have been processed,
-            // Success stays false as set at the start. Only the early returns set it to true.
+            // An empty pending list also returns success.
             if (DataExchangeList != null && DataExchangeList.Count == 0)
             {
                 logger.Info("No pending sales order records found to be exported. </br>");
@@ -110,9 +109,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             string bigStr = "";
+            response.Success = true;
  
-            foreach (DataExchange dataExchange in DataExchangeList)
+            foreach (DataExchange pendingExchange in DataExchangeList)
             {
+                DataExchange dataExchange = dataExchangeRepository.Query.FirstOrDefault(de => de.Id == pendingExchange.Id) ?? pendingExchange;
                 String message = String.Empty;
                 String sXML = string.Empty;
                 bool success = false;
@@ -412,6 +413,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         dataExchange.Status = DataExchangeStatusType.Failed;
                                         break;
                                     }
+                                    xdr.Read();
                                 }
                                 else
                                 {
