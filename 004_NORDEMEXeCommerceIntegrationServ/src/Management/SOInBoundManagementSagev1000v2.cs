@@ -101,6 +101,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 return response;
             }
             string AllTransactionLog = "";
+            response.Success = true;
             foreach (DataExchange dataExchange in dataExchangeList)
             {
                 string responseString = string.Empty;
@@ -394,6 +395,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         dataExchange.Status = DataExchangeStatusType.Error;
                                         break;
                                     }                                    
+                                    else
+                                    {
+                                        reader.Read();
+                                    }
                                 }
                                 else
                                 {
