@@ -90,7 +90,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'>" + ex.ToString() + "</b><br>");
                 logger.Error("Exception :  " + ex);
             }
-            response.Success = true;
+            response.Success = m_getSalesAnalysisResponseType != null;
             // The caller gets the whole accumulated log as HTML markup in Message.
             response.Message = MessageLog.ToString();
             return response;
