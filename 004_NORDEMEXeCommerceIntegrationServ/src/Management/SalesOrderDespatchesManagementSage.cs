@@ -119,6 +119,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (dataExchangeExisting.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(dataExchangeExisting);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -226,14 +227,17 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     var companyDetail = companyDetailRepository.Query.FirstOrDefault();
                                     var communicationData = new CommunicationData();
                                     var subject = "Order Despatch Notification";
-                                    // Each row that passed validation overwrites updateDate with
-                                    // its DespatchChangeDate. After the loop it holds the value
-                                    // from the last such row, not the latest date. If parsing
-                                    // fails, TryParse sets it to DateTime.MinValue. If no row
+                                    // Each row that passed validation raises updateDate to its
+                                    // DespatchChangeDate when that date parses and is later.
+                                    // After the loop it holds the latest such date. If no row
                                     // passes, it keeps the value read from the service
                                     // configuration. The finally block passes this value on as the
                                     // new update date.
-                                    DateTime.TryParse(row.DespatchChangeDate, out updateDate);
+                                    DateTime rowChangeDate;
+                                    if (DateTime.TryParse(row.DespatchChangeDate, out rowChangeDate) && rowChangeDate > updateDate)
+                                    {
+                                        updateDate = rowChangeDate;
+                                    }
 
                                     ManagementWebContent webContent = GetCommonUtils().GetEmailContent("Order Despatch", webContentRepository, companyDetail, mandespatchDetailOBj.EmailAddress);
                                     string body = webContent.Content;
@@ -382,9 +386,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex2);
                     MessageLog.AppendLine("<b style='color: red;'>" + "Database operation failed : " + ex2 + "</b></br>");
                     response.Success = false;
+                    bSuccess = false;
                 }
-                // Overrides the false set by the database catch above, so a failed final save does
-                // not change the reported outcome.
                 response.Success = bSuccess;
                 response.Message = MessageLog.ToString();
                 // Cleared here and at the start of the method, so messages never carry over
