@@ -127,6 +127,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (serviceStillRunning.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(serviceStillRunning);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -246,11 +247,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                                     CommunicationData communicationData = new CommunicationData();
                                     var subject = "Order Despatch Notification";
-                                    // Each valid row replaces the watermark with its
-                                    // DespatchChangeDate. The value saved at the end therefore
-                                    // comes from the last valid row in reply order, not
-                                    // necessarily from the latest date.
-                                    DateTime.TryParse(sageDetail.DespatchChangeDate, out lastServiceUpdate);
+                                    // Each valid row with a parsable, later DespatchChangeDate
+                                    // raises the watermark to it, so the value saved at the end
+                                    // is the latest date of the valid rows.
+                                    DateTime parsedChangeDate;
+                                    if (DateTime.TryParse(sageDetail.DespatchChangeDate, out parsedChangeDate) && parsedChangeDate > lastServiceUpdate)
+                                        lastServiceUpdate = parsedChangeDate;
 
                                     //Get the web content...
                                     var externalContent = GetCommonUtils().GetEmailContent("Order Despatch", webContentRepository, companyDetail, despatchDetails.EmailAddress);
@@ -419,6 +421,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + e);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + e + "</b></br>");
                     response.Success = false;
+                    bSuccess = false;
                 }
 
                 // Runs after either a try or a catch
