@@ -83,7 +83,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
             // MessageLog is not cleared in this method, so Message also carries any lines already
             // in it from earlier calls on this instance.
-            response.Success = true;
+            response.Success = getSOrderHeadersResponse != null;
             response.Message = MessageLog.ToString();
             return response;
         }
