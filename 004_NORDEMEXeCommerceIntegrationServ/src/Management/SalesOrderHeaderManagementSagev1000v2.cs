@@ -96,7 +96,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'>" + e + "</b><br>");
                 logger.Error("Exception :  " + e);
             }
-            response.Success = true;
             // The message is the whole accumulated MessageLog, so it also holds entries written
             // earlier on this instance.
             response.Message = MessageLog.ToString();
