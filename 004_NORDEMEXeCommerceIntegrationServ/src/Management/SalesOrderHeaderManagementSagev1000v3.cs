@@ -90,9 +90,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'>" + e + "</b><br>");
                 logger.Error("Exception :  " + e);
             }
-            // Success is always true on return, even after a failure; callers must look at the
-            // message or the result property to tell the two apart.
-            response.Success = true;
+            // Success is true only when a reply was received; on failure the message explains
+            // why.
+            response.Success = getSOrderHeadersResponse != null;
             // MessageLog is not cleared here, so messages pile up across calls on the same
             // instance.
             response.Message = MessageLog.ToString();
