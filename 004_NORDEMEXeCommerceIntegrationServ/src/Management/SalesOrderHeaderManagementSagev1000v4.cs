@@ -17,7 +17,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     {
         private readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// Set only when the service returns a reply. The local of the same name in
+        /// Cleared at the start of each call and set only when the service returns a reply. The local of the same name in
         /// GetSalesOrderHeader hides this property, which is why the assignment uses this.
         /// </summary>
         public ArrayOfGetSalesOrderHeadersResponseTypeRowRow[] m_getSOrderHeadersResponseType { get; set; }
@@ -35,6 +35,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         {
             Response response = new Response();
             response.Success = false;
+            this.m_getSOrderHeadersResponseType = null;
             GetSalesOrderHeadersType m_getSOrderHeadersType = null;
             GetSalesOrderHeadersResponseType m_getSOrderHeadersResponseType = null;
             try
@@ -66,7 +67,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         MessageLog.AppendLine("<b style='color: red;'>Failed GetSOrderHeaders request." + ex.ToString() + "</b><br>");
                     }
                     // A null reply means the call threw or the service returned nothing. The
-                    // header array keeps its earlier value.
+                    // header array stays null.
                     if (m_getSOrderHeadersResponseType != null)
                     {
                         response.Success = true;
@@ -91,7 +92,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'>" + ex.ToString() + "</b><br>");
                 logger.Error("Exception :  " + ex);
             }
-            response.Success = true;
             // Message is the accumulated MessageLog with HTML markup.
             response.Message = MessageLog.ToString();
             return response;
