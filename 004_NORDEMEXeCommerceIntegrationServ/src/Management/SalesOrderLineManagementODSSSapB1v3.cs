@@ -39,7 +39,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         }
 
         /// <summary>
-        /// Always returns Success = true. The result rows are valid only if
+        /// Returns Success = true only when a reply was received. The result rows are valid only if
         /// m_getSOrderLinesResponseType was set during this call. A failed call leaves the value
         /// from any earlier call in place.
         /// </summary>
@@ -110,7 +110,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             message.Message = MessageLog.ToString();
-            message.Success = true;
+            message.Success = getSOrderLinesResponseType != null;
 
             return message;
         }
