@@ -99,7 +99,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 logger.Error("Exception :  " + ex);
             }
             // Message carries whatever MessageLog already held, because it is not cleared here.
-            response.Success = true;
+            response.Success = response.Success && getSOrderLinesResponse != null;
             response.Message = MessageLog.ToString();
             return response;
         }
