@@ -105,7 +105,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'> " + e + "</b><br>");
                 logger.Error("Exception :  " + e);
             }
-            response.Success = true;
+            response.Success = response_getSOrderLine != null;
             // Returns every entry accumulated in MessageLog as HTML, including entries from
             // earlier calls on this instance.
             response.Message = MessageLog.ToString();
