@@ -112,7 +112,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
 
             }
-            response.Success = true;
+            response.Success = getSOrderLinesResponseType != null;
             response.Message = MessageLog.ToString();
 
             return response;
