@@ -489,12 +489,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 sapB1v1WS.Header.ShipToCode = "";
 
                                 // Replace works on any "PR" in the text and changes it to "US". A
-                                // null country throws at ToString, which means every order with
-                                // these prefixes needs a delivery address that sets it.
-                                if (sapB1v1WS.AddressExtension.ShipToCountry.ToString().Trim() != "")
+                                // missing or blank country is left as it is.
+                                if (!string.IsNullOrWhiteSpace(sapB1v1WS.AddressExtension.ShipToCountry))
                                     sapB1v1WS.AddressExtension.ShipToCountry = sapB1v1WS.AddressExtension.ShipToCountry.Replace("PR", "US");
 
-                                if (sapB1v1WS.AddressExtension.BillToCountry.ToString().Trim() != "")
+                                if (!string.IsNullOrWhiteSpace(sapB1v1WS.AddressExtension.BillToCountry))
                                     sapB1v1WS.AddressExtension.BillToCountry = sapB1v1WS.AddressExtension.BillToCountry.Replace("PR", "US");
 
                                 if ((apiPrefix == "ES" || apiPrefix == "IS") && historyHeader.OrderType != OrderType.Commercial)
@@ -1279,6 +1278,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
             //hack for client, in case we pass ship to name as a address name
             CommonClasses.ManagementEndUserAddress endUserAddress = managementEndUserAddresses.Where(s => s.Id == endUserAddressId).FirstOrDefault();
+            endUserHistoryAddressCode = "";
             if (endUserAddress != null)
                 endUserHistoryAddressCode = endUserAddress.CreateBPTypeRow1.AddressName;
             return confirmationCreateBuissnesPartnerResponse;
