@@ -110,7 +110,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 logger.Error("Exception : ", ex);
             }
             response.Message = messageLog.ToString();
-            response.Success = true;
+            response.Success = getSalesTransactionsResponse != null;
             return response;
         }
     }
