@@ -86,7 +86,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'> " + ex + "</b><br>");
                 logger.Error("Exception :  " + ex);
             }
-            response.Success = true;
+            response.Success = getSalesTransactionsResponse != null;
             response.Message = MessageLog.ToString();
             return response;
         }
