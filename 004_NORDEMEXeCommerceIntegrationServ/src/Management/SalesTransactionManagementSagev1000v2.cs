@@ -93,7 +93,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'> " + e + "</b><br>");
                 logger.Error("Exception :  " + e);
             }
-            response.Success = true;
+            response.Success = response_getSOrderLine != null;
             // MessageLog belongs to the base class and is never cleared here, so entries build up
             // across calls on the same instance.
             response.Message = MessageLog.ToString();
