@@ -105,7 +105,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
 
             }
-            response.Success = true;
+            response.Success = getSalesTransactionsResponseType != null;
             response.Message = MessageLog.ToString();
 
             return response;
