@@ -87,7 +87,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'> " + ex.ToString() + "</b><br>");
                 logger.Error("Exception :  " + ex);
             }
-            response.Success = true;
+            response.Success = response.Success && m_getSalesTransactionsResponseType != null;
             // Message is the accumulated MessageLog with HTML markup.
             response.Message = MessageLog.ToString();
             return response;
