@@ -186,7 +186,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 logger.Error("Exception :  " + ex);
             }
 
-            re.Success = true;
+            re.Success = stockreply != null;
             re.Message = MessageLog.ToString();
 
             return re;
