@@ -58,6 +58,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             response.Success = false;
             GetTrackingIDType getTrackingType = null;
             GetTrackingIDResponseType getTrackingResponse = null;
+            getTrackingIDResponseTypeRows = null;
             StringBuilder sbMessage = new StringBuilder();
            
 
@@ -105,8 +106,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                     if (getTrackingResponse != null)
                     {
-                        // Assigned only on a non-null response. A failed call keeps rows from any
-                        // previous call on this instance.
+                        // Assigned only on a non-null response. A failed call leaves the rows null.
                         getTrackingIDResponseTypeRows = getTrackingResponse.GetTrackingIDResult;
                      
                     }
@@ -132,8 +132,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
     
             response.Message = sbMessage.ToString();
-            // Set to true on every path. Callers must inspect Message to detect errors.
-            response.Success = true;
+            // True only when the service returned a response; Message carries any errors.
+            response.Success = getTrackingResponse != null;
             return response;
         }
     }
