@@ -110,6 +110,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (m_DataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(m_DataExchange);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -412,15 +413,16 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                     numberOfFailedDeleted++;
 
                                             }
-                                            // The watermark takes the ModifiedDate of the last
-                                            // processed row that has one, whether or not its save
-                                            // succeeded. If TryParse fails it sets the watermark
-                                            // to DateTime.MinValue. Because this sits inside the
+                                            // The watermark takes the latest parseable ModifiedDate
+                                            // among rows whose save succeeded, and never moves
+                                            // backwards. Because this sits inside the
                                             // transaction block, rows with an empty UserName never
                                             // reach it.
-                                            if (!string.IsNullOrEmpty(sageUser.ModifiedDate))
+                                            if (!string.IsNullOrEmpty(sageUser.ModifiedDate) && bSaveSuccess && bContinue)
                                             {
-                                                DateTime.TryParse(sageUser.ModifiedDate, out LatestServiceUpdateDateTimeStamp);
+                                                DateTime rowModifiedDate;
+                                                if (DateTime.TryParse(sageUser.ModifiedDate, out rowModifiedDate) && rowModifiedDate > LatestServiceUpdateDateTimeStamp)
+                                                    LatestServiceUpdateDateTimeStamp = rowModifiedDate;
                                             }
                                         }                                  
                                     }
@@ -439,18 +441,19 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 }
                             }
 
-                            //Send back to Sage all new and updated User Address .
-                            if (userAddressesIds.Any())
+                        }
+
+                        //Send back to Sage all new and updated User Address .
+                        if (userAddressesIds.Any())
+                        {
+                            NORDEMEXTasksIntegration sageIntegration = GetNORDEMEXTasksIntegration(ECommerceConnectionString);
+                            Response sageResponse=sageIntegration.UpdateUserAddress(userAddressesIds);
+                            if (sageResponse.Success)
+                                MessageLog.AppendLine(sageResponse.Message);
+                            else
                             {
-                                NORDEMEXTasksIntegration sageIntegration = GetNORDEMEXTasksIntegration(ECommerceConnectionString);
-                                Response sageResponse=sageIntegration.UpdateUserAddress(userAddressesIds);
-                                if (sageResponse.Success)
-                                    MessageLog.AppendLine(sageResponse.Message);
-                                else
-                                {
-                                    MessageLog.AppendLine(sageResponse.Message);
-                                    bSuccess = false;
-                                }
+                                MessageLog.AppendLine(sageResponse.Message);
+                                bSuccess = false;
                             }
                         }
                     }
