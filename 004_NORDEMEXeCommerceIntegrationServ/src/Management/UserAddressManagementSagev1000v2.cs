@@ -114,6 +114,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     if (existing.DateTimeStamp.AddDays(1) < DateTime.Now)
                     {
                         dataExchangeRepository.Delete(existing);
+                        dataExchangeRepository.SaveChanges();
                     }
                     else
                     {
@@ -330,7 +331,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         {
                                             if (!String.IsNullOrEmpty(sageUserAddress.ModifiedDate))
                                             {
-                                                DateTime.TryParse(sageUserAddress.ModifiedDate, out xLatestTimeStamp);
+                                                DateTime rowModifiedDate;
+                                                if (DateTime.TryParse(sageUserAddress.ModifiedDate, out rowModifiedDate) && rowModifiedDate > xLatestTimeStamp) xLatestTimeStamp = rowModifiedDate;
                                             }
                                         }
 
