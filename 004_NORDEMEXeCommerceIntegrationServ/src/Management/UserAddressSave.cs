@@ -204,6 +204,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 userAddress.UserAdd3 = managementUserAddress.UserAdd3;
                 userAddress.UserTown = managementUserAddress.UserTown;
                 userAddress.UserCounty = managementUserAddress.UserCounty;
+                string oldUserPostCode = userAddress.UserPostCode;
                 userAddress.UserPostCode = managementUserAddress.UserPostCode;
                 userAddress.PostCode = managementUserAddress.PostCode;
                 userAddress.Area = managementUserAddress.Area;
@@ -219,8 +220,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 // An update always reactivates the address, including one previously deactivated
                 // by a delete.
                 userAddress.ShipToAddressActive = true;
-                if (!string.IsNullOrEmpty(userAddress.UserPostCode) && !string.IsNullOrEmpty(managementUserAddress.UserPostCode)
-                    && userAddress.UserPostCode.Trim().ToLower() != managementUserAddress.UserPostCode.Trim().ToLower())
+                if (!string.IsNullOrEmpty(oldUserPostCode) && !string.IsNullOrEmpty(managementUserAddress.UserPostCode)
+                    && oldUserPostCode.Trim().ToLower() != managementUserAddress.UserPostCode.Trim().ToLower())
                 {
                     userAddress.Latitude = null;
                     userAddress.Longitude = null;
