@@ -511,9 +511,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         context = GetNORDEMEXDbContext();
                         userAddressRepository = new UserAddressRepository(context);
                         userRepository = new UserRepository(context);
-                        var updatedUserNames = listStockCodes.Select(s => s.UserName).ToArray();
+                        var updatedUserNames = listStockCodes.Select(s => s.UserName.Trim().ToLower()).ToArray();
                         // A user matches only when its stored name, trimmed and lower-cased,
-                        // equals the imported name exactly as it was received.
+                        // equals the imported name, also trimmed and lower-cased.
                         var nordemexUpdatedUsers = userRepository.Query.Where(x => !string.IsNullOrEmpty(x.UserName) && updatedUserNames.Contains(x.UserName.Trim().ToLower()));
 
                         // Update the addresses of the imported users
