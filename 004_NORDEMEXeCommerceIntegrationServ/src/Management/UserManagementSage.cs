@@ -108,6 +108,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (alreadyRunning.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(alreadyRunning);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -290,11 +291,15 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                     intNumberOfUserFailed++;
                                                 }
                                             }
-                                            catch (Exception)
+                                            catch (Exception ex)
                                             {
-                                                // The exception is swallowed after rollback, so this
-                                                // user is neither counted as failed nor logged here.
-                                                // success still takes fillDataSuccess.
+                                                // The user is logged and counted as failed, the
+                                                // watermark is not advanced and success is cleared.
+                                                MessageLog.AppendLine($"<b style='color: red;'>Failed to add/update User :{user.EmailAddress} {ex}</b><br>");
+                                                logger.Error("Failed to add/update User " + user.EmailAddress + " Exception : " + ex);
+                                                intNumberOfUserFailed++;
+                                                proceedSaving = false;
+                                                fillDataSuccess = false;
                                                 dbContextTransaction.Rollback();
                                             }
                                             finally
@@ -313,16 +318,17 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     if (proceedSaving)
                                     {
                                         // The watermark advances to this row's ModifiedDate only
-                                        // when the user was actually saved. A parse failure resets
-                                        // it to DateTime.MinValue, because TryParse writes default
-                                        // on failure. The last saved row wins, so the order of the
-                                        // reply decides the stored value.
-                                        DateTime.TryParse(user.ModifiedDate, out pUpdateDateTime);
+                                        // when the user was actually saved and the date parses and
+                                        // is later.
+                                        DateTime userModifiedDate;
+                                        if (DateTime.TryParse(user.ModifiedDate, out userModifiedDate) && userModifiedDate > pUpdateDateTime)
+                                            pUpdateDateTime = userModifiedDate;
                                     }
 
                                     // success stays true only if every row with an email filled
-                                    // without error. Save or rollback outcomes do not clear it,
-                                    // and neither do rows skipped for an empty email.
+                                    // without error and saved without an exception. A rejected
+                                    // save does not clear it, and neither do rows skipped for an
+                                    // empty email.
                                     success &= fillDataSuccess;
                                 }
                                 catch (Exception e)
