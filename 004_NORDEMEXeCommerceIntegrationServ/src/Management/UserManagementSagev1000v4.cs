@@ -169,6 +169,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (dataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(dataExchange);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -382,12 +383,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         logger.Error("Failed to add new user. The user name field is empty/blank" + user.EmailAddress);
                                     }
 
-                                    // The high-water mark follows the ModifiedDate of the last
-                                    // user saved successfully, in response order, and is later
-                                    // passed on to UpdateSystemConfigurationAndDataExchange.
+                                    // The high-water mark follows the latest ModifiedDate of the
+                                    // users saved successfully, and is later passed on to
+                                    // UpdateSystemConfigurationAndDataExchange.
                                     if (userupdatedOK)
                                     {
-                                        DateTime.TryParse(user.ModifiedDate, out latestModifiedDate);
+                                        DateTime userModifiedDate;
+                                        if (DateTime.TryParse(user.ModifiedDate, out userModifiedDate) && userModifiedDate > latestModifiedDate)
+                                            latestModifiedDate = userModifiedDate;
                                     }
 
                                     // One user whose data could not be filled makes the whole run
