@@ -267,6 +267,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         if (newUser != null)
                         {
                             userRepository.Add(newUser);
+                            user = newUser;
                         }
                         else
                         {
@@ -298,9 +299,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                     if (!string.IsNullOrEmpty(userdetails.NotesText))
                     {
-                        // When the user was newly added in this run, user is still null here. In
-                        // that case the user.UserName check throws, the catch logs it, and the
-                        // result is marked failed.
+                        // When the user was newly added in this run, user refers to the new
+                        // entity added above, so the note is linked to it.
                         var note = notesRepository.Query.Where(s => s.IdentityType == "User" && s.User != null && !string.IsNullOrEmpty(user.UserName) && s.User.UserName == userdetails.UserName).FirstOrDefault();
                         if (note == null)
                         {
