@@ -74,11 +74,11 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         // Captures the procedure's RETURN value; 0 is treated as success below.
                         var retval = command.Parameters.Add("RetVal", SqlDbType.Int);
                         retval.Direction = ParameterDirection.ReturnValue;
-                        // The reader is never read or closed here. Output and return values are
-                        // read straight after this line; SqlClient fills them only once the
-                        // results have been consumed, so any result set the procedure returns
-                        // would affect them.
+                        // The reader is closed straight away. SqlClient fills output and return
+                        // values only once the results have been consumed, so they are read
+                        // after the close.
                         SqlDataReader Reader = command.ExecuteReader();
+                        Reader.Close();
 
                         // Convert.ToInt32 turns a null return value into 0, which is then treated
                         // as success.
