@@ -111,11 +111,12 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
 						var returnParameter = cmd.Parameters.Add("RetVal", SqlDbType.Int);
                         returnParameter.Direction = ParameterDirection.ReturnValue;
 
-                        // The reader is never disposed in this method; the connection is closed
-                        // only by the using block around it.
+                        // The reader is closed before the parameters are read; the connection is
+                        // closed by the using block around it.
                         var reader = cmd.ExecuteReader();
-                        // The return value is read right after ExecuteReader with the reader still
-                        // open; this code relies on it being set at that point.
+                        // The return value and output parameters are only set once the reader is
+                        // closed.
+                        reader.Close();
                         retVal = Convert.ToInt32(returnParameter.Value, CultureInfo.InvariantCulture);
 
                         if (retVal == 0)
