@@ -7,7 +7,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AddColumns_SystemConfigurations : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumn_Code_Price_List));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddColumns_SystemConfigurations));
 
         string IMigrationMetadata.Id
         {
