@@ -202,8 +202,7 @@ SubCategory='Display Options',
 SystemConfigType='PagingAndSorting'
 where SystemConfigType='ProductListingPagingAndSorting'");
 // Renames DisplayOptions to ProductListing, so the DisplayOptions row seeded at 19 is gone by the
-// time 200 runs. Under that order, the update at 200 matches only rows that still carry
-// DisplayOptions after this point.
+// time 200 runs. Under that order, the update at 200 matches the renamed ProductListing row.
 Sql(@"update system_configuration set 
 MainCategory='Listing Page Settings',
 SubCategory='Display Options',
@@ -228,14 +227,14 @@ SystemConfigColumn1=N'false',
 SystemConfigColumn2=N'0',
 SystemConfigColumn3=N'0'
 where SystemConfigType = 'StockSettings' and maincategory = 'System' and SubCategory = 'Stock'");
-// The filter requires the DisplayOptions type together with both categories. A row already renamed
-// at 180 is not matched.
+// The filter requires the ProductListing type together with both categories, matching the row renamed
+// at 180.
 Sql(@"update System_Configuration set 
 Notes ='1 - ProductListingPageView (List/Narrow)
 2 - GenericProductsOnly (true/false)
 3 - Search_DisplayAllFilters (including generic products, true/false)',
 SystemConfigColumn3=N'false'
-where SystemConfigType = 'DisplayOptions' and MainCategory='Listing Page Settings' and SubCategory='Display Options'
+where SystemConfigType = 'ProductListing' and MainCategory='Listing Page Settings' and SubCategory='Display Options'
 ");
 Sql(@"
 UPDATE System_Configuration SET 
