@@ -51,8 +51,9 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         
         public override void Down()
         {
-			Sql("Delete from [NORDEMEX.eCommerce.Agent].[dbo].[ClientService] where ServiceType='MailChimpService'");
-			Sql("Delete from [Service_Configuration] where ServiceType='UpdateSubscriber'");
+			Sql("Delete from [NORDEMEX.eCommerce.Agent].[dbo].[ClientService] where ServiceType=4 and ServiceName='MerchantCenter'");
+			Sql("Delete from [Service_Configuration] where ServiceType='MerchantCenter' and ServiceName='UpdateProductsMerchantCenter'");
+			DropTable("dbo.MerchantApi_Configuration");
         }
     }
 }
