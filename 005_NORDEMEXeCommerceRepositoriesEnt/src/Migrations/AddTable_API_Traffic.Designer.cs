@@ -8,7 +8,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AddTable_API_Traffic : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_System_Configuration_ProductIndexAndCache));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddTable_API_Traffic));
         
         string IMigrationMetadata.Id
         {
