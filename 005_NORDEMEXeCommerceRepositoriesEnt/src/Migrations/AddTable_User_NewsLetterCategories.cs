@@ -27,8 +27,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         
         public override void Down()
         {
-            this.DropForeignKey("dbo.User_NewsLetterCategorys", "TypeofGoodsId", "dbo.All_Type_of_Goods_Categories");
-            this.DropForeignKey("dbo.User_NewsLetterCategorys", "UserId", "dbo.Users");
+            this.DropForeignKey("dbo.User_NewsLetterCategorys", "TypeOfGoods_NewsLetterCategorys");
+            this.DropForeignKey("dbo.User_NewsLetterCategorys", "Users_NewsLetterCategorys");
             this.DropIndex("dbo.User_NewsLetterCategorys", new[] { "TypeofGoodsId" });
             this.DropIndex("dbo.User_NewsLetterCategorys", new[] { "UserId" });
             this.DropTable("dbo.User_NewsLetterCategorys");
