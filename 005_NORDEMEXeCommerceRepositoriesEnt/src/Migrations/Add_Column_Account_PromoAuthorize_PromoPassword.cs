@@ -12,7 +12,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 
         public override void Up()
         {
-            Sql(@"IF NOT EXISTS(SELECT 1 FROM sys.columns WHERE Name = N'PromoAuthorize' OR Name = N'PromoPassword'
+            Sql(@"IF NOT EXISTS(SELECT 1 FROM sys.columns WHERE (Name = N'PromoAuthorize' OR Name = N'PromoPassword')
                 AND Object_ID = Object_ID(N'dbo.Accounts'))
                 BEGIN
                     ALTER TABLE Accounts
