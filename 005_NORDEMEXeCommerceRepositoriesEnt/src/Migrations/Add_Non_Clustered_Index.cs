@@ -92,10 +92,11 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
             ");
 
             // These statements run as one batch. NOT IN never matches a row whose reference is
-            // already NULL, so only non-null ids with no MediaLibrarys or Product_Detail row are
+            // already NULL, so only non-null ids with no MediaLibrarys, Product_Detail or Users row are
             // touched. MyFavorites and Product_Media rows are deleted outright, while the other
             // tables keep the row and only lose the media link.
             Sql(@"delete from MyFavorites where productdetailid not in (select productdetailid from product_detail)
+            delete from MyFavorites where userid not in (select userid from users)
             
             update Product_Detail set DefaultMediaId = null where DefaultMediaId not in (select mediaid from MediaLibrarys)
             update users set mediaid = null where mediaid not in (select mediaid from MediaLibrarys)
