@@ -22,7 +22,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                         WareHouseState = c.String(maxLength: 250),
                         WareHousePostalCode = c.String(maxLength: 250),
                         CountryId = c.Int(nullable: false),
-                        Notes = c.DateTime(nullable: false),
+                        Notes = c.String(),
                     })
                 .PrimaryKey(t => t.WareHouseId, name: "PK_WareHouseId");
 
