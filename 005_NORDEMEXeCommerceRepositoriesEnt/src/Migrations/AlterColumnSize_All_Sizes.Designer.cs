@@ -9,7 +9,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AlterColumnSize_All_Sizes : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AddRow_WebContent_VoucherPageMessage));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumnSize_All_Sizes));
 
         string IMigrationMetadata.Id
         {
