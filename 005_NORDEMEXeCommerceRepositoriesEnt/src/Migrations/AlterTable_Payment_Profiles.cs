@@ -30,12 +30,12 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
             Sql(@"ALTER TABLE All_Payment_Methods DROP Column DefaultPaymentMethod");
             Sql(@"ALTER TABLE PaymentProfileBOLines
                     ADD DefaultPaymentMethod nvarchar(1) NOT NULL Default 'N'");
-            Sql(@"Update PaymentProfileBOLines set DefaultPaymentMethod ='Y' where PaymentProfileBOID IN (
-                    Select PPB.PaymentProfileBOID from All_Payment_Methods as PM Inner Join
+            Sql(@"Update PaymentProfileBOLines set DefaultPaymentMethod ='Y' where EXISTS (
+                    Select 1 from All_Payment_Methods as PM Inner Join
                      PaymentProfileBO as PPB ON 
-                     PPB.PaymentProfileBOCode = PM.PaymentMethodBOCode) and PaymentMethodID in (Select PM.PaymentMethodID from All_Payment_Methods as PM Inner Join
-                     PaymentProfileBO as PPB ON 
-                     PPB.PaymentProfileBOCode = PM.PaymentMethodBOCode)");
+                     PPB.PaymentProfileBOCode = PM.PaymentMethodBOCode
+                     where PPB.PaymentProfileBOID = PaymentProfileBOLines.PaymentProfileBOID
+                     and PM.PaymentMethodID = PaymentProfileBOLines.PaymentMethodID)");
         }
         
         public override void Down()
