@@ -9,8 +9,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
             // Search terms that contain a space use FREETEXTTABLE. Single words use CONTAINS with
             // a prefix term, so "shoe" becomes "shoe*" and matches shoes. RowIndex is 0 when a
             // field contains the term as a substring, which sorts those rows first. In the second
-            // branch the LIKE comparison runs after @SearchTerm has been wrapped in quotes and *,
-            // so it compares against the wrapped text.
+            // branch the LIKE comparison uses @SearchTerm as given, and only the CONTAINS term is
+            // wrapped in quotes and *.
             Sql(@"
 
 ALTER PROCEDURE [dbo].[Sp_NORDEMEX_eCommerce_ProductSearch]	        
@@ -36,7 +36,7 @@ END
 ELSE
 
 BEGIN
-	  SET @SearchTerm = '""'+ @SearchTerm + '*""';
+	  DECLARE @ContainsTerm NVARCHAR(4000) = '""'+ @SearchTerm + '*""';
       SELECT ProductDetailId,
       (CASE WHEN
       ProductDetailCode like '%' + @SearchTerm + '%' OR
@@ -47,7 +47,7 @@ BEGIN
       as RowIndex
       FROM ProductSearch
       where Contains((ProductDetailCode, ProductDetailName, ProductGenericName, ProductDetailSKUCode,
-      ProductDetailDescription), @SearchTerm)       
+      ProductDetailDescription), @ContainsTerm)       
       Order By RowIndex
 END
                 ");
