@@ -5,7 +5,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     
     public sealed partial class Alter_User_Address_Remove_ShiptoTelephoneNumber : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(Update_SystemConfig_OrderConfiguration_ProductInfo));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Alter_User_Address_Remove_ShiptoTelephoneNumber));
         
         string IMigrationMetadata.Id
         {
