@@ -6,8 +6,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     {
         public override void Up()
         {
-           // Keeps ProductSearch in step with new Product_Detail rows. The ProductDetailId is read
-           // into one variable from INSERTED. The row is copied only if its ProductGenericId
+           // Keeps ProductSearch in step with new Product_Detail rows. Every new ProductDetailId
+           // is taken from INSERTED. A row is copied only if its ProductGenericId
            // matches a Product_Generic row.
            Sql(@"CREATE TRIGGER Tr_NORDEMEX_Insert_Product_Detail_to_ProductSearch
                ON  Product_Detail 
@@ -28,7 +28,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
               FROM  Product_Detail AS pd Inner Join Product_Generic as pg ON 
 	            pd.ProductGenericId = pg.ProductGenericId
 	            where 
-	            ProductDetailId = @ProductDetailId
+	            pd.ProductDetailId IN (SELECT ProductDetailId FROM INSERTED)
             END");
             
 
@@ -61,23 +61,25 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 		                FROM  [Product_Detail] AS pd Inner Join Product_Generic as pg ON 
 		                pd.ProductGenericId = pg.ProductGenericId where pd.ProductDetailId = @ProductDetailId
 
-		                Update ProductSearch Set ProductGenericId=@ProductGenericId,
-		                ProductDetailCode = @ProductDetailCode ,
-			                  ProductDetailName = @ProductDetailName ,
-			                  ProductDetailDescription = @ProductDetailDescription,
-			                  ProductDetailSKUCode = @ProductDetailSKUCode,
-			                  ProductGenericName = @ProductGenericName  		
+		                Update ps Set ProductGenericId=pd.ProductGenericId,
+		                ProductDetailCode = pd.ProductDetailCode ,
+			                  ProductDetailName = pd.ProductDetailName ,
+			                  ProductDetailDescription = pd.ProductDetailDescription,
+			                  ProductDetailSKUCode = pd.ProductDetailSKUCode,
+			                  ProductGenericName = pg.ProductGenericName
+		                FROM ProductSearch AS ps Inner Join [Product_Detail] AS pd ON ps.ProductDetailId = pd.ProductDetailId
+		                Inner Join Product_Generic as pg ON pd.ProductGenericId = pg.ProductGenericId
 		                Where	
-		                ProductDetailId = @ProductDetailId
+		                ps.ProductDetailId IN (SELECT ProductDetailId FROM INSERTED)
 	                END
                 END");
 
-            // Removes the search row whose ProductDetailId equals the one read from DELETED.
+            // Removes the search rows whose ProductDetailId is among those read from DELETED.
             Sql(@"CREATE TRIGGER Tr_NORDEMEX_Delete_Product_Detail_to_ProductSearch
                    ON  Product_Detail 
                    AFTER DELETE AS 
                 BEGIN	
-		                Delete From ProductSearch where ProductDetailId = (SELECT DELETED.ProductDetailId FROM DELETED)		
+		                Delete From ProductSearch where ProductDetailId IN (SELECT DELETED.ProductDetailId FROM DELETED)		
                 END");
             // A rename of a generic is copied to every search row with that ProductGenericId,
             // because one generic can own many details.
@@ -94,8 +96,9 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 		            SELECT @ProductGenericName = ProductGenericName  
 		            FROM  Product_Generic
 		            where ProductGenericId = @ProductGenericId
-		            Update ProductSearch Set ProductGenericName = @ProductGenericName  				
-		            where ProductGenericId = @ProductGenericId
+		            Update ps Set ProductGenericName = pg.ProductGenericName
+		            FROM ProductSearch AS ps Inner Join Product_Generic AS pg ON ps.ProductGenericId = pg.ProductGenericId
+		            where pg.ProductGenericId IN (SELECT ProductGenericId FROM INSERTED)
 	            END
             END
         ");
