@@ -21,8 +21,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Down()
         {
             // The constraints go before the columns they reference.
-            DropForeignKey("dbo.ECommerce_Control", "CustomerDefaultVisibilityGroupId", "dbo.Customer_Type");
-            DropForeignKey("dbo.ECommerce_Control", "ProductDefaultVisibilityGroupId", "dbo.Customer_Type");
+            DropForeignKey("dbo.ECommerce_Control", "FK_ECCustomerDefaultVisibilityGroupId_CustomerType");
+            DropForeignKey("dbo.ECommerce_Control", "FK_ECProductDefaultVisibilityGroupId_CustomerType");
             DropColumn("dbo.ECommerce_Control", "CustomerDefaultVisibilityGroupId");
             DropColumn("dbo.ECommerce_Control", "ProductDefaultVisibilityGroupId");
 
