@@ -186,6 +186,7 @@ AS BEGIN
 				select @ProductBOId = ProductBOId from Product_Detail where ProductDetailId = @UOBLProductDetailId
 				select @ProductBOCode = ProductBOCode from Product_BackOffice_Links	where ProductBOId = @ProductBOId
 				select @PriceListId = PriceListId from Price_list where Code = @PriceUnitCode
+				select @PriceDetailId = null, @NewCalculatedPrice = null
 				select @PriceDetailId = PriceDetailId from Price_Detail 
 					where PriceListId = @PriceListId and Price_Detail.ProductCode = @ProductBOCode
 				select top 1 @NewCalculatedPrice =  Value from Price_Break
