@@ -15,7 +15,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
             // one has to be gone before the next batch runs. The DROP runs only when the object
             // named in the OBJECT_ID test exists. Types P and PC cover both T-SQL and CLR
             // procedures.
-            Sql(@"IF EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[Sp_NORDEMEX_eCommerce_Exec_SetOnPromotionFlag]') AND type in (N'P', N'PC'))
+            Sql(@"IF EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[Sp_NORDEMEX_eCommerce_GetSalesOrderPromotions]') AND type in (N'P', N'PC'))
 	                DROP PROCEDURE [dbo].[Sp_NORDEMEX_eCommerce_GetSalesOrderPromotions]");
 
             Sql(@"
@@ -211,6 +211,7 @@ AS BEGIN
 				select @ProductBOId = ProductBOId from Product_Detail where ProductDetailId = @UOBLProductDetailId
 				select @ProductBOCode = ProductBOCode from Product_BackOffice_Links	where ProductBOId = @ProductBOId
 				select @PriceListId = PriceListId from Price_list where Code = @PriceUnitCode
+				select @PriceDetailId = null, @NewCalculatedPrice = null
 				select @PriceDetailId = PriceDetailId from Price_Detail 
 					where PriceListId = @PriceListId and Price_Detail.ProductCode = @ProductBOCode
 
@@ -246,7 +247,7 @@ AS BEGIN
 			GOTO NextPromotion
 		END
 		
-		IF @PromotionTypeCode = 'Q' OR @PromoPriceTypeCode = 'C' 
+		IF @PromotionTypeCode = 'Q' OR @PromotionTypeCode = 'C' 
 		BEGIN
 
 			-- Qualifying List or Category need to sub how many matches to see if we qualify
@@ -343,6 +344,8 @@ AS BEGIN
 			/* Get Total Ordere */
 			SELECT @MaxQtyOrderedInPromotion = sum(Quantity) -- 6
 			FROM User_Order_Basket_Line_Details
+			WHERE OrderId = @OrderId
+			SET @MultiplesFactor = convert(int, @MaxQtyOrderedInPromotion)
 			/* Apply to all lines */
 			insert #tmpOrderLinesToUpdate(OrderLineId) 
 			select OrderlineId from User_Order_Basket_Line_Details a
