@@ -85,14 +85,14 @@ AS BEGIN
 	and DictionaryColumn1 = @CustomerAccount
 	and DictionaryColumn3 = @CustomerLedger
 	
+	set @EntitledToOrderPromotions = 'N'
+	delete Promotion_Result where rtrim(SessionId) = rtrim(@SessionId) and rtrim(CallType) = rtrim(@CallType)
+	
 	/* If only one line on the order there is no need to test further */
 	IF (SELECT count(*) FROM User_Order_Basket_Line_Details WHERE OrderId = @OrderId) = 1
 	BEGIN
 		RETURN 0
 	END
-	
-	set @EntitledToOrderPromotions = 'N'
-	delete Promotion_Result where rtrim(SessionId) = rtrim(@SessionId) and rtrim(CallType) = rtrim(@CallType)
 	
 	
 	--get a list of the qualifying promotions of type 'Q' with multiple matches required
@@ -202,6 +202,8 @@ AS BEGIN
 				select @ProductBOId = ProductBOId from Product_Detail where ProductDetailId = @UOBLProductDetailId
 				select @ProductBOCode = ProductBOCode from Product_BackOffice_Links	where ProductBOId = @ProductBOId
 				select @PriceListId = PriceListId from Price_list where Code = @PriceUnitCode
+				set @PriceDetailId = null
+				set @NewCalculatedPrice = null
 				select @PriceDetailId = PriceDetailId from Price_Detail 
 					where PriceListId = @PriceListId and Price_Detail.ProductCode = @ProductBOCode
 
@@ -237,7 +239,7 @@ AS BEGIN
 			GOTO NextPromotion
 		END
 		
-		IF @PromotionTypeCode = 'Q' OR @PromoPriceTypeCode = 'C' 
+		IF @PromotionTypeCode = 'Q' OR @PromotionTypeCode = 'C' 
 		BEGIN
 
 			-- Qualifying List or Category need to sub how many matches to see if we qualify
@@ -326,6 +328,7 @@ AS BEGIN
 			/* Get Total Ordere */
 			SELECT @MaxQtyOrderedInPromotion = sum(Quantity) -- 6
 			FROM User_Order_Basket_Line_Details
+			WHERE OrderId = @OrderId and OrderSubLineNo = 0 and ParentOrderLineId is null
 			/* Apply to all lines */
 			insert #tmpOrderLinesToUpdate(OrderLineId) 
 			select OrderlineId from User_Order_Basket_Line_Details a
