@@ -228,6 +228,7 @@ AS BEGIN
 				select @PriceDetailId = PriceDetailId from Price_Detail 
 					where PriceListId = @PriceListId and Price_Detail.ProductCode = @ProductBOCode
 
+				set @NewCalculatedPrice = null
 				select top 1 @NewCalculatedPrice =  Value from Price_Break
 				where PriceDetailId = @PriceDetailId
 				and BreakQuantity <= @MaxQtyOrderedInPromotion
@@ -260,7 +261,7 @@ AS BEGIN
 			GOTO NextPromotion
 		END
 		
-		IF @PromotionTypeCode = 'Q' OR @PromoPriceTypeCode = 'C' 
+		IF @PromotionTypeCode = 'Q' OR @PromotionTypeCode = 'C' 
 		BEGIN
 
 			-- Qualifying List or Category need to sub how many matches to see if we qualify
@@ -406,7 +407,7 @@ AS BEGIN
 				VALUES(@SessionId,@CallType,@PromotionOfferType,null,@PromotionOfferQuantity,@PromotionOfferUnit,@NewCalculatedPrice,
 				@PromotionOfferPriceUnit,@PromotionId,@PromotionHeaderId,@PromotionLineId,@PromotionList1,@PromotionList1Selection,
 				@PromotionList2,@PromotionList2Selection,@PromotionList3,@PromotionList3Selection,GETDATE(),
-				@GoodsValue,@PromoDiscount,@NewCalculatedDiscount,@FreeShipping,@VoucherId,'Y',@NewCalculatedDiscount,@PromoDiscount)
+				@GoodsValue,@PromoDiscount,@NewCalculatedDiscount,@FreeShipping,case when @VoucherPromotion = 'Y' then @VoucherId end,@VoucherPromotion,@NewCalculatedDiscount,@PromoDiscount)
 
 
 			END
