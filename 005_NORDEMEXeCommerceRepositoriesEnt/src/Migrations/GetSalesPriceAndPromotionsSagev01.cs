@@ -73,7 +73,7 @@ AS BEGIN
 	
 	/* Price Break */
 	
-	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2)
+	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2), @PriceDiscount decimal(28,2)
 	/* Promotion */
 	DECLARE @PromotionId int
 	
@@ -94,7 +94,7 @@ AS BEGIN
 	@PriceUnit1 char(10), @PriceUnit2 char(10), @PriceUnit3 char(10), @PriceUnit4 char(10),
 	@PriceUnit5 char(10), @PriceUnit6 char(10), @PriceUnit7 char(10), @PriceUnit8 char(10), 
 	@PriceUnit9 char(10), @Quantity decimal(28,6), @UnitCode char(10), @PromoPriceTypeCode char(10),
-	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2),
+	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2), @LineProductBOId int,
 	@QuantityTaken decimal(28,2), 
 	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int
 
@@ -212,7 +212,10 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
+		BEGIN
 			SET @PriceValue = @PriceBreakValue
+			SET @PriceDiscount = @PriceBreakDiscount
+		END
 
 		SET @FoundBreak = 'Y'
 
@@ -223,6 +226,7 @@ TryAnotherAccount:
 		END
 
 		SET @PriceValue = @PriceBreakValue
+		SET @PriceDiscount = @PriceBreakDiscount
 
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -254,7 +258,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @PriceDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -313,9 +317,9 @@ CheckPromotion:
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
-	JOIN Promotion_Line d on d.PromotionHeaderId = b.PromotionHeaderId
+	JOIN (SELECT DISTINCT PromotionHeaderId FROM Promotion_Line) d on d.PromotionHeaderId = b.PromotionHeaderId
 	WHERE 
-		 ((a.WarehouseCode = '01') OR (a.WarehouseCode = ''))
+		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly = 'L'
 		AND ((c.Code = 'P' AND  b.ProductBOId = @ProductBOId) 
 			OR
@@ -444,7 +448,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -654,7 +658,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -713,9 +717,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * CASE WHEN @Quantity1 > 0 THEN FLOOR(@QuantityOrdered / @Quantity1) ELSE @QuantityOrdered END))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
