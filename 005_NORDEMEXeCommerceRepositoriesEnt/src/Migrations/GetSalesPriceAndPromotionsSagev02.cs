@@ -57,7 +57,7 @@ AS BEGIN
 	/* Working Variables */
 	DECLARE @FoundBreak char(1), @PriceListMethod char(2), @rowcount int, @WorkQty decimal(28,2), @PriceValue decimal(28,2), @LoopCount int,
 	@WorkQuantity decimal(28,2), @WorkUnit char(10), @WorkPriceOrDiscount decimal(28,2), @WorkPriceUnit char(10), @NextWorkQuantity decimal(28,2),
-	@MatchesRequired int, @MyTestPrice decimal(28,2)
+	@MatchesRequired int, @MyTestPrice decimal(28,2), @PriceValueDiscount decimal(28,2)
 	
 	/* Dictionary Lookup */
 	DECLARE @CustomerId int, @ProductDetailTaxCodeLookupId int, @ProductBOGroupId int
@@ -102,7 +102,7 @@ AS BEGIN
 	@PriceUnit9 char(10), @Quantity decimal(28,6), @UnitCode char(10), @PromoPriceTypeCode char(10),
 	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2),
 	@QuantityTaken decimal(28,2), 
-	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int
+	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int, @LineProductBOId int
 
 	
 	
@@ -218,7 +218,7 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
-			SET @PriceValue = @PriceBreakValue
+			SELECT @PriceValue = @PriceBreakValue, @PriceValueDiscount = @PriceBreakDiscount
 
 		SET @FoundBreak = 'Y'
 
@@ -228,7 +228,7 @@ TryAnotherAccount:
 			GOTO FoundBreak
 		END
 
-		SET @PriceValue = @PriceBreakValue
+		SELECT @PriceValue = @PriceBreakValue, @PriceValueDiscount = @PriceBreakDiscount
 
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -260,7 +260,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @PriceValueDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -319,9 +319,9 @@ CheckPromotion:
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
-	JOIN Promotion_Line d on d.PromotionHeaderId = b.PromotionHeaderId
+	JOIN (SELECT DISTINCT PromotionHeaderId FROM Promotion_Line) d on d.PromotionHeaderId = b.PromotionHeaderId
 	WHERE 
-		 ((a.WarehouseCode = '01') OR (a.WarehouseCode = ''))
+		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly = 'L'
 		AND ((c.Code = 'P' AND  b.ProductBOId = @ProductBOId) 
 			OR
@@ -450,7 +450,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -660,7 +660,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -719,9 +719,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * CASE WHEN @Quantity1 > 0 THEN FLOOR(@QuantityOrdered / @Quantity1) ELSE @QuantityOrdered END))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
