@@ -64,7 +64,7 @@ AS BEGIN
 	/* Working Variables */
 	DECLARE @FoundBreak char(1), @PriceListMethod char(2), @rowcount int, @WorkQty decimal(28,2), @PriceValue decimal(28,2), @LoopCount int,
 	@WorkQuantity decimal(28,2), @WorkUnit char(10), @WorkPriceOrDiscount decimal(28,2), @WorkPriceUnit char(10), @NextWorkQuantity decimal(28,2),
-	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1)
+	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1), @PriceDiscountValue decimal(28,2), @LineProductBOId int, @PromoListPriceType char(1)
 	
 	/* Dictionary Lookup */
 	DECLARE @CustomerId int, @ProductDetailTaxCodeLookupId int, @ProductBOGroupId int
@@ -124,6 +124,7 @@ AS BEGIN
 	SET @FoundBreak = 'N'
 	--try to get different price lists in sequence CP, CG, P, G
 	SET @PriceListMethod = 'CP'
+	SET @FoundPromoBreak = 'N'
 
 	
 	delete Promotion_Result where rtrim(SessionId) = rtrim(@SessionId) and rtrim(CallType) = rtrim(@CallType)
@@ -214,6 +215,8 @@ TryAnotherAccount:
 	FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	WHILE @@Fetch_Status <> -1
 	BEGIN
+		IF @FoundBreak = 'N' OR @PriceBreakQuantity <= @WorkQty
+			SET @PriceDiscountValue = @PriceBreakDiscount
 		IF @FoundBreak = 'N'
 			SET @PriceValue = @PriceBreakValue
 
@@ -257,7 +260,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @PriceDiscountValue
 		END
 
 		IF @PriceType = 'D'
@@ -278,7 +281,7 @@ CheckPromotion:
 	IF @PriceListMethod = 'CP'	--Customer/Product
 	BEGIN
 		SELECT  TOP 1 @Method = c.Method, 
-			@PriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
+			@PromoListPriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
 			@PriceListWarehouse = b.WarehouseCode, 
 			@PriceDetailProductCode = c.ProductCode, @PriceDetailProductGroup = c.GroupCode,
 			@PriceDetailId = c.PriceDetailId, @PricePointerAgreement = a.Agreement, @PriceListCurrencyCode = b.CurrencyId, @PriceListType = b.PriceType
@@ -386,9 +389,9 @@ FoundPromoBreak:
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
-	JOIN Promotion_Line d on d.PromotionHeaderId = b.PromotionHeaderId
+	JOIN (SELECT DISTINCT PromotionHeaderId FROM Promotion_Line) d on d.PromotionHeaderId = b.PromotionHeaderId
 	WHERE 
-		 ((a.WarehouseCode = '01') OR (a.WarehouseCode = ''))
+		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly = 'L'
 		AND ((c.Code = 'P' AND  b.ProductBOId = @ProductBOId) 
 			OR
@@ -517,7 +520,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -727,7 +730,7 @@ PriceBreakLoop:
 		
 					IF @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -786,9 +789,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * case when @Quantity1 <> 0 then floor(@QuantityOrdered / @Quantity1) else @QuantityOrdered end))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
@@ -841,7 +844,7 @@ PriceBreakLoop:
 			select @PromoPrice = MAX(Price_Break.Value)
 			from Price_Break where PriceDetailId = @PromPriceDetailId
 		
-			SET @PromoPrice = @NewPrice
+			SET @PromoPrice = isnull(@PromoPrice, @NewPrice)
 		
 			SET @PromotionPriceFound = 'Y'
 			SET @PricePromotionHeaderId = @PromotionHeaderId
