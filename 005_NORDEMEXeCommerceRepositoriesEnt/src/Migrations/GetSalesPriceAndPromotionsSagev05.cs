@@ -61,13 +61,13 @@ AS BEGIN
 	/* Working Variables */
 	DECLARE @FoundBreak char(1), @PriceListMethod char(2), @rowcount int, @WorkQty decimal(28,2), @PriceValue decimal(28,2), @LoopCount int,
 	@WorkQuantity decimal(28,2), @WorkUnit char(10), @WorkPriceOrDiscount decimal(28,2), @WorkPriceUnit char(10), @NextWorkQuantity decimal(28,2),
-	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1)
+	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1), @BreakDiscount decimal(28,2), @PromoListPriceType char(1)
 	
 	/* Dictionary Lookup */
 	DECLARE @CustomerId int, @ProductDetailTaxCodeLookupId int, @ProductBOGroupId int
 	
 	/* Product_BackOffice_Links */
-	DECLARE @ProductDetailId int, @ProductBOId int, @ProductBOCode char(50)
+	DECLARE @ProductDetailId int, @ProductBOId int, @ProductBOCode char(50), @LineProductBOId int
 	
 	/* Product Prices */
 	DECLARE @SaleUnit char(10), @CostUnit char(10), @CostPrice decimal(28,2)
@@ -119,6 +119,7 @@ AS BEGIN
 
 	
 	SET @FoundBreak = 'N'
+	SET @FoundPromoBreak = 'N'
 	--try to get different price lists in sequence CP, CG, P, G
 	SET @PriceListMethod = 'CP'
 
@@ -212,7 +213,7 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
-			SET @PriceValue = @PriceBreakValue
+			SELECT @PriceValue = @PriceBreakValue, @BreakDiscount = @PriceBreakDiscount
 
 		SET @FoundBreak = 'Y'
 
@@ -222,7 +223,7 @@ TryAnotherAccount:
 			GOTO FoundBreak
 		END
 
-		SET @PriceValue = @PriceBreakValue
+		SELECT @PriceValue = @PriceBreakValue, @BreakDiscount = @PriceBreakDiscount
 		
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -254,7 +255,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @BreakDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -275,7 +276,7 @@ CheckPromotion:
 	IF @PriceListMethod = 'CP'	--Customer/Product
 	BEGIN
 		SELECT  TOP 1 @Method = c.Method, 
-			@PriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
+			@PromoListPriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
 			@PriceListWarehouse = b.WarehouseCode, 
 			@PriceDetailProductCode = c.ProductCode, @PriceDetailProductGroup = c.GroupCode,
 			@PriceDetailId = c.PriceDetailId, @PricePointerAgreement = a.Agreement, @PriceListCurrencyCode = b.CurrencyId, @PriceListType = b.PriceType
@@ -385,7 +386,7 @@ FoundPromoBreak:
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
 	WHERE 
-		 ((a.WarehouseCode = '01') OR (a.WarehouseCode = ''))
+		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly <> 'Y'
 		AND b.CustomerTypeFlag <> 'U'
 		AND ((c.Code = 'P' AND  b.ProductBOId = @ProductBOId) 
@@ -506,7 +507,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -708,7 +709,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -770,8 +771,8 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
-			IF @Multiples = 1
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
+			IF @Multiples = 1 AND @Quantity1 <> 0
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * ROUND(@QuantityOrdered / @Quantity1,0,1) ))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
@@ -825,7 +826,7 @@ PriceBreakLoop:
 			select @PromoPrice = MAX(Price_Break.Value)
 			from Price_Break where PriceDetailId = @PromPriceDetailId
 		
-			SET @PromoPrice = @NewPrice
+			SET @PromoPrice = isnull(@PromoPrice, @NewPrice)
 		
 			SET @PromotionPriceFound = 'Y'
 			SET @PricePromotionHeaderId = @PromotionHeaderId
