@@ -65,10 +65,10 @@ AS BEGIN
 	/* Working Variables */
 	DECLARE @FoundBreak char(1), @PriceListMethod char(2), @rowcount int, @WorkQty decimal(28,2), @PriceValue decimal(28,2), @LoopCount int,
 	@WorkQuantity decimal(28,2), @WorkUnit char(10), @WorkPriceOrDiscount decimal(28,2), @WorkPriceUnit char(10), @NextWorkQuantity decimal(28,2),
-	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1)
+	@MatchesRequired int, @MyTestPrice decimal(28,2), @FoundPromoBreak char(1), @PromoListPriceType char(1), @LineProductBOId int, @BreakDiscount decimal(28,2)
 
 	/* Currency Variable */
-	DECLARE @CustomerCurrency int, @ProductCurrency int, @ExchangeRate decimal(20,6), @TradingCurrency int, @PriceListRate decimal(20,6), @CustomerRate decimal(20,6), @ProductRate decimal(28,2), 
+	DECLARE @CustomerCurrency int, @ProductCurrency int, @ExchangeRate decimal(20,6), @TradingCurrency int, @PriceListRate decimal(20,6), @CustomerRate decimal(20,6), @ProductRate decimal(20,6), 
 		@PromotionCurrency int, @PromoRate decimal(20,6)
 	
 	
@@ -128,6 +128,7 @@ AS BEGIN
 
 	
 	SET @FoundBreak = 'N'
+	SET @FoundPromoBreak = 'N'
 	--try to get different price lists in sequence CP, CG, P, G
 	SET @PriceListMethod = 'CP'
 
@@ -227,7 +228,7 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
-			SET @PriceValue = @PriceBreakValue
+			SELECT @PriceValue = @PriceBreakValue, @BreakDiscount = @PriceBreakDiscount
 
 		SET @FoundBreak = 'Y'
 
@@ -237,7 +238,7 @@ TryAnotherAccount:
 			GOTO FoundBreak
 		END
 
-		SET @PriceValue = @PriceBreakValue
+		SELECT @PriceValue = @PriceBreakValue, @BreakDiscount = @PriceBreakDiscount
 		
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -269,7 +270,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @BreakDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -334,8 +335,9 @@ SkipBreaks:
 			order by RateDate Desc
 			if @@ROWCOUNT = 0
 			begin
-				set @ExchangeRate = @CustomerRate / @PriceListRate
+				set @CustomerRate = 1
 			end
+			set @ExchangeRate = @CustomerRate / @PriceListRate
 			goto GotExchangeRate
 		end
 	end
@@ -394,8 +396,9 @@ SkipBreaks:
 			order by RateDate Desc
 			if @@ROWCOUNT = 0
 			begin
-				set @ExchangeRate = @CustomerRate / @ProductRate
+				set @CustomerRate = 1
 			end
+			set @ExchangeRate = @CustomerRate / @ProductRate
 			goto GotExchangeRate
 		end
 	end
@@ -420,7 +423,7 @@ GotExchangeRate:
 	IF @PriceListMethod = 'CP'	--Customer/Product
 	BEGIN
 		SELECT  TOP 1 @Method = c.Method, 
-			@PriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
+			@PromoListPriceType = rtrim(c.PriceType), @PriceDetailUnitCode = isnull(c.UnitCode,''), @Indicator = c.Indicator, 
 			@PriceListWarehouse = b.WarehouseCode, 
 			@PriceDetailProductCode = c.ProductCode, @PriceDetailProductGroup = c.GroupCode,
 			@PriceDetailId = c.PriceDetailId, @PricePointerAgreement = a.Agreement, @PriceListCurrencyCode = b.CurrencyId, @PriceListType = b.PriceType
@@ -536,8 +539,9 @@ FoundPromoBreak:
 		order by RateDate Desc
 		if @@ROWCOUNT = 0
 		begin
-			set @ExchangeRate = @CustomerRate / @PromoRate
+			set @CustomerRate = 1
 		end
+		set @ExchangeRate = @CustomerRate / @PromoRate
 		goto GotExchangeRate2
 	end
 
@@ -707,7 +711,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -869,7 +873,7 @@ PriceBreakLoop:
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
 						
-							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
+							SET @PromoDiscount = @WorkPriceOrDiscount
 						
 					END
 					IF @PriceType = 'D' -- My special price is a 'D'
@@ -909,7 +913,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
 						END
@@ -927,7 +931,7 @@ PriceBreakLoop:
 						--£20									£28
 						IF (@BasePrice * @NewPrice / 100) < @WorkPriceOrDiscount
 						BEGIN
-							SET @PromoDiscount = @WorkPriceOrDiscount
+							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
 						END
 						ELSE
 						BEGIN
@@ -971,8 +975,8 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
-			IF @Multiples = 1
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
+			IF @Multiples = 1 AND @Quantity1 <> 0
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * ROUND(@QuantityOrdered / @Quantity1,0,1) ))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
@@ -1026,7 +1030,7 @@ PriceBreakLoop:
 			select @PromoPrice = MAX(Price_Break.Value)
 			from Price_Break where PriceDetailId = @PromPriceDetailId
 		
-			SET @PromoPrice = @NewPrice
+			SET @PromoPrice = isnull(@PromoPrice * @ExchangeRate, @NewPrice)
 		
 			SET @PromotionPriceFound = 'Y'
 			SET @PricePromotionHeaderId = @PromotionHeaderId
