@@ -47,7 +47,7 @@ AS BEGIN
 	/* Working Variables */
 	DECLARE @FoundBreak char(1), @PriceListMethod char(2), @rowcount int, @WorkQty decimal(28,2), @PriceValue decimal(28,2), @LoopCount int,
 	@WorkQuantity decimal(28,2), @WorkUnit char(10), @WorkPriceOrDiscount decimal(28,2), @WorkPriceUnit char(10), @NextWorkQuantity decimal(28,2),
-	@MatchesRequired int, @MyTestPrice decimal(28,2)
+	@MatchesRequired int, @MyTestPrice decimal(28,2), @PriceDiscountValue decimal(28,2)
 	
 	/* Dictionary Lookup */
 	DECLARE @CustomerId int
@@ -92,7 +92,7 @@ AS BEGIN
 	@PriceUnit9 char(10), @Quantity decimal(28,6), @UnitCode char(10), @PromoPriceTypeCode char(10),
 	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2),
 	@QuantityTaken decimal(28,2), 
-	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int
+	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int, @LineProductBOId int
 
 	delete Promotion_Result where rtrim(SessionId) = rtrim(@SessionId) and rtrim(CallType) = rtrim(@CallType)
 	
@@ -254,7 +254,10 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
+		BEGIN
 			SET @PriceValue = @PriceBreakValue
+			SET @PriceDiscountValue = @PriceBreakDiscount
+		END
 
 		SET @FoundBreak = 'Y'
 
@@ -265,6 +268,7 @@ TryAnotherAccount:
 		END
 
 		SET @PriceValue = @PriceBreakValue
+		SET @PriceDiscountValue = @PriceBreakDiscount
 
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -296,7 +300,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @PriceDiscountValue
 		END
 
 		IF @PriceType = 'D'
@@ -353,7 +357,7 @@ CheckPromotion:
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
-	JOIN Promotion_Line d on d.PromotionHeaderId = b.PromotionHeaderId
+	JOIN (SELECT DISTINCT PromotionHeaderId FROM Promotion_Line) d on d.PromotionHeaderId = b.PromotionHeaderId
 	WHERE 
 		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly <> 'Y'
@@ -484,7 +488,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -689,7 +693,7 @@ PriceBreakLoop:
 				BEGIN
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -744,9 +748,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * CASE WHEN @Quantity1 > 0 THEN FLOOR(@QuantityOrdered / @Quantity1) ELSE @QuantityOrdered END))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
