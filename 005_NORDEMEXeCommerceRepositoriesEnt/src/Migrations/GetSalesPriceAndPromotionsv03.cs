@@ -91,7 +91,7 @@ AS BEGIN
 	
 	/* Price Break */
 	
-	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2)
+	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2), @PriceValueDiscount decimal(28,2)
 	/* Promotion */
 	DECLARE @PromotionId int
 	
@@ -112,7 +112,7 @@ AS BEGIN
 	@PriceUnit1 char(10), @PriceUnit2 char(10), @PriceUnit3 char(10), @PriceUnit4 char(10),
 	@PriceUnit5 char(10), @PriceUnit6 char(10), @PriceUnit7 char(10), @PriceUnit8 char(10), 
 	@PriceUnit9 char(10), @Quantity decimal(28,6), @UnitCode char(10), @PromoPriceTypeCode char(10),
-	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2),
+	@Price decimal(28,2), @PriceUnitCode char(10), @Multiples char(1), @QuantityLimit decimal(28,2), @LineProductBOId int,
 	@QuantityTaken decimal(28,2), 
 	@OptionList1 int,	@OptionList2 int, @OptionList3 int,	@OptionSelect1 int, @OptionSelect2 int, @OptionSelect3 int
 
@@ -292,7 +292,7 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
-			SET @PriceValue = @PriceBreakValue
+			SELECT @PriceValue = @PriceBreakValue, @PriceValueDiscount = @PriceBreakDiscount
 
 		SET @FoundBreak = 'Y'
 
@@ -302,7 +302,7 @@ TryAnotherAccount:
 			GOTO FoundBreak
 		END
 
-		SET @PriceValue = @PriceBreakValue
+		SELECT @PriceValue = @PriceBreakValue, @PriceValueDiscount = @PriceBreakDiscount
 
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -334,7 +334,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @PriceValueDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -387,7 +387,7 @@ CheckPromotion:
 	DECLARE promheader_cursor CURSOR FOR 
 	SELECT a.PromotionId, b.PromotionHeaderId, b.OverrideSpecialPrices, rtrim(c.Code), 
 		b.PromotionList1Id, b.PromotionList2Id, b.PromotionList3Id, b.NumberOfMatches1,b.NumberOfMatches2,b.NumberOfMatches3, 
-		b.PromotionGroupId
+		b.PromotionGroupId, d.PromotionLineId
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
@@ -412,7 +412,7 @@ CheckPromotion:
 	FETCH NEXT FROM promheader_cursor INTO @PromotionId, @PromotionHeaderId, @OverrideSpecialPrices, @PromotionTypeCode, 
 		@QualifyingList1, @QualifyingList2, @QualifyingList3, 
 		@QualifyingNoOfMatches1, @QualifyingNoOfMatches2, @QualifyingNoOfMatches3,
-		@PromotionGroupId
+		@PromotionGroupId, @PromotionLineId
 	
 	WHILE @@FETCH_STATUS <> -1
 	BEGIN
@@ -522,7 +522,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@LineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -534,6 +534,7 @@ FoundAQPromotion:
 		LEFT OUTER JOIN Promotion_Price_Offer_Type
 		on Promotion_Price_Offer_Type.PromotionPriceOfferTypeId = Promotion_Line.PromotionPriceOfferTypeId
 		WHERE Promotion_Line.PromotionHeaderId = @PromotionHeaderId
+		AND Promotion_Line.PromotionLineId = @PromotionLineId
 	
 		--this section handles price and discount promotions applied to qualifying products
 
@@ -732,7 +733,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - @WorkPriceOrDiscount < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
@@ -791,9 +792,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@LineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * CASE WHEN @Quantity1 > 0 THEN FLOOR(@QuantityOrdered / @Quantity1) ELSE @QuantityOrdered END))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
@@ -887,7 +888,7 @@ NextProductPromotion:
 		FETCH NEXT FROM promheader_cursor INTO @PromotionId, @PromotionHeaderId, @OverrideSpecialPrices, @PromotionTypeCode, 
 		@QualifyingList1, @QualifyingList2, @QualifyingList3, 
 		@QualifyingNoOfMatches1, @QualifyingNoOfMatches2, @QualifyingNoOfMatches3,
-		@PromotionGroupId
+		@PromotionGroupId, @PromotionLineId
 
 	END
 
