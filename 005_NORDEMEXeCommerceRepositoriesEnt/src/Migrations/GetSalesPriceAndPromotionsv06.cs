@@ -54,7 +54,7 @@ AS BEGIN
 	@MatchesRequired int, @MyTestPrice decimal(28,2)
 	
 	/* Currency Variable */
-	DECLARE @CustomerCurrency int, @ProductCurrency int, @ExchangeRate decimal(20,6), @TradingCurrency int, @PriceListRate decimal(20,6), @CustomerRate decimal(20,6), @ProductRate decimal(28,2), 
+	DECLARE @CustomerCurrency int, @ProductCurrency int, @ExchangeRate decimal(20,6), @TradingCurrency int, @PriceListRate decimal(20,6), @CustomerRate decimal(20,6), @ProductRate decimal(20,6), 
 		@PromotionCurrency int, @PromoRate decimal(20,6)
 	
 	/* Dictionary Lookup */
@@ -77,7 +77,7 @@ AS BEGIN
 	
 	/* Price Break */
 	
-	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2)
+	DECLARE @PriceBreakValue decimal(28,2), @PriceBreakQuantity decimal(28,2), @PriceBreakDiscount decimal(28,2), @BreakDiscount decimal(28,2)
 	/* Promotion */
 	DECLARE @PromotionId int
 	
@@ -87,7 +87,7 @@ AS BEGIN
 	@PromotionOfferType char(1)
 	
 	/* Promotoin_Line */
-	DECLARE @PromotionLineId int, @PromoTypeCode char(1),
+	DECLARE @PromotionLineId int, @PromoTypeCode char(1), @PromoLineProductBOId int,
 	@Quantity1 decimal(28,4), @Quantity2 decimal(28,4), @Quantity3 decimal(28,4), @Quantity4 decimal(28,4),
 	@Quantity5 decimal(28,4), @Quantity6 decimal(28,4), @Quantity7 decimal(28,4), @Quantity8 decimal(28,4),@Quantity9 decimal(28,4),
 	@Unit1 char(10), @Unit2 char(10), @Unit3 char(10), @Unit4 char(10),	@Unit5 char(10), @Unit6 char(10), 
@@ -288,7 +288,10 @@ TryAnotherAccount:
 	WHILE @@Fetch_Status <> -1
 	BEGIN
 		IF @FoundBreak = 'N'
+		BEGIN
 			SET @PriceValue = @PriceBreakValue
+			SET @BreakDiscount = @PriceBreakDiscount
+		END
 
 		SET @FoundBreak = 'Y'
 
@@ -299,6 +302,7 @@ TryAnotherAccount:
 		END
 
 		SET @PriceValue = @PriceBreakValue
+		SET @BreakDiscount = @PriceBreakDiscount
 
 		FETCH NEXT FROM detail_cursor INTO @PriceBreakValue, @PriceBreakQuantity, @PriceBreakDiscount
 	END
@@ -331,7 +335,7 @@ FoundBreak:
 		IF @PriceType = 'P'
 		BEGIN
 			SET @NewPrice = @PriceValue
-			SET @AddValue = @PriceBreakDiscount
+			SET @AddValue = @BreakDiscount
 		END
 
 		IF @PriceType = 'D'
@@ -396,8 +400,9 @@ SkipBreaks:
 			order by RateDate Desc
 			if @@ROWCOUNT = 0
 			begin
-				set @ExchangeRate = @CustomerRate / @PriceListRate
+				set @CustomerRate = 1
 			end
+			set @ExchangeRate = @CustomerRate / @PriceListRate
 			goto GotExchangeRate
 		end
 	end
@@ -456,8 +461,9 @@ SkipBreaks:
 			order by RateDate Desc
 			if @@ROWCOUNT = 0
 			begin
-				set @ExchangeRate = @CustomerRate / @ProductRate
+				set @CustomerRate = 1
 			end
+			set @ExchangeRate = @CustomerRate / @ProductRate
 			goto GotExchangeRate
 		end
 	end
@@ -511,7 +517,7 @@ GotExchangeRate:
 	FROM Promotion a (NOLOCK)
 	JOIN Promotion_Header b (NOLOCK) ON b.PromotionId = a.PromotionId
 	JOIN Promotion_Type c on c.PromotionTypeId = b.PromotionTypeId
-	JOIN Promotion_Line d on d.PromotionHeaderId = b.PromotionHeaderId
+	JOIN (SELECT DISTINCT PromotionHeaderId FROM Promotion_Line) d on d.PromotionHeaderId = b.PromotionHeaderId
 	WHERE 
 		 ((a.WarehouseCode = @WarehouseCode) OR (a.WarehouseCode = ''))
 		AND b.OrderLevelOnly <> 'Y'
@@ -643,7 +649,7 @@ FoundAQPromotion:
 			@PriceUnit1=PriceUnit1, @PriceUnit2=PriceUnit2, @PriceUnit3=PriceUnit3, @PriceUnit4=PriceUnit4,
 			@PriceUnit5=PriceUnit5, @PriceUnit6=PriceUnit6, @PriceUnit7=PriceUnit7, @PriceUnit8=PriceUnit8, 
 			@PriceUnit9=PriceUnit9, 
-			@ProductBOId=ProductBOId,
+			@PromoLineProductBOId=ProductBOId,
 			@Quantity=Quantity, @UnitCode =UnitCode, @PromoPriceTypeCode=Promotion_Price_Offer_Type.Code, 
 			@Price=Price, @PriceUnitCode =PriceUnitCode,
 			@Multiples=Multiples, @QuantityLimit=QuantityLimit, @QuantityTaken=QuantityTaken, 
@@ -713,8 +719,9 @@ FoundAQPromotion:
 				order by RateDate Desc
 				if @@ROWCOUNT = 0
 				begin
-					set @ExchangeRate = @CustomerRate / @PromoRate
+					set @CustomerRate = 1
 				end
+				set @ExchangeRate = @CustomerRate / @PromoRate
 				goto GotExchangeRate2
 			end
 
@@ -865,7 +872,7 @@ PriceBreakLoop:
 					BEGIN
 						IF @BasePrice - (@BasePrice * @WorkPriceOrDiscount / 100) < @NewPrice
 						BEGIN
-							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
+							SET @PromoDiscount = @WorkPriceOrDiscount
 						END
 						ELSE
 						BEGIN
@@ -912,7 +919,7 @@ PriceBreakLoop:
 		
 					If @PriceType = 'P' -- My special price is a 'P'
 					BEGIN
-						IF @BasePrice - (@BasePrice - @WorkPriceOrDiscount) < @NewPrice
+						IF @BasePrice - (@WorkPriceOrDiscount * @ExchangeRate) < @NewPrice
 						BEGIN
 							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
 						END
@@ -928,9 +935,9 @@ PriceBreakLoop:
 					BEGIN
 						--Caluclute Discount Amount
 						--£20									£28
-						IF (@BasePrice * @NewPrice / 100) < @WorkPriceOrDiscount
+						IF (@BasePrice * @NewPrice / 100) < @WorkPriceOrDiscount * @ExchangeRate
 						BEGIN
-							SET @PromoDiscount = @WorkPriceOrDiscount
+							SET @PromoDiscount = @WorkPriceOrDiscount * @ExchangeRate
 						END
 						ELSE
 						BEGIN
@@ -971,9 +978,9 @@ PriceBreakLoop:
 			SET @PromotionLineId = @PromotionLineId
 			--product offer
 			SET @PromotionOfferType = @PromoTypeCode
-			SET @PromotionFreeProductBOId = rtrim(@ProductBOId)
+			SET @PromotionFreeProductBOId = rtrim(@PromoLineProductBOId)
 			IF @Multiples = 'Y'
-				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * @QuantityOrdered))
+				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity * CASE WHEN @Quantity1 > 0 THEN FLOOR(@QuantityOrdered / @Quantity1) ELSE @QuantityOrdered END))
 			ELSE
 				SET @PromotionOfferQuantity = rtrim(convert(char,@Quantity))
 			SET @PromotionOfferUnit = rtrim(@UnitCode)
