@@ -118,6 +118,7 @@ BEGIN
 			set @DVPId = 0
 		End
 				
+		select @BrandId = null, @TypeOfGoodsId = null, @GroupId = null, @SubGroupId = null, @ColourId = null, @SizeId = null, @ConfigurationId = null, @TaxCodeLookupId = null, @AssProdId1 = null, @AssProdId2 = null, @AssProdId3 = null
 		select @BrandId = BrandId from All_Brands where BrandName = @Brand
 		if @@ROWCOUNT= 0 PRINT 'Invalid Brand - At Line Number ' + convert(char,@ExcelLineNo)
 		
@@ -128,7 +129,7 @@ BEGIN
 		if @@ROWCOUNT= 0 PRINT 'Invalid Group - At Line Number ' + convert(char,@ExcelLineNo)
 		
 		select @SubGroupId = SubGroupId from All_SubGroups where SubGroupName = @Sub_Group
-		if @SubGroupId = 0 PRINT 'Invalid Sub Group - At Line Number ' + convert(char,@ExcelLineNo)
+		if @@ROWCOUNT= 0 PRINT 'Invalid Sub Group - At Line Number ' + convert(char,@ExcelLineNo)
 		
 		select @ColourId = ColourId from All_Colours where ColourName = @Colour
 		if @@ROWCOUNT= 0 PRINT 'Invalid Colour - At Line Number ' + convert(char,@ExcelLineNo)
@@ -386,6 +387,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_1
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 1 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_1
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 1 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -403,6 +405,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_2
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 2 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_2
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 2 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -420,6 +423,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_3
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 3 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_3
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 3 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -437,6 +441,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_4
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 4 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_4
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 4 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -454,6 +459,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_5
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 5 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_5
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 5 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -471,6 +477,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_6
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 6 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_6
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 6 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -488,6 +495,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_7
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 7 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_7
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 7 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -505,6 +513,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_8
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 8 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_8
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 8 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -522,6 +531,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_9
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 9 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_9
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 9 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -539,6 +549,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_10
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 10 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_10
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 10 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -556,6 +567,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_11
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 11 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_11
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 11 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
@@ -573,6 +585,7 @@ BEGIN
 			BEGIN
 				select @FilterTypeId = FilterTypeId from All_Filter_Types where FilterTypeDesc = @Filter_Type_12
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterType 12 - At Line Number ' + convert(char,@ExcelLineNo)
+				set @FilterItemId = null
 				select @FilterItemId = FilterItemId from All_Filter_Items where FilterTypeId = @FilterTypeId and FilterItemDesc = @Filter_Item_Description_12
 				if @@ROWCOUNT= 0 PRINT 'Invalid FilterDesc 12 - At Line Number ' + convert(char,@ExcelLineNo)
 				Insert Product_FilterItems(ProductDetailId,FilterItemId,DateTimeStamp)
