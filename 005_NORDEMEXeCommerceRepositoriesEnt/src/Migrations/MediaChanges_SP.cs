@@ -28,8 +28,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                 )
                 update [MediaLibrarys] set FolderPath=replace(FolderPath,@OldPath,@NewFullPath)
                 where MediaId in(select MediaId from  tblParent)");
-            // Renames only when both MediaId and the current Name match. The second update has no
-            // WHERE clause, so the OldPath replacement runs across every row of MediaLibrarys.
+            // Renames only when both MediaId and the current Name match. The second update rewrites
+            // the OldPath substring only in the descendants of the renamed item.
             Sql(@"CREATE PROCEDURE [dbo].[Sp_NORDEMEX_eCommerce_RenameFileOrFolder]
                 @MediaId int=0,
                 @OldName nvarchar(200),
@@ -42,7 +42,16 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                 Update [MediaLibrarys] set FolderPath=@NewFullPath,Name=@newName
                 WHERE MediaId=@MediaId AND Name=@OldName
 
-                Update [MediaLibrarys] set FolderPath=replace(FolderPath,@OldPath,@NewFullPath)");
+                ;WITH tblChild AS
+                (
+                SELECT *
+                FROM [MediaLibrarys] WHERE MediaId = @MediaId
+                UNION ALL
+                SELECT [MediaLibrarys].*
+                FROM [MediaLibrarys]  JOIN tblChild  ON [MediaLibrarys].ParentMediaId = tblChild.MediaId
+                )
+                Update [MediaLibrarys] set FolderPath=replace(FolderPath,@OldPath,@NewFullPath)
+                where MediaId in(select MediaId from tblChild) AND MediaId<>@MediaId");
 
             // Deletes the old parent, re-points its children to the new parent, then removes file
             // duplicates. Row numbers restart in each recursion level, so only duplicates of the
