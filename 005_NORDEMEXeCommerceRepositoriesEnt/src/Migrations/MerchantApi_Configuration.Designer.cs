@@ -10,7 +10,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class MerchantApi_Configuration : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumnDefaultMediaIdEcommerce_Control));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(MerchantApi_Configuration));
         
         string IMigrationMetadata.Id
         {
