@@ -86,8 +86,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
 
                     UPDATE User_BuyingSchemes set 
                     DictionaryBuyingSchemeId = sc.SystemConfigID FROM System_Configuration sc 
-                    JOIN Dictionary_Lookup dl on dl.DictionaryType = sc.SystemConfigType 
-                    AND sc.SystemConfigColumn1 = dl.DictionaryColumn1 
+                    JOIN Dictionary_Lookup dl on sc.SystemConfigColumn1 = dl.DictionaryColumn1 
                     AND dl.DictionaryType = 'Buying Scheme' 
                     AND sc.SystemConfigType = 'APSupplier'
                     WHERE DictionaryBuyingSchemeId = dl.DictionaryId
