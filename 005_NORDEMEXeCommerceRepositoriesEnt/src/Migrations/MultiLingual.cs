@@ -55,10 +55,9 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         
         public override void Down()
         {
-            DropForeignKey("dbo.Languages", "MediaId", "dbo.MediaLibrarys");
             // Foreign keys are dropped before their indexes, since an index backing a constraint
             // cannot go first.
-            DropForeignKey("dbo.LanguageDescription", "LanguageId", "dbo.Languages");
+            DropForeignKey("dbo.LanguageDescription", "FK_LanguageDescription_Languages");
             DropIndex("dbo.Languages", new[] { "MediaId" });
             DropIndex("dbo.LanguageDescription", new[] { "LanguageId" });
         }
