@@ -12,7 +12,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Up()
         {
             Sql("ALTER TABLE [dbo].[Product_Prices] DROP CONSTRAINT [XAK1Product_Prices]");
-            DropIndex("dbo.Product_Prices", "XAK1Product_Prices");
+            Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = N'XAK1Product_Prices' AND object_id = OBJECT_ID(N'[dbo].[Product_Prices]')) DROP INDEX [XAK1Product_Prices] ON [dbo].[Product_Prices]");
             
             CreateIndex("dbo.Product_Prices", new[] {"ProductDetailId", "CurrencyId", "UnitCode", "UnitType", "WarehouseCode"},
                 unique: true, name: "XAK1Product_Prices");
