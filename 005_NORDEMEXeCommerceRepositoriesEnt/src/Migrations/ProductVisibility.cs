@@ -29,8 +29,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Down()
         {
             // The foreign keys are dropped before the table so that the drop is not blocked.
-            DropForeignKey("dbo.Product_Visibility", "ProductDetailId", "dbo.Product_detail");
-            DropForeignKey("dbo.Product_Visibility", "CustomerTypeId", "dbo.Customer_Type");
+            DropForeignKey("dbo.Product_Visibility", "FK_ProductVisibility_ProductDetail");
+            DropForeignKey("dbo.Product_Visibility", "FK_ProductVisibility_CustomerType");
             DropTable("dbo.Product_Visibility");
         }
     }
