@@ -11,8 +11,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         {
             AddColumn("dbo.Service_Configuration", "IntervalMinutes", c => c.Int(nullable: false));
 
-            // Sets an interval of one minute on any row where the value is still null.
-            Sql("update dbo.Service_Configuration set IntervalMinutes=1 where IntervalMinutes is null");
+            // Sets an interval of one minute on any row where the value is still zero.
+            Sql("update dbo.Service_Configuration set IntervalMinutes=1 where IntervalMinutes = 0");
         }
         
         public override void Down()
