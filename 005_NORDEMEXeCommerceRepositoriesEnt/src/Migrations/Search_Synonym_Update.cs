@@ -13,7 +13,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                 FROM dbo.Redirect_Url AS R_Main
                 INNER JOIN dbo.Url_Lookup AS R
                 ON R.EntityId = R_Main.EntityId 
-                AND R.EntityName =R.EntityName
+                AND R.EntityName = R_Main.EntityName
                 AND R.IsActive = 1");
         }
         
