@@ -7,7 +7,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class ServiceConfiguration_AddColumns : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumnDefaultMediaIdEcommerce_Control));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(ServiceConfiguration_AddColumns));
 
         string IMigrationMetadata.Id
         {
