@@ -17,7 +17,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                     ALTER TABLE dbo.Service_Configuration 
 	                ADD Flag NVARCHAR(1) DEFAULT 'I' NULL
 
-                    Update dbo.Service_Configuration SET Flag='I'
+                    EXEC('Update dbo.Service_Configuration SET Flag=''I''')
                 END
 
                 IF COL_LENGTH('dbo.Service_Configuration', 'IntervalHours') IS NULL
