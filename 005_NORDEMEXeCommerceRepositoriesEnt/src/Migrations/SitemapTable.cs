@@ -20,7 +20,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
                         Image = c.String(nullable: false, unicode: false),
                         ParentId = c.String(nullable: false, unicode: false),
                         LastUpdated = c.DateTime(nullable: false, defaultValueSql: "GetDate()"),
-                    });
+                    })
+                .PrimaryKey(t => t.Id);
             
         }
         
