@@ -254,7 +254,7 @@ BEGIN
 	select @PromotionId=PromotionId 
 	from Promotion
 	where Promotion.PromotionCode = @ADPPromotionCode
-	if @PromotionId = 0
+	if isnull(@PromotionId, 0) = 0
 	begin
 		set @RetErrCode = -10005
 		return @RetErrCode
@@ -263,7 +263,7 @@ BEGIN
 	select @PromotionTypeId=PromotionTypeId, @PromotionTypeCode = Code
 	from Promotion_Type
 	where Promotion_Type.Code = @ADPPromotionType
-	if @PromotionTypeId = 0
+	if isnull(@PromotionTypeId, 0) = 0
 	begin
 		set @RetErrCode = -10005
 		return @RetErrCode
@@ -273,7 +273,7 @@ BEGIN
 	begin
 		select @ProductBOId = ProductBOId from Product_BackOffice_Links
 		where ProductBOCode = @ALAAccount
-		if @ProductBOId = 0
+		if isnull(@ProductBOId, 0) = 0
 		begin
 			return -1
 		end
