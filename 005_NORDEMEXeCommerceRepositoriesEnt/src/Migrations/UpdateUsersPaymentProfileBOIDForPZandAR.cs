@@ -7,7 +7,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     {
         /// <summary>
         /// Converts the Y/N card flag into a payment profile reference. Every step checks that the
-        /// old column exists, so it does nothing on a schema without that column.
+        /// old column or its temporary copy exists, so it does nothing on a schema without that column.
         /// </summary>
         public override void Up()
         {
@@ -45,10 +45,10 @@ END");
                   AND Object_ID = Object_ID(N'Users'))                
                 BEGIN							
 			 EXEC sp_executesql
-			 N'EXEC sp_RENAME ''Users.UserPayByCreditCardFlag', 'PaymentProfileBOID', 'COLUMN'''
+			 N'EXEC sp_RENAME ''Users.UserPayByCreditCardFlag'', ''PaymentProfileBOID'', ''COLUMN'''
 			 END");
             Sql(@"IF EXISTS(SELECT 1 FROM sys.columns 
-                  WHERE Name = N'UserPayByCreditCardFlag'
+                  WHERE Name = N'UserPayByCreditCardFlagTemp'
                   AND Object_ID = Object_ID(N'Users'))                
                 BEGIN							
 			 EXEC sp_executesql
@@ -58,7 +58,7 @@ END");
             // and the profile exist; otherwise their value stays NULL. If several profiles share
             // the code, TOP 1 picks one arbitrarily.
             Sql(@"IF EXISTS(SELECT 1 FROM sys.columns 
-                  WHERE Name = N'UserPayByCreditCardFlag'
+                  WHERE Name = N'UserPayByCreditCardFlagTemp'
                   AND Object_ID = Object_ID(N'Users'))                
                 BEGIN							
 			 EXEC sp_executesql
@@ -73,7 +73,7 @@ END");
             // was neither value keep NULL.
             Sql(@"
 IF EXISTS(SELECT 1 FROM sys.columns 
-                  WHERE Name = N'UserPayByCreditCardFlag'
+                  WHERE Name = N'UserPayByCreditCardFlagTemp'
                   AND Object_ID = Object_ID(N'Users'))                
                 BEGIN							
 			 EXEC sp_executesql
@@ -86,7 +86,7 @@ IF EXISTS(SELECT 1 FROM sys.columns
 			 END");
             // Drops the temporary copy once the mapping is done.
             Sql(@"IF EXISTS(SELECT 1 FROM sys.columns 
-                  WHERE Name = N'UserPayByCreditCardFlag'
+                  WHERE Name = N'UserPayByCreditCardFlagTemp'
                   AND Object_ID = Object_ID(N'Users'))                
                 BEGIN							
 			 EXEC sp_executesql
