@@ -8,11 +8,12 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Up()
         {
             // Removes ProductPage rows that have neither column 2 nor column 3, counting NULL and
-            // empty the same. Those rows would not get the defaults below.
+            // empty the same, except the Product Detail Page Settings row, which gets the defaults below.
             Sql(@"DELETE FROM System_Configuration 
             WHERE SystemConfigType = 'ProductPage'
             AND ISNULL(SystemConfigColumn2, '') = ''
-            AND ISNULL(SystemConfigColumn3, '') = ''");
+            AND ISNULL(SystemConfigColumn3, '') = ''
+            AND NOT (ISNULL(MainCategory, '') = 'Page Settings' AND ISNULL(SubCategory, '') = 'Product Detail Page Settings')");
 
             // Resets every matching row to these defaults and overwrites any custom values. Column
             // 7 holds two flags in one string, for B2B and B2C.
