@@ -8,7 +8,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Update_System_Configuration_CheckoutPageConfiguration : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_Row_Sys_Config_FieldsSalesConfiguration));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Update_System_Configuration_CheckoutPageConfiguration));
         
         string IMigrationMetadata.Id
         {
