@@ -40,6 +40,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         {
             this.RenameColumn(table: "dbo.WebContent", name: "Area", newName: "Ordinal");
             this.RenameColumn(table: "dbo.WebContent", name: "ItemId", newName: "ProductDetailId");
+            Sql("ALTER TABLE [dbo].[WebContent] WITH NOCHECK ADD CONSTRAINT [FK_WebContent_Product_Detail] FOREIGN KEY ([ProductDetailId]) REFERENCES [dbo].[Product_Detail] ([ProductDetailId])");
             DropColumn("dbo.WebContent", "Active");
             DropColumn("dbo.WebContent", "BranchNumber");
             DropColumn("dbo.WebContent", "ItemDescription");
