@@ -30,7 +30,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Down()
         {
             // The constraint is dropped before its table.
-            DropForeignKey("dbo.form_field_values", "FieldId");
+            DropForeignKey("dbo.form_field_values", "FK_form_field_values_form_fields");
             DropTable("dbo.form_field_values");
         }
     }
