@@ -27,8 +27,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Down()
         {
             // Both foreign keys are dropped before the table.
-            DropForeignKey("dbo.form_form_fields", "fieldId");
-            DropForeignKey("dbo.form_form_fields", "formId");
+            DropForeignKey("dbo.form_form_fields", "FK form_fields_form_form_fields");
+            DropForeignKey("dbo.form_form_fields", "FK_form_fields");
             DropTable("dbo.form_form_fields");
         }
     }
