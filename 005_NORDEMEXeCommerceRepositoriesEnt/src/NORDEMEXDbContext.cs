@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
@@ -59,9 +61,13 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
             // The isolation statement is sent at construction, so this overload opens a connection
             // immediately; a bad connection string or unreachable server throws from the
             // constructor, unlike the parameterless-name overload with the flag, which catches
-            // failures.
+            // failures. EF closes the connection after each command, so every later opening sets
+            // the level again.
             if (isReadUnCommited)
+            {
                 Database.ExecuteSqlCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED;");
+                Database.Connection.StateChange += SetReadUnCommitted;
+            }
         }
 
         public NORDEMEXDbContext(bool isReadUnCommited)
@@ -74,10 +80,13 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                 Database.SetInitializer<NORDEMEXDbContext>(null);
                 ((IObjectContextAdapter)this).ObjectContext.CommandTimeout = 0;
                 // READ UNCOMMITTED applies at session level, so it holds only while EF keeps this
-                // connection open; if EF closes and reopens the connection between commands, later
-                // queries may run at the server's default isolation level again.
+                // connection open; EF closes it after each command, so every later opening sets
+                // the level again.
                 if (isReadUnCommited)
+                {
                     Database.ExecuteSqlCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED;");
+                    Database.Connection.StateChange += SetReadUnCommitted;
+                }
 
                 // The application-wide "DbError" flag is overwritten by every context built
                 // through this constructor, so the last construction wins: one success clears a
@@ -101,6 +110,20 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                 // failure, so "DbError" does not distinguish the two; only the log text does.
                 HttpContext.Current.Application["DbError"] = "true";
                 logger.Error("NORDEMEXDbContext : " + err.GetException());
+            }
+        }
+
+        /// <summary>
+        /// Sets READ UNCOMMITTED on the session each time the connection opens.
+        /// </summary>
+        private static void SetReadUnCommitted(object sender, StateChangeEventArgs e)
+        {
+            if (e.CurrentState != ConnectionState.Open)
+                return;
+            using (DbCommand command = ((DbConnection)sender).CreateCommand())
+            {
+                command.CommandText = "SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED;";
+                command.ExecuteNonQuery();
             }
         }
 
