@@ -59,7 +59,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                         Text = product != null ? product.Material.MaterialQualifier == "EAN" ? userOrderHistoryLine.ProductDetail.GtinNumber : userOrderHistoryLine.ProductDetail.ProductDetailCode : null
                     },
                     MaterialDescription = userOrderHistoryLine.ProductDetail.ProductDetailDescription,
-                    QuantityRequested = product.Quantity,
+                    QuantityRequested = product != null ? product.Quantity : default,
                     ConfirmationSchedule = new ConfirmationSchedule
                     {
                         ConfirmedQuantity = userOrderHistoryLine.Quantity ?? 0.00M,
@@ -76,11 +76,11 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                         {
                             new MonetaryAmount
                             {
-                                // LineNetPrice takes the whole order's GoodsValue, and the VAT
-                                // amount below takes the header VatValue. Every line therefore
-                                // carries the same order-level figures.
+                                // LineNetPrice is the line's unit price times its quantity, while
+                                // the VAT amount below takes the header VatValue, so every line
+                                // carries the same order-level VAT figure.
                                 Qualifier = "LineNetPrice",
-                                Amount = historyHeader.GoodsValue ?? 0.00M,
+                                Amount = Math.Round((userOrderHistoryLine.Price ?? 0.00M) * (userOrderHistoryLine.Quantity ?? 0.00M), 2),
                                 NumberOfDecimal = 2
                             },
                             new MonetaryAmount
