@@ -308,22 +308,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 // 30 at rate 20 gives 6. It is 0 when no tax code matches or the rate is 0.
                 decimal actualVat = gross_HD * vtRateOrgHd / 100;
 
-                if (userOrderBasketLines.Any())
-                {
-                    var firstLine = userOrderBasketLines.FirstOrDefault();
-
-                    if (firstLine != null)
-                    {
-                        // The delivery address always comes from the first line's header and is
-                        // used again for every line. The country adjustment is therefore applied
-                        // per line, not to the total.
-                        var deliveryAddress = firstLine.UserOrderBasketHeader.DeliveryAddressId;
-                        if (deliveryAddress > 0)
-                            actualVat = DeliveryCountryVatCalculationToOrderHistory(user, deliveryAddress.Value, actualVat, userAddressRepository);
-                    }
-                }
-
-                priceDetails.TotalVatValue = Math.Round(priceDetails.TotalVatValue + actualVat, 2);
+                priceDetails.TotalVatValue = Math.Round(priceDetails.TotalVatValue + Math.Round(actualVat, 2, MidpointRounding.AwayFromZero), 2);
                 priceDetails.TotalOrderValue = Math.Round(priceDetails.TotalGoodsValues + priceDetails.TotalVatValue, 2);
 
                 // Kit sub-lines add only volume and weight. Their value is already counted on the
@@ -335,6 +320,19 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     priceDetails.TotalWeight += (userOrderSubLine.ProductDetail.Weight) * (userOrderSubLine.Quantity ?? 0);
                 }
 
+            }
+
+            var firstBasketLine = userOrderBasketLines.FirstOrDefault();
+            if (firstBasketLine != null)
+            {
+                // The delivery address comes from the first line's header. The country
+                // adjustment is applied once to the VAT total.
+                var deliveryAddress = firstBasketLine.UserOrderBasketHeader.DeliveryAddressId;
+                if (deliveryAddress > 0)
+                {
+                    priceDetails.TotalVatValue = DeliveryCountryVatCalculationToOrderHistory(user, deliveryAddress.Value, priceDetails.TotalVatValue, userAddressRepository);
+                    priceDetails.TotalOrderValue = Math.Round(priceDetails.TotalGoodsValues + priceDetails.TotalVatValue, 2);
+                }
             }
 
             return priceDetails;

@@ -56,14 +56,12 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     {
                         basketLinesObjet.PaymentGoodsValue = basketLinesObjet.PaymentGoodsValue + ((item.QtyToSupply.HasValue ? item.QtyToSupply.Value : 0) * (item.Price.HasValue ? item.Price.Value : 0));
                         decimal PaymentCalculatedVatAmount = ((PaymentVatAmount) * (VatValue)) / 100;
-                        PaymentCalculatedVatAmount = DeliveryCountryVatCalculation(user, country, PaymentCalculatedVatAmount);
                         basketLinesObjet.PaymentVatValue = basketLinesObjet.PaymentVatValue + PaymentCalculatedVatAmount;
                         basketLinesObjet.PaymentValue = basketLinesObjet.PaymentGoodsValue + basketLinesObjet.PaymentVatValue;
                     }
 
 
                     decimal CalculatedVatAmount = ((VatAmount) * (VatValue)) / 100;
-                    CalculatedVatAmount = DeliveryCountryVatCalculation(user, country, CalculatedVatAmount);
 
                     // While Avalara tax is on, the running VAT total is reset to zero on every
                     // line, so the order total is goods only.
@@ -77,6 +75,12 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     basketLinesObjet.NoOfItemsInBasket = basketLinesObjet.NoOfItemsInBasket + 1;
 
                 }
+                // The country rules are applied once to the order's VAT, so an account's fixed VAT
+                // amount is charged once, not once per line.
+                if (OrderConfiguration.IsSupplyQuantity)
+                    basketLinesObjet.PaymentVatValue = DeliveryCountryVatCalculation(user, country, basketLinesObjet.PaymentVatValue);
+                if (!AvalaraConfiguration.ApplyAvalaraTax)
+                    basketLinesObjet.TotalVatValue = DeliveryCountryVatCalculation(user, country, basketLinesObjet.TotalVatValue);
             }
             // The object is created above and is never null here, so rounding always runs,
             // including for an empty basket, which returns zeros.
