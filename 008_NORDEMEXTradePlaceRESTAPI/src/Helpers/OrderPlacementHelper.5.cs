@@ -391,9 +391,8 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 {
                     // Loop until the date lands on no holiday. Each hit moves one day, re-applies
                     // the weekday flags and the weekend rule, then rescans the whole list, because
-                    // a shifted date can fall on another holiday. A date that passes every holiday
-                    // and is a Monday is moved to Tuesday and checked again. The loop can only end
-                    // on a non-holiday that is not a Monday.
+                    // a shifted date can fall on another holiday. The loop ends on the first date
+                    // that is no holiday; the weekday rules were applied to it already.
                     while (true)
                     {
                         bool holidayFound = false;
@@ -408,11 +407,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                                 break;
                             }
                         }
-                        if (holidayFound)
-                            continue;
-                        if (firstAvailableDeliveryDate.DayOfWeek == DayOfWeek.Monday)
-                            firstAvailableDeliveryDate = firstAvailableDeliveryDate.AddDays(1);
-                        else
+                        if (!holidayFound)
                             break;
                     }
                 }
@@ -468,9 +463,9 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 }
 
                 // A stored delivery date equal to SqlDateTime.MinValue (1753-01-01) counts as not
-                // chosen and is replaced by the computed first date. A null DeliveryDate is not
-                // equal to it, so GetValueOrDefault returns DateTime.MinValue.
-                deliveryDateCalendar.DeliveryDate = basketHeader.DeliveryDate == SqlDateTime.MinValue.Value ? firstAvailableDeliveryDate : basketHeader.DeliveryDate.GetValueOrDefault();
+                // chosen and is replaced by the computed first date. A null DeliveryDate is
+                // treated the same way.
+                deliveryDateCalendar.DeliveryDate = (!basketHeader.DeliveryDate.HasValue || basketHeader.DeliveryDate == SqlDateTime.MinValue.Value) ? firstAvailableDeliveryDate : basketHeader.DeliveryDate.GetValueOrDefault();
                 deliveryDateCalendar.FirstAvailableDeliveryDate = firstAvailableDeliveryDate;
             }
         }
