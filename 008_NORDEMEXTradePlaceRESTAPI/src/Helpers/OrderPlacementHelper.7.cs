@@ -87,14 +87,15 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                 // this list to one carrier and may narrow it further by address.
                 var GetDeliveryCharges = deliveryChargeRepository.Query.Where(x => x.Country.ISOCountryCode2 == country.ISOCountryCode2.ToString().Trim()).ToList();
                 // A rule with no postcode groups is skipped, so it never produces an option.
-                if (!string.IsNullOrEmpty(carrierAssignmentRule.IncludePostCodeGroups.ToString()))
+                if (!string.IsNullOrEmpty(carrierAssignmentRule.IncludePostCodeGroups))
                 {
                     var postcodeLine = postCodeGroupLineRepository.GetPostCodeLine(postCode != null ? postCode : "", !string.IsNullOrEmpty(carrierAssignmentRule.IncludePostCodeGroups) ? carrierAssignmentRule.IncludePostCodeGroups.Trim() : "");
                     // A line counts as found when either id is positive; when neither is, the
                     // postcode is outside this rule and it is skipped.
                     if (postcodeLine.PostCodeGroupId > 0 || postcodeLine.Id > 0)
                     {
-                        var postCodeGroupLine = postCodeGroupLineRepository.Query.SingleOrDefault(x => x.Id == postcodeLine.Id);
+                        var postCodeGroupLine = postCodeGroupLineRepository.Query.SingleOrDefault(x => x.Id == postcodeLine.Id)
+                            ?? postCodeGroupLineRepository.Query.FirstOrDefault(x => x.PostCodeGroupId == postcodeLine.PostCodeGroupId);
                         GetDeliveryCharges = GetDeliveryCharges.Where(x => x.CarrierId == carrierAssignmentRule.CarrierId).ToList();
                         if (chkUserDeliveryAddress)
                             deliveryChargesViewModel.userDeliveryAddressError = UserDeliveryAddressService(basketHeader,
