@@ -32,6 +32,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             {
                 foreach (var item in userOrderBasketLines)
                 {
+                    VatAmount = 0; PaymentVatAmount = 0; VatValue = 0;
                     foreach (var vatCode in VatCodes)
                     {
                         // A line's rate comes from the VAT code whose Id equals the product's tax
@@ -282,19 +283,6 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
             // positive. For example, 8.00 delivery at 20 adds 1.60.
             if (ShippingVatRate > 0.0m && vatValue > 0)
             {
-                decimal calcShippingVatValue = basketHeader.DeliveryCharge.Value * ShippingVatRate / 100;
-
-                if (OrderConfiguration.IsSupplyQuantity)
-                {
-                    basketlines.PaymentVatValue += calcShippingVatValue;
-                    basketHeader.PaymentVat = Math.Round(basketlines.PaymentVatValue, 2);
-                }
-                else
-                {
-                    basketlines.TotalVatValue += calcShippingVatValue;
-                    basketHeader.VatValue = Math.Round(basketlines.TotalVatValue, 2);
-                }
-
                 // A voucher zeroes the delivery charge only when a positive discount exists and
                 // its promotion is flagged free shipping "Y".
                 if (!string.IsNullOrEmpty(basketHeader.VoucherId.ToString()) && basketHeader.VoucherId > 0 && basketHeader.DiscountAmnt > 0.00m)
@@ -308,6 +296,19 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     }
                 }
 
+                decimal calcShippingVatValue = basketHeader.DeliveryCharge.Value * ShippingVatRate / 100;
+
+                if (OrderConfiguration.IsSupplyQuantity)
+                {
+                    basketlines.PaymentVatValue += calcShippingVatValue;
+                    basketHeader.PaymentVat = Math.Round(basketlines.PaymentVatValue, 2);
+                }
+                else
+                {
+                    basketlines.TotalVatValue += calcShippingVatValue;
+                    basketHeader.VatValue = Math.Round(basketlines.TotalVatValue, 2);
+                }
+
                 if ((basketHeader.DiscountAmnt != 0.00m) && (basketHeader.DiscountVatRate != 0.00m)
                     && (basketHeader.VatValue != null) && (basketHeader.VatValue > 0.00m) && (ShippingVatRate > 0.00m))
                 {
@@ -318,7 +319,10 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
                     if (OrderConfiguration.IsSupplyQuantity)
                         basketlines.PaymentVatValue = basketlines.PaymentVatValue - (DiscountVatCalcs);
                     else
+                    {
                         basketlines.TotalVatValue = basketlines.TotalVatValue - (DiscountVatCalcs);
+                        basketHeader.VatValue = Math.Round(basketlines.TotalVatValue, 2);
+                    }
                 }
             }
             // In supply-quantity mode, delivery is counted in the payment value and left out of
