@@ -52,6 +52,7 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
               // A service flagged ShipAnyProduct is always kept.
               if (allservice.ShipAnyProduct == false)
               {
+                var serviceProductIds = productIds;
                 // With CanShipSetting, the linked products are the ones this service ships. A
                 // service with no linked products is rejected outright.
                 if (allservice.CanShipSetting == true)
@@ -61,12 +62,12 @@ namespace NORDEMEX.TradePlace.REST.API.Helpers
 
                   // Products this service ships are dropped from the list. Any left over cannot go
                   // by this service.
-                  productIds = productIds.Where(i => productServiceIds.Contains(i) == false).ToArray();
+                  serviceProductIds = productIds.Where(i => productServiceIds.Contains(i) == false).ToArray();
                 }
                 else
-                  productIds = productIds.Where(i => productServiceIds.Contains(i) == true).ToArray();
+                  serviceProductIds = productIds.Where(i => productServiceIds.Contains(i) == true).ToArray();
 
-                if (productIds.Any())
+                if (serviceProductIds.Any())
                   wrongdeliveryservices.Add(deliveryService);
               }
             }
