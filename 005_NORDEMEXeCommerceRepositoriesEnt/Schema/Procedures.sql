@@ -421,7 +421,16 @@ CREATE PROCEDURE [dbo].[Sp_NORDEMEX_eCommerce_RenameFileOrFolder]
                 Update [MediaLibrarys] set FolderPath=@NewFullPath,Name=@newName
                 WHERE MediaId=@MediaId AND Name=@OldName
 
+                ;WITH tblChild AS
+                (
+                SELECT *
+                FROM [MediaLibrarys] WHERE MediaId = @MediaId
+                UNION ALL
+                SELECT [MediaLibrarys].*
+                FROM [MediaLibrarys]  JOIN tblChild  ON [MediaLibrarys].ParentMediaId = tblChild.MediaId
+                )
                 Update [MediaLibrarys] set FolderPath=replace(FolderPath,@OldPath,@NewFullPath)
+                where MediaId in(select MediaId from tblChild) AND MediaId<>@MediaId
 GO
 CREATE Procedure [dbo].[Sp_NORDEMEX_eCommerce_UpdateParentId]
                 @OldParentId int,
