@@ -2997,8 +2997,7 @@ If Exists(Select * from Dictionary_Lookup Where DictionaryType='Buying Scheme')
 
                     UPDATE User_BuyingSchemes set 
                     DictionaryBuyingSchemeId = sc.SystemConfigID FROM System_Configuration sc 
-                    JOIN Dictionary_Lookup dl on dl.DictionaryType = sc.SystemConfigType 
-                    AND sc.SystemConfigColumn1 = dl.DictionaryColumn1 
+                    JOIN Dictionary_Lookup dl on sc.SystemConfigColumn1 = dl.DictionaryColumn1 
                     AND dl.DictionaryType = 'Buying Scheme' 
                     AND sc.SystemConfigType = 'APSupplier'
                     WHERE DictionaryBuyingSchemeId = dl.DictionaryId
