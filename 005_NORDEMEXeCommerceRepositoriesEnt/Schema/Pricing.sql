@@ -426,7 +426,7 @@ AS BEGIN
 				INSERT Promotion_Result (SessionId, CallType, PromotionOfferType, ProductBOId, PromotionOfferPrice, PromotionId, PromotionHeaderId, PromotionLineId, DateTimeStamp,
 					GrossPrice, DiscountPerc, DiscountAmnt, FreeShipping, VoucherId, VoucherApplied, OrderDiscountAmnt, OrderDiscountPerc, UnitOfMeasurementId)
 				VALUES (@Session, @CallType, @OfferCode, @OrderProductBOId, @GoodsValue - @NewDiscount, @PromotionId, @PromotionHeaderId, @PromotionLineId, getdate(),
-					@GoodsValue, @PromoDiscount, @NewDiscount, ISNULL(@FreeShipping, 'N'), @VoucherId, 'Y', @NewDiscount, @PromoDiscount, @UnitId)
+					@GoodsValue, @PromoDiscount, @NewDiscount, ISNULL(@FreeShipping, 'N'), @VoucherId, CASE WHEN @VoucherId IS NULL THEN 'N' ELSE 'Y' END, @NewDiscount, @PromoDiscount, @UnitId)
 			END
 			GOTO NextPromotion
 		END
