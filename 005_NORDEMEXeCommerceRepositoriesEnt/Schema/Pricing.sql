@@ -174,7 +174,7 @@ AS BEGIN
 			/* Beside a special price a promotion counts only where it gives more. */
 			SET @TestPrice = CASE WHEN @PriceType = 'D' THEN @BasePrice - @BasePrice * @NewPrice / 100 ELSE @NewPrice END
 			IF @SpecialPriceFound <> 'Y' OR (@OfferCode = 'P' AND @Work < @TestPrice) OR (@OfferCode = 'D' AND (@PriceType = 'P' OR @Work > @NewPrice))
-				OR (@OfferCode = 'V' AND ((@PriceType = 'P' AND @Work < @NewPrice) OR (@PriceType = 'D' AND @BasePrice * @NewPrice / 100 < @Work)))
+				OR (@OfferCode = 'V' AND ((@PriceType = 'P' AND @BasePrice - @Work < @NewPrice) OR (@PriceType = 'D' AND @BasePrice * @NewPrice / 100 < @Work)))
 				SELECT @PromotionPriceFound = 'Y', @PricePromotionOfferType = @OfferCode, @PricePromotionId = @PromotionId,
 					@PricePromotionHeaderId = @PromotionHeaderId, @PricePromotionLineId = @PromotionLineId,
 					@PromoPrice = CASE WHEN @OfferCode = 'P' THEN @Work ELSE @PromoPrice END, @PromoDiscount = CASE WHEN @OfferCode = 'P' THEN @PromoDiscount ELSE @Work END
@@ -183,10 +183,20 @@ AS BEGIN
 					@PricePromotionLineId = 0, @PromoPrice = CASE WHEN @OfferCode = 'P' THEN @NewPrice ELSE @PromoPrice END
 		END
 
-		/* L: a promotional price list, already the special price; the promotion names it. */
+		/* L: a promotional price list, the one the line names (its PriceUnitCode), else the special price. */
 		IF @OfferCode = 'L'
-			SELECT @PromotionPriceFound = 'Y', @PricePromotionOfferType = 'P', @PromoPrice = @NewPrice, @PricePromotionId = @PromotionId,
+		BEGIN
+			SELECT @BreakValue = NULL
+			SELECT TOP 1 @BreakValue = k.Value, @ListCurrency = b.CurrencyId
+			FROM Promotion_Line n
+			JOIN Price_List b ON b.Code = n.PriceUnitCode
+			JOIN Price_Detail c ON c.PriceListId = b.PriceListId AND c.ProductCode = @ProductBOCode
+			JOIN Price_Break k ON k.PriceDetailId = c.PriceDetailId
+			WHERE n.PromotionLineId = @PromotionLineId ORDER BY CASE WHEN k.BreakQuantity <= @QuantityOrdered THEN k.BreakQuantity ELSE -k.BreakQuantity END DESC
+			EXEC [dbo].[Sp_NORDEMEX_eCommerce_GetExchangeRate] @ListCurrency, @CustomerCurrency, @ExchangeRate OUTPUT
+			SELECT @PromotionPriceFound = 'Y', @PricePromotionOfferType = 'P', @PromoPrice = ISNULL(@BreakValue * @ExchangeRate, @NewPrice), @PricePromotionId = @PromotionId,
 				@PricePromotionHeaderId = @PromotionHeaderId, @PricePromotionLineId = @PromotionLineId
+		END
 
 		/* I: a free item once the quantity reaches the line's first, O: a choice from the option lists. */
 		IF @OfferCode = 'O' OR (@OfferCode = 'I' AND EXISTS (SELECT * FROM Promotion_Line WHERE PromotionLineId = @PromotionLineId AND @QuantityOrdered >= Quantity1))
