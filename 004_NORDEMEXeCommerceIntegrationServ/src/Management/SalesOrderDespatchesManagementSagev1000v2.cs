@@ -172,6 +172,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     if (lastDataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)
                     {
                         dataExchangeRepository.Delete(lastDataExchange);
+                        dataExchangeRepository.SaveChanges();
                     }
                     else
                     {
@@ -283,10 +284,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     CompanyDetail companyDetail = companyDetailRepository.Query.FirstOrDefault();
                                     CommunicationData communicationData = new CommunicationData();
                                     string subject = "Order Despatch Notification";
-                                    // When DespatchChangeDate cannot be parsed, TryParse sets
-                                    // lastUpdate to DateTime.MinValue instead of keeping its
-                                    // earlier value.
-                                    DateTime.TryParse(user.DespatchChangeDate, out lastUpdate);
+                                    // A parsable, later DespatchChangeDate raises lastUpdate to it.
+                                    DateTime despatchChangeDate;
+                                    if (DateTime.TryParse(user.DespatchChangeDate, out despatchChangeDate) && despatchChangeDate > lastUpdate)
+                                        lastUpdate = despatchChangeDate;
                                     ManagementWebContent managementWebContent = GetCommonUtils().GetEmailContent("Order Despatch",webContentRepository, companyDetail, userInfo.EmailAddress);
 
                                     var bodyText = managementWebContent.Content;
@@ -452,6 +453,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ee);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ee + "</b></br>");
                     response.Success = false;
+                    bSuccess = false;
                 }
 
                 response.Success = bSuccess;
