@@ -133,6 +133,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 {
                     //delete the strucked SO data exchanges so they do not cause problems in the future
                     dataExchangeRepository.Delete(soDataExchange);
+                    dataExchangeRepository.SaveChanges();
 
                 }
                 else
@@ -237,13 +238,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     CompanyDetail companyDetail = companyDetailRepository.Query.FirstOrDefault();
                                     CommunicationData communicationData = new CommunicationData();
                                     string subject = "Order Despatch Notification";
-                                    // TryParse sets currentDateTimeStamp to DateTime.MinValue when
-                                    // DespatchChangeDate cannot be parsed. After the loop the
-                                    // variable holds the date of the last row that reached this
-                                    // point, and that value is handed to
-                                    // UpdateSystemConfigurationAndDataExchange as the latest
-                                    // timestamp.
-                                    DateTime.TryParse(item.DespatchChangeDate, out currentDateTimeStamp);
+                                    // A parsable, later DespatchChangeDate raises
+                                    // currentDateTimeStamp to it. After the loop the variable holds
+                                    // the latest date of the rows that reached this point, and that
+                                    // value is handed to UpdateSystemConfigurationAndDataExchange as
+                                    // the latest timestamp.
+                                    DateTime despatchChangeDate;
+                                    if (DateTime.TryParse(item.DespatchChangeDate, out despatchChangeDate) && despatchChangeDate > currentDateTimeStamp)
+                                        currentDateTimeStamp = despatchChangeDate;
                                     ManagementWebContent mWebCont = GetCommonUtils().GetEmailContent("Order Despatch", webContentRepository, companyDetail,orderDetails.EmailAddress);
 
                                     string messageToSend = mWebCont.Content;
@@ -401,10 +403,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + ex);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
                     implResponse.Success = false;
+                    success = false;
                 }
 
-                // This replaces the false set in the EntityException handler, so the overall
-                // result follows success alone.
                 implResponse.Success = success;
                 implResponse.Message = MessageLog.ToString();
                 MessageLog.Clear();
