@@ -119,6 +119,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 {
                     // This record should be removed
                     dataExchangeRepository.Delete(dataExchange);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -360,7 +361,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     {
                                         if (!string.IsNullOrEmpty(sageUser.ModifiedDate))
                                         {
-                                            DateTime.TryParse(sageUser.ModifiedDate, out latestDateTimeStamp);
+                                            DateTime rowModifiedDate;
+                                            if (DateTime.TryParse(sageUser.ModifiedDate, out rowModifiedDate) && rowModifiedDate > latestDateTimeStamp) latestDateTimeStamp = rowModifiedDate;
                                         }
                                     }
 
