@@ -105,8 +105,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 //If service has been hung for more than a day.
                 if (dataExchangePreviouslyRun.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
-                    // This Delete is not followed by SaveChanges in the code shown.
                     dataExchangeRepository.Delete(dataExchangePreviouslyRun);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -324,11 +324,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     {
                                         if (!string.IsNullOrEmpty(siteitem.ModifiedDate))
                                         {
-                                            // Only items that were committed move the watermark.
-                                            // The value comes from the last such item in response
-                                            // order, not the latest date. If parsing fails,
-                                            // TryParse sets the value to DateTime.MinValue.
-                                            DateTime.TryParse(siteitem.ModifiedDate, out latestUserAddressDateUpdated);
+                                            // Only items that were committed move the watermark,
+                                            // and only forward to a later date that parses.
+                                            DateTime rowModifiedDate;
+                                            if (DateTime.TryParse(siteitem.ModifiedDate, out rowModifiedDate) && rowModifiedDate > latestUserAddressDateUpdated) latestUserAddressDateUpdated = rowModifiedDate;
                                         }
                                     }
 
