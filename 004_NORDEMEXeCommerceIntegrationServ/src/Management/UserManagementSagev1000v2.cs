@@ -139,6 +139,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (lastImport.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(lastImport);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -356,12 +357,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                                     if (updateModifiedDate)
                                     {
-                                        // Only users that were committed move the high-water mark.
-                                        // It takes that row's ModifiedDate, in feed order, not the
-                                        // largest date seen. If the date cannot be parsed,
-                                        // TryParse sets dateTimeMostRecentRecord to
-                                        // DateTime.MinValue.
-                                        DateTime.TryParse(SageUser.ModifiedDate, out dateTimeMostRecentRecord);
+                                        // Only users that were committed move the high-water mark,
+                                        // and only forward to a later ModifiedDate that parses.
+                                        DateTime userModifiedDate;
+                                        if (DateTime.TryParse(SageUser.ModifiedDate, out userModifiedDate) && userModifiedDate > dateTimeMostRecentRecord)
+                                            dateTimeMostRecentRecord = userModifiedDate;
                                     }
 
                                     // Once any user fails to fill, the whole run is reported as
