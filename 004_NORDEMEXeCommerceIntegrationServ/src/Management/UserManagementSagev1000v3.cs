@@ -157,6 +157,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (sangeRunning.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(sangeRunning);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -375,12 +376,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     if (blnUserSaveSuccess)
                                     {
                                         // DateModified only moves forward from users that saved
-                                        // successfully. It ends up as the ModifiedDate of the last
-                                        // such user in response order, not necessarily the latest
-                                        // one. A ModifiedDate that cannot be parsed leaves it
-                                        // unchanged.
+                                        // successfully, to the latest of their ModifiedDates. A
+                                        // ModifiedDate that cannot be parsed leaves it unchanged.
                                         DateTime dtModified;
-                                        if (DateTime.TryParse(user.ModifiedDate, out dtModified))
+                                        if (DateTime.TryParse(user.ModifiedDate, out dtModified) && dtModified > DateModified)
                                             DateModified = dtModified;
                                     }
                                     // bIsSuccess was set to true before the loop. From here on,
