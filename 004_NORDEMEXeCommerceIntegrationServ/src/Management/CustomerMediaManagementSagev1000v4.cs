@@ -109,6 +109,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 if (DbDataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)
                 {
                     dataExchangeRepository.Delete(DbDataExchange);
+                    dataExchangeRepository.SaveChanges();
                 }
                 else
                 {
@@ -279,13 +280,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                                 }
 
-                                // The watermark moves to each successful row's ModifiedDate in
-                                // reply order, so the last successful row wins, not the latest
-                                // date. An unparsable date sets it to DateTime.MinValue because
-                                // TryParse writes default on failure.
+                                // The watermark moves forward to a successful row's
+                                // ModifiedDate when that date parses and is later.
                                 if (bcontinue)
                                 {
-                                    DateTime.TryParse(Item.ModifiedDate, out latestModifiedDate);
+                                    DateTime rowModifiedDate;
+                                    if (DateTime.TryParse(Item.ModifiedDate, out rowModifiedDate) && rowModifiedDate > latestModifiedDate)
+                                        latestModifiedDate = rowModifiedDate;
 
                                 }
 
