@@ -366,9 +366,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + ex + "</b></br>");
 
                     generalResponse.Success = false;
+                    isSuccess = false;
                 }
-                // The response success follows isSuccess, which overrides the value set in the
-                // catch above.
                 generalResponse.Success = isSuccess;
                 generalResponse.Message = MessageLog.ToString();
                 // The log is cleared after it is copied so the next call starts with an empty
