@@ -354,11 +354,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + e);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + e + "</b></br>");
                     response.Success = false;
+                    importStatus = false;
                 }
 
 
-                // The final Success value always equals importStatus, whatever was set earlier in
-                // this method.
                 response.Success = importStatus;
                 response.Message = MessageLog.ToString();
 
