@@ -281,10 +281,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     }
                                     else
                                     {
-                                        // A record the save rejects is counted as failed and
-                                        // rolled back; it does not change bSuccess or the latest
-                                        // timestamp.
+                                        // A record the save rejects is counted as failed, clears
+                                        // bSuccess and is rolled back; it does not change the
+                                        // latest timestamp.
                                         ++failedCount;
+                                        bSuccess = false;
                                         dbContextTransaction.Rollback();
                                         MessageLog.AppendLine("<b style='color: red;'>Failed to add promotion pointer details :" + PricePointer.PriceListName + "</b><br>");
                                         logger.Error("Failed to add  promotion pointer details :" + PricePointer.PriceListName);
