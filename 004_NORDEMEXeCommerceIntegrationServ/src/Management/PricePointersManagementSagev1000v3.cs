@@ -301,6 +301,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         // A failed record is rolled back and counted, and the loop
                                         // carries on with the next one.
                                         intFailedRecords++;
+                                        bImportResult = false;
                                         transactionScope.Rollback();
                                         MessageLog.AppendLine("<b style='color: red;'>" + "Failed to add promotion pointer details :" + ssid.PriceListName + "</b><br>");
                                         logger.Error("Failed to add  promotion pointer details :" + ssid.PriceListName);
