@@ -304,6 +304,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             // loop goes on, so one bad record does not stop the
                                             // run.
                                             dataExchangeFailed++;
+                                            success = false;
                                             transaction.Rollback();
                                             MessageLog.AppendLine("<b style='color: red;'>Failed to add promotion pointer details :" + item.PriceListName + "</b><br>");
                                             logger.Error("Failed to add  promotion pointer details :" + item.PriceListName);
