@@ -68,7 +68,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         }
 
         /// <summary>
-        /// Returns Success true when the export service is disabled or nothing is pending.
+        /// Returns Success true unless saving an order's result fails.
         /// Per-order results are gathered into the returned message.
         /// </summary>
         public Helpers.Response GetSOInbound()
@@ -103,6 +103,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 return resp;
             }
             string respMsg = "";
+            resp.Success = true;
             foreach (Domain.Entities.DataExchange dataExchange in dataExchanges)
             {
                 string response = string.Empty;
