@@ -73,8 +73,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         }
 
         /// <summary>
-        /// Returns Success true when the export is disabled or nothing is pending. Otherwise the
-        /// message is the per-order logs joined in processing order.
+        /// Returns Success true unless saving an order's result fails. The message is the
+        /// per-order logs joined in processing order.
         /// </summary>
         public Response GetSOInbound()
         {
@@ -112,6 +112,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             string exportMessage = "";
+            response.Success = true;
 
             foreach (var dataExchange in dataExchangeList)
             {
