@@ -48,6 +48,25 @@ namespace NORDEMEX.Tests.Sage
             Assert.Contains("<ItemCode>SKU-1</ItemCode><WhsCode>01</WhsCode>", sage.Requests[0]);
         }
 
+        // A price pointer that cannot be saved (it names no customer) fails the run.
+        [Fact]
+        public void V1PricePointerImportWithAPointerItCannotSaveIsRecordedFailed()
+        {
+            var job = AddJob("Sagev1000", "ImportPricePointers");
+            sage.Reply = Reply("GetPricePointers", "pricePointerResponse",
+                "<row><PriceListName>TRADE</PriceListName><CustomerCode></CustomerCode><ModifiedDate>2024-05-06 07:08:09</ModifiedDate><PriceType>M</PriceType><UpdateType>I</UpdateType></row>");
+            try
+            {
+                new SageIntegration(ConnectionString).ImportPricePointers(null);
+
+                Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1 AND Failed = 1", job, (int)DataExchangeStatusType.Failed));
+            }
+            finally
+            {
+                RemoveJob(job);
+            }
+        }
+
         [Fact]
         public void V2RunPurgesOldExchangesOfItsTypeWithTheirLogsAndKeepsPendingOnes()
         {
