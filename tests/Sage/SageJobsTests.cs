@@ -176,6 +176,32 @@ namespace NORDEMEX.Tests.Sage
             }
         }
 
+        // The job's update date becomes the latest despatch's change date, whatever the order Sage
+        // sends them in, so the next run does not fetch and mail the later one again.
+        [Fact]
+        public void V1DespatchesMoveTheJobsUpdateDateToTheLatestDespatch()
+        {
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var job = AddJob("Sagev1000", "GetSalesOrderDespatches");
+            var company = Sql("INSERT Company_Details (CompanyName, CompanyEmailSupport, DateTimeStamp) VALUES (@p0, 'shop@despatch.example', GETDATE())", tag);
+            Sql("INSERT Users (UserName, UserEmailAddress, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", tag, tag + "@despatch.example");
+            Func<string, string, string> despatch = (order, changed) =>
+                "<row><DespatchChangeDate>" + changed + "</DespatchChangeDate><UserCode>" + tag + "</UserCode><OrderNo>" + order + "</OrderNo></row>";
+            sage.Reply = Reply("GetSalesOrderDespatches", "orderDespatchesResponse", despatch("SO-2", "2024-05-07 07:08:09") + despatch("SO-1", "2024-05-06 07:08:09"));
+            try
+            {
+                using (StandIn.Smtp())
+                    new SageIntegration(ConnectionString).GetSalesOrderDespatch(null);
+
+                Assert.Equal(1, Count("Service_Configuration", "ServiceConfigurationId = @p0 AND LatestServiceUpdateDateTimeStamp = @p1", job, new DateTime(2024, 5, 7, 7, 8, 9)));
+            }
+            finally
+            {
+                RemoveJob(job);
+                Sql("DELETE Communications WHERE EmailAddress LIKE @p0; DELETE Users WHERE UserName LIKE @p0; DELETE Company_Details WHERE CompanyId = @p1", tag + "%", company);
+            }
+        }
+
         // The run's imports share one try, so a failing step before the despatches skips them.
         [Fact]
         public void V4RunGoesOnToTheDespatchesAndAsksSageForThoseSinceTheJobsLastUpdate()
