@@ -1,5 +1,6 @@
 using System;
 using System.Web.Security;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using Xunit;
 using static NORDEMEX.Tests.Db;
@@ -107,6 +108,28 @@ namespace NORDEMEX.Tests.Sage
                 Assert.Equal(1, Logins(import.Tag, import.Email("one")));
                 Assert.Equal(1, Logins(import.Email("two"), import.Email("two")));
                 Assert.Equal(new[] { "Retail" }, Roles.GetRolesForUser(import.Email("two")));
+            }
+        }
+
+        // A run's record left in progress for more than a day is taken as a stopped run's and
+        // removed by the next run, which goes ahead.
+        [Theory]
+        [InlineData("Sagev1000", typeof(SageIntegration))]
+        [InlineData("Sagev1000v2", typeof(Sagev1000v2Integration))]
+        [InlineData("Sagev1000v3", typeof(Sagev1000v3Integration))]
+        [InlineData("Sagev1000v4", typeof(Sagev1000v4Integration))]
+        public void UserImportRemovesTheRecordOfARunStoppedADayAgo(string serviceType, Type integration)
+        {
+            using (var import = new UserImport(sage, serviceType, integration))
+            {
+                var job = Sql("SELECT ServiceConfigurationId FROM Service_Configuration WHERE ServiceType = @p0 AND ServiceName = 'ImportUsers'", serviceType);
+                var stopped = Sql("INSERT Data_Exchange (ServiceConfigurationId, Status, FailedAttempts, DateTimeStamp) VALUES (@p0, @p1, 0, @p2)",
+                                  job, (int)DataExchangeStatusType.InProgress, DateTime.Now.AddDays(-2));
+
+                import.Run("T", import.Email("one"));
+
+                Assert.Equal(0, Count("Data_Exchange", "DataExchangeId = @p0", stopped));
+                Assert.Equal(1, Count("Users", "UserName = @p0", import.Tag));
             }
         }
 
