@@ -259,10 +259,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error($"Database operation failed : {ex}");
                     MessageLog.AppendLine($"<b style='color: red;'>Database operation failed : {ex}</b></br>");
                     resp.Success = false;
+                    bProceed = false;
                 }
 
-                // bProceed alone decides the returned Success, and this overrides the false set in
-                // the catch just above.
+                // bProceed alone decides the returned Success, and the catch just above clears it
+                // as well.
                 resp.Success = bProceed;
                 resp.Message = MessageLog.ToString();
                 // The log is cleared after it is copied into the response, so the builder does not
