@@ -283,9 +283,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                             }
                             // The ModifiedDate of the last row that has one is the value kept. A
-                            // value that fails to parse makes TryParse set DateTime.MinValue.
-                            if (!string.IsNullOrEmpty(sapProductAttribute.ModifiedDate))
-                                DateTime.TryParse(sapProductAttribute.ModifiedDate, out latestServiceConfigurationDate);
+                            // value that fails to parse leaves it unchanged.
+                            DateTime modifiedDate;
+                            if (!string.IsNullOrEmpty(sapProductAttribute.ModifiedDate) && DateTime.TryParse(sapProductAttribute.ModifiedDate, out modifiedDate))
+                                latestServiceConfigurationDate = modifiedDate;
                         }
                     }
                     else
