@@ -289,11 +289,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                 }
 
                                 // The last parsable ModifiedDate in reply order wins, not the
-                                // latest one. A row with an unparsable date resets the value to
-                                // DateTime.MinValue, because TryParse writes its out value even
-                                // when it fails.
-                                if (!string.IsNullOrEmpty(uom.ModifiedDate))
-                                    DateTime.TryParse(uom.ModifiedDate, out latestServiceUpdateDate);
+                                // latest one. A row with an unparsable date leaves the value
+                                // unchanged.
+                                DateTime modifiedDate;
+                                if (!string.IsNullOrEmpty(uom.ModifiedDate) && DateTime.TryParse(uom.ModifiedDate, out modifiedDate))
+                                    latestServiceUpdateDate = modifiedDate;
                             }
                         }
                         else
