@@ -309,13 +309,14 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                                 logger.Error("Failed to add  promotion pointer details :" + pricePointer.PriceListName);
                                             }
 
-                                            if (!string.IsNullOrEmpty(pricePointer.ModifiedDate))
+                                            DateTime modifiedDate;
+                                            if (!string.IsNullOrEmpty(pricePointer.ModifiedDate) && DateTime.TryParse(pricePointer.ModifiedDate, out modifiedDate))
                                             {
                                                 // Each parsed date overwrites the last rather than
                                                 // keeping the maximum, so the stored timestamp comes
                                                 // from the last row in customer-code order. A date
-                                                // that fails to parse sets it to DateTime.MinValue.
-                                                DateTime.TryParse(pricePointer.ModifiedDate, out maxdatetimeStamp);
+                                                // that fails to parse leaves it unchanged.
+                                                maxdatetimeStamp = modifiedDate;
                                             }
                                             // One row that fails to continue makes the run report
                                             // failure while later rows are still processed.
@@ -415,9 +416,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     logger.Error("Database operation failed : " + entityException);
                     MessageLog.AppendLine("<b style='color: red;'>Database operation failed : " + entityException + "</b></br>");
                     result.Success = false;
+                    bAddSuccess = false;
                 }
-                // Overrides the false set in the EntityException handler, so a failed audit write
-                // alone does not fail the result.
+                // The EntityException handler clears bAddSuccess as well, so a failed audit write
+                // fails the result.
                 result.Success = bAddSuccess;
                 result.Message = MessageLog.ToString();
                 // Cleared so the next run on this instance starts with an empty log.
