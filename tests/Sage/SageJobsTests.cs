@@ -114,8 +114,8 @@ namespace NORDEMEX.Tests.Sage
         {
             var tag = Guid.NewGuid().ToString("N").Substring(0, 16);
             var job = AddJob("Sagev1000v3", "GetSalesOrderDespatches");
-            var cu = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn11, DateTimeStamp) " +
-                         "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', 'm', 'u', 'p', 'k', 'http://127.0.0.1/shop', 's', '1', '2', '1', 'E1', GETDATE())");
+            var cu = Sql("INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, SystemConfigColumn4, SystemConfigColumn5, SystemConfigColumn6, SystemConfigColumn7, SystemConfigColumn8, SystemConfigColumn9, SystemConfigColumn10, DateTimeStamp) " +
+                         "VALUES ('3rd Party Integrations', 'ChannelUnity', 'ChannelUnity', 'm', 'u', 'p', 'k', 'http://127.0.0.1/shop', 's', '1', '2', '1', 'A1', GETDATE())");
             var carrier = Sql("INSERT Carrier (CarrierName, TrackingURL, IsCarrierOwnTransport, CutOffDespatchTime) VALUES (@p0, 'http://track.test/', 0, '16:00')", tag);
             var user = Sql("INSERT Users (UserName, UserEmailAddress, DateTimeStamp) VALUES (@p0, 'amazon@shop.test', GETDATE())", tag);
             var series = Sql("INSERT Order_Series (SeriesNumber, DateTimeStamp) VALUES ('T', GETDATE())");
