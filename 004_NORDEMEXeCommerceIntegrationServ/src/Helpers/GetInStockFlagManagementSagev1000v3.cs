@@ -260,9 +260,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                         {
                             var context = GetNORDEMEXDbContext();
                             this.systemConfigurationRepository = new SystemConfigurationRepository(context);
-                            // The web refresh result overwrites jobSuccess, so earlier product
-                            // failures no longer count against the run once this branch is taken.
-                            jobSuccess = this.GetCommonUtils().UpdateWebData(ref MessageLog, listsproductupdated, true, true);
+                            // The web refresh result is combined with jobSuccess, so earlier
+                            // product failures still count against the run.
+                            jobSuccess = this.GetCommonUtils().UpdateWebData(ref MessageLog, listsproductupdated, true, true) && jobSuccess;
                         }
                     }
                     else
