@@ -534,12 +534,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 								MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
 								//Start update server side cache
 								result = GetCommonUtils().UpdateWebData(ref MessageLog, addedRecordIDs,
-										bCache: true, bProductIndex: true);
+										bCache: true, bProductIndex: true) && result;
 								//End update server side cache
 
 							}
 							catch (Exception E)
 							{
+								result = false;
 								MessageLog.AppendLine("<b style='color: red;'> Update Slugs : " + E.ToString() + ".</b></br>");
 							}
 
