@@ -577,14 +577,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                 MessageLog.AppendLine("<b style='color: green;'>Started updating slugs for updated products.</b></br>");
                                 productDetailRepository.UpdateProductSlugs(ECommerceConnectionString, productListModifiedItems);
                                 MessageLog.AppendLine("<b style='color: green;'>updated slugs for updated products successfully.</b></br>");
-                                // This result replaces the per-row isSuccessful value, so the
-                                // run's outcome becomes whatever the web data update returns.
-                                isSuccessful = GetCommonUtils().UpdateWebData(ref MessageLog, productListModifiedItems, true, true);
+                                // This result is combined with the per-row isSuccessful value.
+                                isSuccessful = GetCommonUtils().UpdateWebData(ref MessageLog, productListModifiedItems, true, true) && isSuccessful;
                             }
                             catch (Exception ex)
                             {
-                                // A refresh failure is only written to the message log.
-                                // isSuccessful keeps its earlier value.
+                                isSuccessful = false;
                                 MessageLog.AppendLine("<b style='color: red;'> Update Slugs : " + ex.ToString() + ".</b></br>");
                             }
                         }
