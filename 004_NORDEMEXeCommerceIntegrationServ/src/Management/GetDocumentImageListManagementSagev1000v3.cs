@@ -107,12 +107,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 MessageLog.AppendLine("<b style='color: red;'> " + ex?.ToString() + "</b><br>");
                 logger.Error("Exception :  " + ex?.ToString());
+                response.Success = false;
             }
 
             response.Message = MessageLog.ToString();
-            // Success is set true on every path here, even after a failure, so callers must read
-            // Message to tell the outcome.
-            response.Success = true;
             return response;
         }
 
