@@ -28,9 +28,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         }
 
         /// <summary>
-        /// Always returns Success = true, even when no service reference was found or the call
-        /// failed. Callers must check m_getDocumentImageListResponseTypeRow, or the log, to find
-        /// out whether data arrived.
+        /// Returns Success = true only when a reply arrived; the rows are then in
+        /// m_getDocumentImageListResponseTypeRow.
         /// </summary>
         public Response GetDocumentImageList(string docNum)
         {
@@ -109,7 +108,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             }
 
             message.Message = MessageLog.ToString();
-            message.Success = true;
+            message.Success = getDocumentImageListResponseType != null;
 
             return message;
         }
