@@ -91,6 +91,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     // whatever a previous call left there.
                     if (m_getSalesAnalysisConfirmationResponse != null)
                     {
+                        response.Success = true;
                         m_getSalesAnalysisResponseType = m_getSalesAnalysisConfirmationResponse.GetSalesAnalysis3Result;
                     }
                     else
@@ -111,10 +112,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 MessageLog.AppendLine("<b style='color: red;'> " + ex + "</b><br>");
                 logger.Error("Exception : ", ex);
             }
-            // Success is set to true even when the call failed, so callers must inspect the
-            // message log or the result rows to find out whether data came back.
             response.Message = MessageLog.ToString();
-            response.Success = true;
             return response;
         }
         #endregion
