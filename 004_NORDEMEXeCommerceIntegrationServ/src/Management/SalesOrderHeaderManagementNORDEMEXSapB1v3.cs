@@ -45,7 +45,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         }
 
         /// <summary>
-        /// Success is always true; failures appear only as HTML in Message, and
+        /// Success is true only when a reply arrived; failures appear as HTML in Message, and
         /// m_getSOrderHeadersResponseType keeps its earlier value when the call fails.
         /// </summary>
         public Response GetSalesOrderHeader3(string customer, string noOfMonths, string email)
@@ -116,7 +116,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 logger.Error("Exception : ", ex);
             }
             result.Message = errorLogger.ToString();
-            result.Success = true;
+            result.Success = response != null;
             return result;
         }
     }
