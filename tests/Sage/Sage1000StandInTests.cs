@@ -1,4 +1,5 @@
 using System;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
 using Xunit;
 using static NORDEMEX.Tests.Db;
@@ -59,6 +60,37 @@ namespace NORDEMEX.Tests.Sage
                 Sql("DELETE Price_Pointer WHERE PriceListId IN (SELECT PriceListId FROM Price_List WHERE Code = 'SAGETEST-PL'); DELETE Price_List WHERE Code = 'SAGETEST-PL'; DELETE Accounts WHERE AccountCode = 'SAGETEST-C1'; " +
                     "DELETE Product_Detail WHERE ProductDetailId IN (@p0, @p1); DELETE Product_BackOffice_Links WHERE ProductBOId = @p2; DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p3; " +
                     "DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p4", inStock, outOfStock, bo, uom, uomGroup);
+            }
+        }
+
+        // The stand-in's SAGETEST-2 is no product of the shop: SAGETEST-1's flag is saved and the web
+        // cache refreshed, and the stock run is still recorded as failed.
+        [Fact]
+        public void V4StockFlagRunIsRecordedFailedWhenAnItemIsNoProduct()
+        {
+            var job = AddJob("Sagev1000v4", "GetInStockFlag");
+            var shopCache = new FakeEndpoint();
+            var cache = Sql("DELETE System_Configuration WHERE SystemConfigType = 'ProductIndexAndCache'; INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) " +
+                            "VALUES ('System', 'Basic Settings', 'ProductIndexAndCache', @p0, 'u', 'p', GETDATE())", shopCache.Url.TrimEnd('/'));
+            var uomGroup = Sql("INSERT UnitOfMeasurement_Group (Name) VALUES ('SAGETEST')");
+            var uom = Sql("INSERT UnitOfMeasurement (Code) VALUES ('SAGETEST')");
+            var bo = Sql("INSERT Product_BackOffice_Links (ProductBOCode) VALUES ('SAGETEST')");
+            var inStock = Sql("INSERT Product_Detail (ProductDetailCode, ProductDetailStockAvailableFlag, DateTimeStamp, CreationDate, ProductBOId, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
+                              "VALUES ('SAGETEST-1', 'N', GETDATE(), GETDATE(), @p0, 0, 0, 0, 0, 0, 0, 0, @p1, @p2)", bo, uomGroup, uom);
+            try
+            {
+                new Sagev1000v4Integration(ConnectionString).Execute();
+
+                Assert.Equal(1, Count("Product_Detail", "ProductDetailId = @p0 AND RTRIM(ProductDetailStockAvailableFlag) = 'Y'", inStock));
+                Assert.Equal("/api/cache  {'values' : '" + inStock + "'}", Assert.Single(shopCache.Requests));
+                Assert.Equal(1, Count("Data_Exchange", "ServiceConfigurationId = @p0 AND Status = @p1 AND Updated = 1 AND Failed = 1", job, (int)DataExchangeStatusType.Error));
+            }
+            finally
+            {
+                RemoveJob(job);
+                shopCache.Dispose();
+                Sql("DELETE Product_Detail WHERE ProductDetailId = @p0; DELETE Product_BackOffice_Links WHERE ProductBOId = @p1; DELETE UnitOfMeasurement WHERE UnitOfMeasurementId = @p2; " +
+                    "DELETE UnitOfMeasurement_Group WHERE UnitOfMeasurementGroupId = @p3; DELETE System_Configuration WHERE SystemConfigID = @p4", inStock, bo, uom, uomGroup, cache);
             }
         }
     }
