@@ -83,7 +83,7 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
                     {
                         Code = "",
                         Severity = NotificationSeverityType.FAILURE,
-                        Message = e.Detail.InnerText
+                        Message = e.Detail?.InnerText ?? e.Message
                     };
             }
             catch (Exception ex)
