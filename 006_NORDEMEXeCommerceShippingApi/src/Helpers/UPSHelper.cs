@@ -136,8 +136,8 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
-                // The fault detail text is kept as the error description. Code "0" sends this
-                // response down the error branch in finally.
+                // The fault detail text (the fault message when it has no detail) is kept as the
+                // error description. Code "0" sends this response down the error branch in finally.
                 response = new UPSRateService.RateResponse
                                     {
                                         Response =
@@ -153,7 +153,7 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
                                                                 =
                                                                 ex
                                                                 .Detail
-                                                                .InnerText
+                                                                ?.InnerText ?? ex.Message
                                                         }
                                                 }
                                     };
