@@ -238,8 +238,8 @@ namespace NORDEMEX.eCommerce.ShippingApi.Helpers
                                     Code
                                         = "0",
                                     Description
-                                        = ex.Detail.
-                                                            InnerText
+                                        = ex.Detail?.
+                                                            InnerText ?? ex.Message
                                 }
                         }
                 };
