@@ -50,15 +50,12 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
 
                         var retval = command.Parameters.Add("RetVal", SqlDbType.Int);
                         retval.Direction = ParameterDirection.ReturnValue;
-                        // CloseConnection closes the connection when the reader is disposed, so
-                        // the Open check in finally finds it already closed.
-                        using (SqlDataReader reader = command.ExecuteReader(CommandBehavior.CloseConnection))
-                        {
-                            // Read while the reader is still open. SqlClient sets the return value
-                            // only after the results are consumed, so a procedure that returns
-                            // rows can leave this null, and a null converts to 0.
-                            iResult = Convert.ToInt32(retval.Value, System.Globalization.CultureInfo.InvariantCulture);
-                        }
+                        // CloseConnection closes the connection when the reader is closed, so
+                        // the Open check in finally finds it already closed. SqlClient sets the
+                        // return value only once the results are consumed, so it is read after
+                        // the close.
+                        command.ExecuteReader(CommandBehavior.CloseConnection).Close();
+                        iResult = Convert.ToInt32(retval.Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                 }
