@@ -53,12 +53,10 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         command.Parameters.Add(new SqlParameter("@Quantity",  qtyRequired));
                         var retval = command.Parameters.Add("RetVal", SqlDbType.Int);
                         retval.Direction = ParameterDirection.ReturnValue;
-                        using (SqlDataReader reader = command.ExecuteReader())
-                        {
-                            // Read before the reader is disposed. If the procedure returns rows,
-                            // the return value may not be set yet, and a null converts to 0.
-                            iResult = Convert.ToInt32(retval.Value, System.Globalization.CultureInfo.InvariantCulture);
-                        }
+                        // SqlClient sets the return value only once the results are consumed,
+                        // so it is read after the reader is closed.
+                        command.ExecuteReader().Close();
+                        iResult = Convert.ToInt32(retval.Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                 }
