@@ -74,12 +74,10 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         var returnParameter = cmd.Parameters.Add("RetVal", SqlDbType.Int);
                         returnParameter.Direction = ParameterDirection.ReturnValue;
 
-                        using (cmd.ExecuteReader())
-                        {
-                            // The return value is read while the reader is still open; the output
-                            // parameter is only read after the reader is disposed.
-                            retVal = Convert.ToInt32(returnParameter.Value, CultureInfo.InvariantCulture);
-                        }
+                        // The return value and the output parameter are read after the reader is
+                        // closed; SqlClient sets them only once the results are consumed.
+                        cmd.ExecuteReader().Close();
+                        retVal = Convert.ToInt32(returnParameter.Value, CultureInfo.InvariantCulture);
 
                         // Output values are copied only on success, so callers must treat null as
                         // failure.
