@@ -51,15 +51,13 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         var returnParameter = cmd.Parameters.Add("RetVal", SqlDbType.Int);
                         returnParameter.Direction = ParameterDirection.ReturnValue;
 
-                        using (cmd.ExecuteReader())
+                        // The return value is read after the reader is closed; SqlClient sets it
+                        // only once the results are consumed.
+                        cmd.ExecuteReader().Close();
+                        retVal = Convert.ToInt32(returnParameter.Value, CultureInfo.InvariantCulture);
+                        if (retVal == 0)
                         {
-                            // The return value is read while the reader is still open; this code
-                            // relies on it already being set at that point.
-                            retVal = Convert.ToInt32(returnParameter.Value, CultureInfo.InvariantCulture);
-                            if (retVal == 0)
-                            {
-                                returnVale = 0;
-                            }
+                            returnVale = 0;
                         }
                     }
                 }
