@@ -143,5 +143,31 @@ namespace NORDEMEX.Tests.CustomFields
                 Assert.False(new CustomTableSettingRepository(context).Query.Any(s => s.TableName == table));
             }
         }
+
+        // Two columns of a record linked to the same custom table (whose key is Id, as the record's
+        // is) each read their own linked record.
+        [Fact]
+        public void TwoColumnsLinkedToOneTableReadTheirOwnRecords()
+        {
+            const string table = "U_T035Job", colour = "U_T035Colour";
+            var helper = new CoreTableHelper(Db.ConnectionString);
+            Connection.ExecuteCommandText("IF OBJECT_ID(N'U_T035Job') IS NOT NULL DROP TABLE [dbo].[U_T035Job]; IF OBJECT_ID(N'U_T035Colour') IS NOT NULL DROP TABLE [dbo].[U_T035Colour]; " +
+                "CREATE TABLE [dbo].[U_T035Colour]([Id] INT IDENTITY(1,1) NOT NULL CONSTRAINT [PK_U_T035Colour] PRIMARY KEY, [U_Name] nvarchar(20) NULL); " +
+                "CREATE TABLE [dbo].[U_T035Job]([Id] INT IDENTITY(1,1) NOT NULL CONSTRAINT [PK_U_T035Job] PRIMARY KEY, [U_Colour] int NULL, [U_Trim] int NULL)", Db.ConnectionString);
+            int red = Db.Sql("INSERT INTO [dbo].[U_T035Colour] ([U_Name]) VALUES (N'Red')"), blue = Db.Sql("INSERT INTO [dbo].[U_T035Colour] ([U_Name]) VALUES (N'Blue')");
+            int job = Db.Sql("INSERT INTO [dbo].[U_T035Job] ([U_Colour], [U_Trim]) VALUES (@p0, @p1)", red, blue);
+            var model = new DisplayCustomField { CoreTableDetail = new CoreTableDetail { TableName = table, PK_Name = "Id", PK_Id = job } };
+            model.CoreTableColumns.Columns.Add(new DisplayCustomColumn { CustomColumn = new CustomColumn { TableName = table, ColumnName = "U_Colour", DataType = "int", LinkTable = colour, DisplayColumn1 = "U_Name" } });
+            model.CoreTableColumns.Columns.Add(new DisplayCustomColumn { CustomColumn = new CustomColumn { TableName = table, ColumnName = "U_Trim", DataType = "int", LinkTable = colour, DisplayColumn1 = "U_Name" } });
+            try
+            {
+                Assert.Equal(new[] { "U_Colour " + red, "U_Trim " + blue }, helper.GetCustomColumnValues(null, model, false, false).Select(v => v.Name + " " + v.Value));
+            }
+            finally
+            {
+                helper.Drop(new CustomTable { TableName = table });
+                helper.Drop(new CustomTable { TableName = colour });
+            }
+        }
     }
 }
