@@ -47,6 +47,30 @@ namespace NORDEMEX.Tests.ShippingApi
             }
         }
 
+        // A fault without a detail element (a server fault) from the rate service comes back as an
+        // error; from the address validation it leaves the rates to go on without its flags.
+        [Fact]
+        public void FedExFaultWithoutDetailBecomesAnErrorAndLeavesTheRatesUnclassified()
+        {
+            using (var fedEx = new StandIn("Services", "FedEx", "stubs/Services/FedEx/data.json"))
+            using (var down = new FakeEndpoint { Status = 500, Reply = "<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body>" +
+                "<s:Fault><faultcode>s:Server</faultcode><faultstring>Service unavailable</faultstring></s:Fault></s:Body></s:Envelope>" })
+            {
+                var account = new FedExConfiguration { UseApi = true, Key = "demo-key", Password = "demo-password", AccountNumber = "510087020", MeterNumber = "118000000", RateApiURL = down.Url + "rate" };
+
+                var failed = new FedExHelper(Parcel("10001", "US", account, null)).GetRates();
+                account.RateApiURL = fedEx.Url + "rate";
+                account.AddressApiURL = down.Url + "addressvalidation";
+                var unclassified = new FedExHelper(Parcel("10001", "US", account, null)).GetRates();
+
+                Assert.Empty(failed.ApiShippingRates);
+                Assert.Equal("Service unavailable", Assert.Single(failed.Errors).Description);
+                // The residence is charged as a business: 9.80 + 0.55 a pound for 2 x 5 lb.
+                Assert.Equal(15.30m, unclassified.ApiShippingRates.Single(r => r.ProviderCode == "FEDEX_GROUND").TotalCharges);
+                Assert.Empty(unclassified.Errors);
+            }
+        }
+
         [Fact]
         public void UPSTimeInTransitGivesEachShopServiceTheArrivalOfItsTransitService()
         {
