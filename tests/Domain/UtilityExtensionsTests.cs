@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Extensions;
 using Xunit;
 
@@ -30,6 +32,20 @@ namespace NORDEMEX.Tests.Domain
             var safe = "<b>ok</b><script>alert(1)</script>".GetSafeHtmlFragment();
             Assert.Contains("<b>ok</b>", safe);
             Assert.DoesNotContain("script", safe);
+        }
+
+        // An entity of a stored one's type and Id is found in a set; new entities (Id 0) all stay in
+        // one, and one added new is still found there once saving gives it its Id.
+        [Fact]
+        public void EntityIsFoundInASetByItsIdAndNewOnesStayApart()
+        {
+            var saved = new DataExchange();
+            var order = new UserOrderHistoryHeaderDetail { DataExchanges = { saved, new DataExchange() } };
+            saved.Id = 5;
+
+            Assert.Contains(new DataExchange { Id = 9 }, new HashSet<DataExchange> { new DataExchange { Id = 9 } });
+            Assert.Equal(2, order.DataExchanges.Count);
+            Assert.Contains(saved, order.DataExchanges);
         }
     }
 }
