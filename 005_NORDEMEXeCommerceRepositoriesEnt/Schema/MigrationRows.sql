@@ -3259,7 +3259,7 @@ Notes ='1 - ProductListingPageView (List/Narrow)
 2 - GenericProductsOnly (true/false)
 3 - Search_DisplayAllFilters (including generic products, true/false)',
 SystemConfigColumn3=N'false'
-where SystemConfigType = 'DisplayOptions' and MainCategory='Listing Page Settings' and SubCategory='Display Options'
+where SystemConfigType = 'ProductListing' and MainCategory='Listing Page Settings' and SubCategory='Display Options'
 GO
 UPDATE System_Configuration SET 
 SystemConfigType='Mailchimp',
