@@ -501,7 +501,7 @@ GO
 INSERT [dbo].[WebContent] ([ContentType], [Area], [ItemId], [Content], [Active], [BranchNumber], [ItemDescription], [ItemType], [SortOrder], [DocumentName], [CustomerTypeId], [PageAccess]) VALUES (25, 0, 0, N'<p></p>
                     @ReviewHtml
                     <h2>Thank you for shopping with @CompanyName</h2>
-                    <p><br /> Dear @UserFullName <br /> @OrderHeader <br /> <b>Your Booking Reference is @OrderId</b><br /><br /> <b>Delivery Address</b> <br /> @UserAdd1 <br /> @UserAdd2 <br /> @UserAdd3 <br /> @UserTown <br /> @UserCounty <br /> @UserPostCode <br /><br /> Your order details that we have received are:<br /><br /><br />@OrderItems@DeliveryAndStoreCreditLines</p>
+                    <p><br /> Dear @UserFullName <br /> @OrderHeader <br /> <b>Your Booking Reference is @OrderId</b><br /><br /> <b>Delivery Address</b> <br /> @UserAdd1 <br /> @UserAdd2 <br /> @UserAdd3 <br /> @UserTown <br /> @UserCounty <br /> @UserPostCode <br /><br /> Your order details that we have received are:<br /><br /><br /></p>
                     <table style="border-style: none;">
                     <tbody>
                     <tr>
@@ -513,10 +513,10 @@ INSERT [dbo].[WebContent] ([ContentType], [Area], [ItemId], [Content], [Active],
                     <td style="width: 100px; border-style: none;"><b>Price</b></td>
                     </tr>
                     <tr>
-                    <td style="border-style: none;" colspan="6"></td>
+                    <td style="border-style: none;" colspan="6">@OrderItems</td>
                     </tr>
                     <tr>
-                    <td style="border-style: none;" colspan="6"></td>
+                    <td style="border-style: none;" colspan="6">@DeliveryAndStoreCreditLines</td>
                     </tr>
                     <tr>
                     <td style="border-style: none;"></td>
