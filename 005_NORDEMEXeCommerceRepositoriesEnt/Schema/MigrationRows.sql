@@ -63,7 +63,7 @@ GO
 insert Dictionary_Lookup values('Back Office System Codes','InTestMode','Y','50','','','14 Aug 2015')
 GO
 -- 201508251200049_SapB2Changes
-update dbo.Service_Configuration set IntervalMinutes=1 where IntervalMinutes is null
+update dbo.Service_Configuration set IntervalMinutes=1 where IntervalMinutes = 0
 GO
 -- 201512221200076_AddTableMerchantApi_Configuration
 Insert into [Service_Configuration]
