@@ -6220,6 +6220,7 @@ DELETE FROM System_Configuration
             WHERE SystemConfigType = 'ProductPage'
             AND ISNULL(SystemConfigColumn2, '') = ''
             AND ISNULL(SystemConfigColumn3, '') = ''
+            AND NOT (ISNULL(MainCategory, '') = 'Page Settings' AND ISNULL(SubCategory, '') = 'Product Detail Page Settings')
 GO
 IF EXISTS (SELECT 1 FROM System_Configuration WHERE SystemConfigType = 'ProductPage' AND MainCategory = 'Page Settings' AND SubCategory = 'Product Detail Page Settings')
                 BEGIN
