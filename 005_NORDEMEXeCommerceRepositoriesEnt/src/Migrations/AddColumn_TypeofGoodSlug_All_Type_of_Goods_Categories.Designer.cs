@@ -9,7 +9,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class AddColumn_TypeofGoodSlug_All_Type_of_Goods_Categories : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AddColumn_Services_Customer));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddColumn_TypeofGoodSlug_All_Type_of_Goods_Categories));
 
         string IMigrationMetadata.Id
         {
