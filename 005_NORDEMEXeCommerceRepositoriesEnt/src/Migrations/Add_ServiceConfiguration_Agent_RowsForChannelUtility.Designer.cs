@@ -8,7 +8,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Add_ServiceConfiguration_Agent_RowsForChannelUtility : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(AlterColumn_Code_Price_List));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_ServiceConfiguration_Agent_RowsForChannelUtility));
         
         string IMigrationMetadata.Id
         {
