@@ -7,7 +7,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Alter_Sp_NORDEMEX_eCommerce_ProductSearch : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(Create_Sp_NORDEMEX_eCommerce_ProductSearch));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Alter_Sp_NORDEMEX_eCommerce_ProductSearch));
         
         string IMigrationMetadata.Id
         {
