@@ -8,7 +8,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
     public sealed partial class Update_SystemConfiguration_AvalaraConfiguration : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_SystemConfiguration_AvalaraConfiguration));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Update_SystemConfiguration_AvalaraConfiguration));
         
         string IMigrationMetadata.Id
         {
