@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Serves one web part (008_NORDEMEXTradePlaceRESTAPI or 009_NORDEMEXWeb, built with `dotnet build
+# Serves one web part (NORDEMEX.TradePlace.REST.API or NORDEMEX.Web, built with `dotnet build
 # NORDEMEX.slnx`, which puts its assemblies in <part>/bin/) on http://127.0.0.1:<port>/ with Mono's
 # ASP.NET host. Debian's xsp4 4.2 stops at start on Mono 6.8 (TypeLoadException on
 # Mono.Security.Protocol.Tls.PrivateKeySelectionCallback), so the same host runs as

@@ -1,5 +1,5 @@
 // Stand-in for the Sage 1000 web services: the SOAP 1.1 "sagedatav1" services, versions v1 to v4, that
-// the Sage jobs of 004 call through their Sagev1000 and Sage1000v2/v3/v4 clients. One endpoint serves
+// the Sage jobs of NORDEMEX.eCommerce.Integration.Services call through their Sagev1000 and Sage1000v2/v3/v4 clients. One endpoint serves
 // one version, named by the path of the ERP credentials' EndPoint (http://127.0.0.1:8101/v4/ for v4);
 // the operation is the SOAPAction's last part. Each answer is computed from the request and the data
 // file: the imports give the rows dated after the request's UpdateDate, the reads the rows of the

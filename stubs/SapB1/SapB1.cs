@@ -1,6 +1,6 @@
 // Stands in for SAP Business One's integration service (B1i), the SOAP 1.1 "ipostep ... ipo_proc"
 // operations (namespace http://tempuri.org/, bare messages, one body element named after the part) that
-// part 004's SAP B1 jobs call through NORDEMEXSapB1v1's client. Its data (data.json) holds, per SAP
+// NORDEMEX.eCommerce.Integration.Services' SAP B1 jobs call through NORDEMEXSapB1v1's client. Its data (data.json) holds, per SAP
 // company: business partners with their contacts (the web users), addresses, price pointers and
 // financial data; items with options, attributes, units of measure, customer part numbers, stock by
 // warehouse, prices, commission prices, part numbers, preferred vendors and BP catalogue codes; price

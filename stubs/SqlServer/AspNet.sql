@@ -1,6 +1,6 @@
 -- Stand-in for the ASP.NET application services schema (membership and role manager) that
 -- aspnet_regsql installs on SQL Server: the aspnet_* tables and the procedures that Mono's
--- SqlMembershipProvider and SqlRoleProvider call for the user imports (004's UserSave), written
+-- SqlMembershipProvider and SqlRoleProvider call for the user imports (NORDEMEX.eCommerce.Integration.Services' UserSave), written
 -- from those calls: the parameters they send, the columns they read, the return codes they check.
 -- stubs/SqlServer runs it after the eCommerce schema (appsettings.json).
 CREATE TABLE dbo.aspnet_Applications (

@@ -18,7 +18,7 @@ namespace NORDEMEX.Tests.CustomFields
     {
         const string Cleanup = "DELETE FROM [dbo].[All_Currencies] WHERE [CurrencyName] = 'T002 Euro'; ";
 
-        // A custom table made, filled, read and cut down through 002's helpers and the custom-field
+        // A custom table made, filled, read and cut down through NORDEMEX.eCommerce.CustomFields' helpers and the custom-field
         // procedures, as the admin pages use them.
         [Fact]
         public void CustomTableRoundMakesColumnsAddsARecordReadsItBackAndDropsAColumn()

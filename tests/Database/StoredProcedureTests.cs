@@ -7,7 +7,7 @@ using static NORDEMEX.Tests.Db;
 
 namespace NORDEMEX.Tests.Database
 {
-    // The stored procedures of 005's Schema/Procedures.sql, run by the SQL Server stand-in, reached
+    // The stored procedures of NORDEMEX.eCommerce.Repositories.EntityFramework/Schema/Procedures.sql, run by the SQL Server stand-in, reached
     // the way the program reaches them: the scheduled tasks and the repositories. Each test removes
     // the rows it adds.
     public class StoredProcedureTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace NORDEMEX.Tests.ShippingApi
 {
-    // 006's FedEx rates (with the address validation's residential flags) and UPS's time in transit,
+    // NORDEMEX.eCommerce.ShippingApi's FedEx rates (with the address validation's residential flags) and UPS's time in transit,
     // against the FedEx and UPS stand-ins of stubs/Services with their data files' rate tables.
     public class CarrierTests
     {

@@ -45,10 +45,10 @@ namespace NORDEMEX.Tests.Web
                     if (astuteUrl != null)
                     {
                         Directory.CreateDirectory(site);
-                        File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../008_NORDEMEXTradePlaceRESTAPI/Web.config"))
+                        File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../NORDEMEX.TradePlace.REST.API/Web.config"))
                             .Replace("http://127.0.0.1:8094/EnquiryService.asmx", astuteUrl + "EnquiryService.asmx"));
                     }
-                    reply = WebHost.Start("008_NORDEMEXTradePlaceRESTAPI", site, astuteUrl == null ? new[] { "Global.asax", "Web.config" } : new[] { "Global.asax" })
+                    reply = WebHost.Start("NORDEMEX.TradePlace.REST.API", site, astuteUrl == null ? new[] { "Global.asax", "Web.config" } : new[] { "Global.asax" })
                         .Send("POST", "api/" + serviceName, "application/xml", body);
                 }
                 finally

@@ -12,7 +12,7 @@ namespace NORDEMEX.Tests.Web
             var site = Path.Combine(Path.GetTempPath(), "nordemex-web-" + Guid.NewGuid().ToString("N"));
             try
             {
-                var host = WebHost.Start("009_NORDEMEXWeb", site, "Global.asax", "Web.config", "Views/Web.config", "Views/_ViewStart.cshtml", "Views/Shared/_Layout.cshtml", "Views/Home/Index.cshtml");
+                var host = WebHost.Start("NORDEMEX.Web", site, "Global.asax", "Web.config", "Views/Web.config", "Views/_ViewStart.cshtml", "Views/Shared/_Layout.cshtml", "Views/Home/Index.cshtml");
                 var home = host.Send("GET", "");
                 Assert.StartsWith("200 ", home);
                 // The page is on the layout that ThemingHelper.Layout names.

@@ -1,6 +1,6 @@
 // Stands in for Astute's stock web services (ASMX, SOAP 1.1, namespace http://tempuri.org/):
 // EnquiryService.asmx GetFreeStockByString (free stock, next PO dates and delivery estimate of the
-// comma-separated item codes in one warehouse; StockHelper, for 008's ProductAvailability and
+// comma-separated item codes in one warehouse; StockHelper, for NORDEMEX.TradePlace.REST.API's ProductAvailability and
 // OrderPlacement) and StockLevelList.asmx FetchStockLevels (every item's free stock in one warehouse;
 // FetchStockLevelsManagement). Answers from data.json (node keys and stock per item and warehouse),
 // records each enquiry there; an unknown node key gets a SOAP fault.

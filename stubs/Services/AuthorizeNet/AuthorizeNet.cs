@@ -1,5 +1,5 @@
 // Stands in for Authorize.Net's XML API (POST xml/v1/request.api at appSettings AuthorizeNetSandboxUrl /
-// AuthorizeNetProductionUrl): the customer-profile requests of 004's AuthorizeNetHelper (through
+// AuthorizeNetProductionUrl): the customer-profile requests of NORDEMEX.eCommerce.Integration.Services' AuthorizeNetHelper (through
 // stubs/AuthorizeNet's SDK, and its own getCustomerProfileRequest by e-mail): get, create and delete
 // a profile, delete a payment profile, and a hosted profile page's token. The customer profiles are
 // AuthorizeNet/data.json, which creates and deletes change. It charges nothing: any other request

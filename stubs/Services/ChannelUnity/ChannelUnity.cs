@@ -1,4 +1,4 @@
-// Stands in for ChannelUnity's event.php (the marketplace hub for Amazon and eBay that 004's
+// Stands in for ChannelUnity's event.php (the marketplace hub for Amazon and eBay that NORDEMEX.eCommerce.Integration.Services'
 // ChannelUnity jobs post to through stubs/CUConnectorKit): a form field "message" holding the
 // <ChannelUnity> envelope (MerchantName, Authorization base64(user:password), ApiKey, RequestType,
 // Payload). Checks the credentials against data.json's Merchant, records the categories, products,

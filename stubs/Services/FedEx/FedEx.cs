@@ -1,4 +1,4 @@
-// Stands in for FedEx's SOAP web services that 006's FedExHelper and FedExAddressValidationHelper call
+// Stands in for FedEx's SOAP web services that NORDEMEX.eCommerce.ShippingApi's FedExHelper and FedExAddressValidationHelper call
 // (SOAP 1.1, bare bodies): the Rate service v28 (getRates, namespace http://fedex.com/ws/rate/v28) and
 // Address Validation v4 (addressValidation, http://fedex.com/ws/addressvalidation/v4), on any path.
 // Rates come from FedEx/data.json's rate table: each service offered to the recipient's country

@@ -1,5 +1,5 @@
 // Stands in for Google's geocoding API (GET <appSettings GoogleGeocodeUrl>?address=<postcode>&key=..., through
-// stubs/GoogleMaps, for 004's CommonUtils.GetLatLongFromAddress): the places of Geocoding/data.json whose
+// stubs/GoogleMaps, for NORDEMEX.eCommerce.Integration.Services' CommonUtils.GetLatLongFromAddress): the places of Geocoding/data.json whose
 // postcode is the address asked for, with their latitude/longitude, or the API's ZERO_RESULTS answer.
 namespace StandIns;
 

@@ -1,4 +1,4 @@
-// Stands in for MailChimp's list API (API 2.0, lists/subscribe.json), which 004's MailChimp subscriber
+// Stands in for MailChimp's list API (API 2.0, lists/subscribe.json), which NORDEMEX.eCommerce.Integration.Services' MailChimp subscriber
 // task (MailChimpService) posts to at <ERP endpoint>/lists/subscribe.json: the lists and their members
 // are MailChimp/data.json; a subscribe adds the member to the list it names, or updates it when
 // update_existing is set, and answers email/euid/leid, or the API's error for an unknown list, a

@@ -1,5 +1,5 @@
 // Stands in for the SMTP server that the tasks' mails go to (CommonUtils.SendMail through system.net/mailSettings;
-// 004 Start's App.config: 127.0.0.1:2525): the netDumbster package takes each message, and this writes it as
+// the integration Start's App.config: 127.0.0.1:2525): the netDumbster package takes each message, and this writes it as
 // received (headers and body) to a file of its folder, the setting "Data", named by the time it came.
 using System.Net;
 using netDumbster.smtp;

@@ -1,4 +1,4 @@
-// Stands in for the TradePlace hub's message API that 004's MFStockPush posts its TradeXML stock push
+// Stands in for the TradePlace hub's message API that NORDEMEX.eCommerce.Integration.Services' MFStockPush posts its TradeXML stock push
 // to: POST <hub>/messages/tp/<partner id>/ssid/<SSID>, Basic credentials, an application/xml
 // TradeplaceMessage. Checks the partner, SSID and credentials against data.json's Partners and
 // records each message there (document class, seller, and each line's OEM and EAN codes and

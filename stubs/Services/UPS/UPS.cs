@@ -1,4 +1,4 @@
-// Stands in for UPS's SOAP web services that 006's UPSHelper and UPSTimeInTransitHelper call (SOAP 1.1,
+// Stands in for UPS's SOAP web services that NORDEMEX.eCommerce.ShippingApi's UPSHelper and UPSTimeInTransitHelper call (SOAP 1.1,
 // bare bodies, the UPSSecurity header): Rate v1.1 (ProcessRate, RequestOption SHOP: every service) and
 // Time in Transit v1.0 (ProcessTimeInTransit), on any path. Both come from UPS/data.json's rate table:
 // each service offered to the ShipTo country costs Base + PerPound x the packages' weight (lb), and

@@ -1,5 +1,5 @@
 // Stands in for Ziptastic's postcode lookup (GET <"Ziptastic API" row col1>/<ISO2 country>/<postcode>, header
-// x-key; 004's AddressLookupHelper): the places of Ziptastic/data.json with that country and postcode, as the
+// x-key; NORDEMEX.eCommerce.Integration.Services' AddressLookupHelper): the places of Ziptastic/data.json with that country and postcode, as the
 // API's list of city/county/state/latitude/longitude, or a 404 with an error when it has none.
 using System.Text.Json;
 

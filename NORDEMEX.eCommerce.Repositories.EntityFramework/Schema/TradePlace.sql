@@ -1,5 +1,5 @@
--- TradePlace's product procedures: the availability lines of 008's ProductAvailabilityHelper and the
--- MF stock push products of 004's MFStockPushHelper. Both answer the 58 columns that BaseHelper.MapProductItems
+-- TradePlace's product procedures: the availability lines of NORDEMEX.TradePlace.REST.API's ProductAvailabilityHelper and the
+-- MF stock push products of NORDEMEX.eCommerce.Integration.Services' MFStockPushHelper. Both answer the 58 columns that BaseHelper.MapProductItems
 -- reads: the product (view TradePlace_Products, which adds its brand and unit ids), the account's prices
 -- (Product_Customer_Price, the row of the product's own unit first) and the material the line stands for.
 

@@ -1,6 +1,6 @@
 -- The pricing procedures: a product's sales price and promotions for each back office, quantity
 -- breaks, order promotions and the customer price table (Product_Customer_Price). Written from their
--- callers in 005 (GetSalePriceAndPromotionsRepository, GetPriceAndQtyBreaksRepository,
+-- callers in NORDEMEX.eCommerce.Repositories.EntityFramework (GetSalePriceAndPromotionsRepository, GetPriceAndQtyBreaksRepository,
 -- GetSaleOrderPromotionsRepository, FetchProductsByPromotionRepository, ProductCustomerPriceRepository,
 -- PriceDetailRepository) after the logic of the migrations GetSalesPriceAndPromotionsSagev08 and
 -- GetSalesOrderPromotionsv03, on the tables as the imports now fill them: a customer is an Accounts row

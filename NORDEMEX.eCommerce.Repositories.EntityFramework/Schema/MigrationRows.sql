@@ -1,4 +1,4 @@
--- The rows that 005's EF migrations insert, update and delete in WebContent (the mail and page
+-- The rows that this part's EF migrations insert, update and delete in WebContent (the mail and page
 -- templates), System_Configuration, Service_Configuration, the N/A rows of All_Groups, All_SubGroups,
 -- All_Colours, All_Sizes, SizeGrouping and All_Configuration_Options, and in Dictionary_Lookup, whose
 -- rows the migrations Move_Data_Dictionary_Lookup_to_System_Config and

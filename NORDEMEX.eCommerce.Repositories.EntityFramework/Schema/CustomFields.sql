@@ -1,4 +1,4 @@
--- The custom-field procedures of part 002 (TableHelper, ColumnHelper, CommonHelper) and of
+-- The custom-field procedures of NORDEMEX.eCommerce.CustomFields (TableHelper, ColumnHelper, CommonHelper) and of
 -- CustomFieldValidationRepository. Custom tables and columns are named 'U_...' (CommonHelper.GetCustomName)
 -- and made at run time, so they are read from INFORMATION_SCHEMA; their settings are the rows of
 -- CustomColumn_Settings and CustomTable_Settings (ConfigType 1 DisplayColumn, 2 DisplaySortColumn).
