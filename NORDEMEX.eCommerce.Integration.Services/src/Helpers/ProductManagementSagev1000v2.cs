@@ -930,30 +930,30 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 
 
 
-				decimal temp1;
+				decimal weight;
 
 				// As with case size, a weight, volume or dimension that is present but unparsable
 				// becomes 0; only an empty value gets the default of 1.
-				decimal.TryParse(sageProductDetail.Weight, out temp1);
+				decimal.TryParse(sageProductDetail.Weight, out weight);
 
 
-				decimal temp3;
+				decimal volume;
 
-				decimal.TryParse(sageProductDetail.Volume, out temp3);
-
-
-				decimal temp7;
-
-				decimal.TryParse(sageProductDetail.Height, out temp7);
+				decimal.TryParse(sageProductDetail.Volume, out volume);
 
 
-				decimal temp9;
+				decimal height;
 
-				decimal.TryParse(sageProductDetail.Width, out temp9);
+				decimal.TryParse(sageProductDetail.Height, out height);
 
-				decimal temp11;
 
-				decimal.TryParse(sageProductDetail.Length, out temp11);
+				decimal width;
+
+				decimal.TryParse(sageProductDetail.Width, out width);
+
+				decimal length;
+
+				decimal.TryParse(sageProductDetail.Length, out length);
 
 
 				//VAT rate is handled above this function
@@ -994,7 +994,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 				//Weight, For Weight calc online
 				if (!string.IsNullOrEmpty(sageProductDetail.Weight))
 				{
-					productDetail.Weight = temp1;
+					productDetail.Weight = weight;
 				}
 				else
 				{
@@ -1014,7 +1014,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 				//Volume, For Volume calc online
 				if (!string.IsNullOrEmpty(sageProductDetail.Volume))
 				{
-					productDetail.Volume = temp3;
+					productDetail.Volume = volume;
 				}
 				else
 				{
@@ -1036,7 +1036,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 				//Height, For Postage Boxes (Box Calculation)
 				if (!string.IsNullOrEmpty(sageProductDetail.Height))
 				{
-					productDetail.Height = temp7;
+					productDetail.Height = height;
 				}
 				else
 				{
@@ -1056,7 +1056,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 				//Width, For Postage Boxes (Box Calculation)
 				if (!string.IsNullOrEmpty(sageProductDetail.Width))
 				{
-					productDetail.Width = temp9;
+					productDetail.Width = width;
 				}
 				else
 				{
@@ -1081,7 +1081,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
 				//Length, For Postage Boxes (Box Calculation)
 				if (!string.IsNullOrEmpty(sageProductDetail.Length))
 				{
-					productDetail.Length = temp11;
+					productDetail.Length = length;
 				}
 				else
 				{
