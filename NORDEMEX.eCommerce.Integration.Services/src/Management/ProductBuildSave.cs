@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web.Security;
 using System.Reflection;
 using NORDEMEX.eCommerce.Domain.Entities;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using log4net;
 
@@ -429,7 +430,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     productbuildFiltertype = new FilterType
                     {
                         DateTimeStamp = DateTime.Now,
-                        FilterSearchMethod = 0,
+                        FilterSearchMethod = (int)FilterSearchMethod.ProductFilter,
                         FilterTypeDesc = optionGroupName,
                         FilterTypeSortOrder = 0
                     };

@@ -8,6 +8,7 @@ using CommonClasses = NORDEMEX.eCommerce.Integration.Services.Management.CommonC
 using NORDEMEX.eCommerce.Repositories;
 using ProductDetail = NORDEMEX.eCommerce.Domain.Entities.ProductDetail;
 using NORDEMEX.eCommerce.Domain.Entities;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEXFileMan = NORDEMEX.eCommerce.Utils;
 using NORDEMEXCom = NORDEMEX.Common;
 
@@ -40,7 +41,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 //Add FilterType 
                 heightFilterType = new NORDEMEX.eCommerce.Domain.Entities.FilterType();
                 heightFilterType.FilterTypeDesc = "Height";
-                heightFilterType.FilterSearchMethod = 0;
+                heightFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                 heightFilterType.DateTimeStamp = DateTime.Now;
                 filterTypeRepository.Add(heightFilterType);
                 // The new type must be saved here so it has a database Id. The item lookup below
@@ -109,7 +110,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 widthFilterType = new NORDEMEX.eCommerce.Domain.Entities.FilterType();
                 widthFilterType.FilterTypeDesc = "Width";
-                widthFilterType.FilterSearchMethod = 0;
+                widthFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                 widthFilterType.DateTimeStamp = DateTime.Now;
                 filterTypeRepository.Add(widthFilterType);
                 // Saved now so widthFilterType.Id is set for the item lookup that follows.
@@ -168,7 +169,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 lengthFilterType = new NORDEMEX.eCommerce.Domain.Entities.FilterType();
                 lengthFilterType.FilterTypeDesc = "Length";
-                lengthFilterType.FilterSearchMethod = 0;
+                lengthFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                 lengthFilterType.DateTimeStamp = DateTime.Now;
                 filterTypeRepository.Add(lengthFilterType);
                 // Saved now so lengthFilterType.Id is set for the item lookup.
@@ -227,7 +228,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             {
                 volumeFilterType = new NORDEMEX.eCommerce.Domain.Entities.FilterType();
                 volumeFilterType.FilterTypeDesc = "Volume";
-                volumeFilterType.FilterSearchMethod = 0;
+                volumeFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                 volumeFilterType.DateTimeStamp = DateTime.Now;
                 filterTypeRepository.Add(volumeFilterType);
                 // Saved now so volumeFilterType.Id is set for the item lookup.
@@ -287,7 +288,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 //Add FilterType 
                 weightFilterType = new NORDEMEX.eCommerce.Domain.Entities.FilterType();
                 weightFilterType.FilterTypeDesc = "Weight";
-                weightFilterType.FilterSearchMethod = 0;
+                weightFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                 weightFilterType.DateTimeStamp = DateTime.Now;
                 filterTypeRepository.Add(weightFilterType);
                 // Saved now so weightFilterType.Id is set for the item lookup.

@@ -24,13 +24,13 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
             bool isFilterMappingSuccessful = false;
             try
             {
-                // Only links whose filter type has the default FilterSearchMethod value (0 cast to
-                // int) are selected. Links under any other search method are left untouched by
+                // Only links whose filter type has the search method ProductFilter (0, the
+                // default) are selected. Links under any other search method are left untouched by
                 // this reset.
                 List<ProductFilterItem> productFilterItems = productFilterItemRepository.Query.Where(pf => pf.ProductDetailId == productDetail.Id
                 && pf.FilterItem != null
                 && pf.FilterItem.FilterType != null
-                && pf.FilterItem.FilterType.FilterSearchMethod == (int)default(FilterSearchMethod)
+                && pf.FilterItem.FilterType.FilterSearchMethod == (int)FilterSearchMethod.ProductFilter
                 ).ToList();
 
                 // 最初にテーブルからすべてのフィルターアイテムをリセット／削除してリロードし、次のコードブロックではデータが失われることはありません。

@@ -5,6 +5,7 @@ using System.Web;
 using log4net;
 using NORDEMEX.eCommerce.Domain.Constants;
 using NORDEMEX.eCommerce.Domain.Entities;
+using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Repositories;
 using NORDEMEX.eCommerce.Utils;
 
@@ -130,7 +131,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         // hold several values of this type.
                         FilterType newFilterType = new FilterType();
                         newFilterType.FilterTypeDesc = strFilterType;
-                        newFilterType.FilterSearchMethod = 0;
+                        newFilterType.FilterSearchMethod = (int)FilterSearchMethod.ProductFilter;
                         newFilterType.DateTimeStamp = System.DateTime.Now;
                         filterTypeRepository.Add(newFilterType);
                         filterTypeRepository.SaveChanges();
@@ -222,7 +223,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             // so only an exact type-and-value match is reused. Any other method
                             // keeps one value per type per product: an existing link of that type
                             // is moved to the new value instead of adding a second row.
-                            if (filterType.FilterSearchMethod == 0)
+                            if (filterType.FilterSearchMethod == (int)FilterSearchMethod.ProductFilter)
                             {
                                 productFilterItem = productFilterItemRepository.Query.Where(p => p.FilterItem != null && p.FilterItem.FilterType != null && p.FilterItem.FilterType.Id == filterType.Id && p.ProductDetailId == productDetailId && p.FilterItemId == filterItem.Id).FirstOrDefault();
                             }

@@ -137,9 +137,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
 
             try
             {
-                // Only products with no media of type 1 are taken, so products already linked on
+                // Only products with no media of type Images (1) are taken, so products already linked on
                 // an earlier run are skipped.
-                var Products = productDetailRepository.Query.Where(x => !x.ProductMediaList.Any(d => d.ProductMediaType == 1)).ToList(); // filter Products without media library link
+                var Products = productDetailRepository.Query.Where(x => !x.ProductMediaList.Any(d => d.ProductMediaType == (int)ProductDetailSection.Images)).ToList(); // filter Products without media library link
 
                 // With nothing pending, the finally block still closes the run record and writes
                 // an audit, but the configuration is stamped through the failure path.
@@ -184,7 +184,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                             pdm.MediaId = cur_availMediaLibrarys.First().Id;
                             pdm.DateTimeStamp = DateTime.Now;
                             pdm.ProductMediasequence = 1;
-                            pdm.ProductMediaType = 1;
+                            pdm.ProductMediaType = (int)ProductDetailSection.Images;
 
 
                             // Saved per product so each link is written before the next product,

@@ -194,8 +194,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                                                                 emailContent = emailContent.Replace(@"@FooterEmail", companyDetail.CompanyEmailSales);
                                                             }
 
-                                                            objCommunicationData.CommunicationStatus = 1;
-                                                            objCommunicationData.CommunicationType = 26;
+                                                            objCommunicationData.CommunicationStatus = (int)CommunicationStatus.Success;
+                                                            objCommunicationData.CommunicationType = (int)CommunicationType.AbandonEmail;
                                                             objCommunicationData.SubjectText = abandonEmailtemplate.Subject;
                                                             objCommunicationData.MessageText = emailContent;
                                                             objCommunicationData.EmailAddress = item.User.UserEmailAddress;

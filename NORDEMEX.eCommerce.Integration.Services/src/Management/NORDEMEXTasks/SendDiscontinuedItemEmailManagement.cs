@@ -179,8 +179,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.NORDEMEXTasks
                     CommunicationData communicationData = new CommunicationData();
                     string htmlBody = EmailContent("Discontinued Item Notification", discontinuedItems, companyDetail);
 
-                    communicationData.CommunicationStatus = 1;
-                    communicationData.CommunicationType = 25;
+                    communicationData.CommunicationStatus = (int)CommunicationStatus.Success;
+                    communicationData.CommunicationType = (int)CommunicationType.DiscontinuedItemNotification;
                     communicationData.SubjectText = "Discontinued Item Notification";
                     communicationData.MessageText = htmlBody;
                     communicationData.UserName = companyDetail.CompanyEmailSales;
