@@ -190,7 +190,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             // A Bussy data exchange row acts as a run lock for this service configuration. A lock
             // older than one day is treated as abandoned and deleted so the run can proceed; a
             // newer one makes this call return early as still running.
-            var dataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && (int)d.Status == (int)DataExchangeStatusType.Bussy);
+            var dataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == DataExchangeStatusType.Bussy);
             if (dataExchange != null)
             {
                 if (dataExchange.DateTimeStamp.AddDays(1) < DateTime.Now)

@@ -197,7 +197,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                 //Check whether the job is already running.
                 DataExchange runningJobCheck = dataExchangeRepository.Query.FirstOrDefault(
                     d => d.ServiceConfigurationId == serviceConfiguration.Id &&
-                    (int)d.Status == (int)DataExchangeStatusType.Started);
+                    d.Status == DataExchangeStatusType.Started);
                 if (runningJobCheck != null)
                 {
                     // A Started record older than one day counts as abandoned. It is deleted and

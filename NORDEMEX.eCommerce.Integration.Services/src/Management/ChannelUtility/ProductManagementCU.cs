@@ -104,7 +104,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management.ChannelUtility
             // A data exchange in status InProgress for this service marks a run in progress. It blocks
             // overlapping runs for one day. After that it is treated as abandoned and deleted so
             // this run can go ahead.
-            DataExchange helperDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && (int)d.Status == (int)NORDEMEX.eCommerce.Domain.Enums.DataExchangeStatusType.InProgress);
+            DataExchange helperDataExchange = dataExchangeRepository.Query.FirstOrDefault(d => d.ServiceConfigurationId == serviceConfiguration.Id && d.Status == NORDEMEX.eCommerce.Domain.Enums.DataExchangeStatusType.InProgress);
             if (helperDataExchange != null)
             {
                 // If the marker is older than 24 hours (stamp plus one day is before now), it is
