@@ -171,6 +171,43 @@ namespace NORDEMEX.Tests.Web
         [Fact]
         public void OrderForKnownCustomerWritesTheOrderWithItsPricedLines()
         {
+            PlaceOrder(null, 0, null, (reply, user, tag) =>
+            {
+                var header = reply.Descendants(T + "OrderPlacementReplyHeader").Single();
+                Assert.True(header.Element(T + "MessageType").Value != "E", reply.ToString());
+                // The order, its lines at the products' prices.
+                const string order = "OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = @p0)";
+                Assert.Equal(1, Db.Count("User_Order_History_Header_Details", order + " AND GoodsValue = 52.5", user));
+                Assert.Equal(1, Db.Count("User_Order_History_Line_Details", order + " AND Quantity = 2 AND Price = 20", user));
+                Assert.Equal(1, Db.Count("User_Order_History_Line_Details", order + " AND Quantity = 1 AND Price = 12.5", user));
+            });
+        }
+
+        // Product A (20.00 x 2) at a 20 % tax code and product B (12.50 x 1) without one, 5.00
+        // delivery at the standard rate of 20 %. TaxType H charges the lines' VAT (8.00); with a
+        // VAT registration number in use, the account's VAT amount (10) stands for it once.
+        [Theory]
+        [InlineData("H", 0, null, 9)]
+        [InlineData("N", 1, "10", 11)]
+        public void OrderChargesVatOncePerOrderAndRepliesEachLinesNetPrice(string taxType, int vatRegistrationNumberInUse, string accountVatAmount, decimal vat)
+        {
+            PlaceOrder(taxType, vatRegistrationNumberInUse, accountVatAmount, (reply, user, tag) =>
+            {
+                Assert.True(reply.Descendants(T + "OrderPlacementReplyHeader").Single().Element(T + "MessageType").Value != "E", reply.ToString());
+                // The order's VAT and total: goods 52.50, VAT and delivery 5.00.
+                Assert.Equal(1, Db.Count("User_Order_History_Header_Details", "UserId = @p0 AND VatValue = @p1 AND TotalValue = @p2", user, vat, 52.5m + vat + 5));
+                // Each reply line's net price is its own price times its quantity.
+                Assert.Equal(new[] { tag + "A 40", tag + "B 12.5" }, reply.Descendants(T + "OrderPlacementReplyLineItem").Select(l => l.Element(T + "Material").Value + " "
+                    + decimal.Parse(l.Descendants(T + "MonetaryAmount").Single(a => (string)a.Attribute("qualifier") == "LineNetPrice").Value, System.Globalization.CultureInfo.InvariantCulture).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).OrderBy(s => s));
+            });
+        }
+
+        // Places an order of products A (2) and B (1) for a new customer in a new country (its TaxType
+        // and VatRegistrationNumberInUse given; A at a 20 % tax code when a TaxType is), whose account
+        // has the VAT amount given, and hands the reply, the user and the tag to check; the rows made
+        // are removed again.
+        static void PlaceOrder(string taxType, int vatRegistrationNumberInUse, string accountVatAmount, Action<XDocument, int, string> check)
+        {
             var tag = Guid.NewGuid().ToString("N").Substring(0, 10);
             var cleanup = new List<string>();
             // Adds a row and the statement that removes it again (run last added first).
@@ -187,9 +224,9 @@ namespace NORDEMEX.Tests.Web
                     + "<GetFreeStockByStringResult /></GetFreeStockByStringResponse></soap:Body></soap:Envelope>";
                 try
                 {
-                    var country = add("All_Countries", "CountryId", "INSERT All_Countries (CountryName, ISOCountryCode2, ISOCountryCode3, DateTimeStamp, VatRegistrationNumberInUse, ApplyVatToRetailCustomers, " +
+                    var country = add("All_Countries", "CountryId", "INSERT All_Countries (CountryName, ISOCountryCode2, ISOCountryCode3, TaxType, DateTimeStamp, VatRegistrationNumberInUse, ApplyVatToRetailCustomers, " +
                         "ExtraNoOfDaysRequiredForDelivery, MaximumOrderWeight, AddressValidation, BillToSurcharge, ShipToSurcharge, AlternativeSurcharge, CollectionAddressSurcharge) " +
-                        "VALUES (@p0, 'Q7', 'Q7Q', GETDATE(), 0, 0, 0, 0, 0, 0, 0, 0, 0)", new object[] { tag });
+                        "VALUES (@p0, 'Q7', 'Q7Q', @p1, GETDATE(), @p2, 0, 0, 0, 0, 0, 0, 0, 0)", new object[] { tag, taxType, vatRegistrationNumberInUse });
                     var currency = add("All_Currencies", "CurrencyId", "INSERT All_Currencies (CurrencyName, ISOCurrencyCode, DateTimeStamp) VALUES (@p0, 'TST', GETDATE())", new object[] { tag });
                     if (Db.Count("ECommerce_Control", "1 = 1") == 0)
                         add("ECommerce_Control", "ControlId", "INSERT ECommerce_Control (NodeKey, CurrencyId, CountryId, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, " +
@@ -199,11 +236,15 @@ namespace NORDEMEX.Tests.Web
                     // Visibility groups off (the schema's BasicSiteSettings have them on): the customer has none.
                     Db.Sql("UPDATE System_Configuration SET SystemConfigColumn6 = 'false' WHERE SystemConfigType = 'BasicSiteSettings'");
                     cleanup.Add("UPDATE System_Configuration SET SystemConfigColumn6 = 'true' WHERE SystemConfigType = 'BasicSiteSettings'");
+                    int? taxCode = null;
+                    if (taxType != null)
+                        taxCode = add("System_Configuration", "SystemConfigID", "INSERT System_Configuration (SystemConfigType, MainCategory, SubCategory, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) " +
+                            "VALUES ('Tax Codes', 'Pricing and Promotions Settings', 'VAT Settings', @p0, 'Standard', '20', GETDATE())", new object[] { tag });
                     add("Order_Series", "SeriesId", "INSERT Order_Series (OrderType, SeriesNumber, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", new object[] { (int)eCommerce.Domain.Enums.OrderType.Orders, tag });
                     var unitGroup = add("UnitOfMeasurement_Group", "UnitOfMeasurementGroupId", "INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", new object[] { tag });
                     var unit = add("UnitOfMeasurement", "UnitOfMeasurementId", "INSERT UnitOfMeasurement (Code, Name) VALUES (@p0, @p0)", new object[] { tag });
                     add("UnitOfMeasurement_Group_Detail", "UnitOfMeasurementGroupDetailId", "INSERT UnitOfMeasurement_Group_Detail (UnitOfMeasurementGroupId, UnitOfMeasurementId, Qty) VALUES (@p0, @p1, 1)", new object[] { unitGroup, unit });
-                    var account = add("Accounts", "AccountId", "INSERT Accounts ([Type], AccountCode, AccountName, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES ('AR Customer', @p0, @p0, 0, 0, GETDATE())", new object[] { tag });
+                    var account = add("Accounts", "AccountId", "INSERT Accounts ([Type], AccountCode, AccountName, VatAmount, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES ('AR Customer', @p0, @p0, @p1, 0, 0, GETDATE())", new object[] { tag, accountVatAmount });
                     var payment = add("All_Payment_Methods", "PaymentMethodID", "INSERT All_Payment_Methods (PaymentMethodBOCode) VALUES (@p0)", new object[] { tag });
                     var profile = add("PaymentProfileBO", "PaymentProfileBOID", "INSERT PaymentProfileBO (PaymentProfileBOCode) VALUES (@p0)", new object[] { tag });
                     add("PaymentProfileBOLines", "PaymentProfileBOLineId", "INSERT PaymentProfileBOLines (PaymentProfileBOID, PaymentMethodID, DefaultPaymentMethod) VALUES (@p0, @p1, 'Y')", new object[] { profile, payment });
@@ -212,13 +253,13 @@ namespace NORDEMEX.Tests.Web
                     foreach (var code in new[] { "Default", "ShipTo" })
                         add("User_Addresses", "AddressId", "INSERT User_Addresses (UserId, DeliveryCode, UserAdd1, UserTown, UserPostCode, CountryId, DateTimeStamp) VALUES (@p0, @p1, '1 Test Street', 'Town', 'T1 1AA', @p2, GETDATE())", new object[] { user, code, country });
                     var generic = add("Product_Generic", "ProductGenericId", "INSERT Product_Generic (ProductGenericCode, DateTimeStamp) VALUES (@p0, GETDATE())", new object[] { tag });
-                    // Two products, A at 20.00 and B at 12.50.
-                    foreach (var price in new[] { Tuple.Create("A", 20m), Tuple.Create("B", 12.5m) })
+                    // Two products, A at 20.00 (at the tax code, when given) and B at 12.50.
+                    foreach (var price in new[] { Tuple.Create("A", 20m, taxCode), Tuple.Create("B", 12.5m, (int?)null) })
                     {
                         var bo = add("Product_BackOffice_Links", "ProductBOId", "INSERT Product_BackOffice_Links (ProductBOCode) VALUES (@p0)", new object[] { tag + price.Item1 });
                         var product = add("Product_Detail", "ProductDetailId", "INSERT Product_Detail (ProductDetailCode, GtinNumber, ProductGenericId, ProductDetailActiveFlag, ProductDetailAvailableForSaleFlag, ProductBOId, DateTimeStamp, " +
-                            "CreationDate, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
-                            "VALUES (@p0, @p0, @p1, 'Y', 'Y', @p2, GETDATE(), GETDATE(), 0, 0, 0, 0, 0, 0, 0, @p3, @p4)", new object[] { tag + price.Item1, generic, bo, unitGroup, unit });
+                            "CreationDate, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId, ProductDetailTaxCodeLookupId) " +
+                            "VALUES (@p0, @p0, @p1, 'Y', 'Y', @p2, GETDATE(), GETDATE(), 0, 0, 0, 0, 0, 0, 0, @p3, @p4, @p5)", new object[] { tag + price.Item1, generic, bo, unitGroup, unit, price.Item3 });
                         add("Product_Prices", "ProductPriceId", "INSERT Product_Prices (ProductDetailId, UnitType, ProductPriceValue, CurrencyId, DateTimeStamp) VALUES (@p0, '1', @p1, @p2, GETDATE())", new object[] { product, price.Item2, currency });
                     }
                     // One carrier's service to the customer's post code group in the country.
@@ -235,121 +276,17 @@ namespace NORDEMEX.Tests.Web
                     add("PostCodeGroupsLine", "PostCodeGroupLineId", "INSERT PostCodeGroupsLine (FromPostCode, ToPostCode, PostCodeGroupId, NoExtraDaysRequiredForDelivery, DateTimeStamp) VALUES ('T1', 'T9', @p0, 0, GETDATE())", new object[] { group });
                     add("CarrierAssignmentRules", "CarrierAssignmentRuleId", "INSERT CarrierAssignmentRules (CriteriaSearchOrderNo, IncludeCountries, IncludePostCodeGroups, FromWeight, ToWeight, CarrierId, AvailableServices, DateTimeStamp) " +
                         "VALUES (1, 'Q7', @p0, 0, 1000, @p1, @p0, GETDATE())", new object[] { tag, carrier });
-
                     cleanup.Insert(0, "DELETE Data_Exchange WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
                                       "DELETE User_Order_History_Line_Details WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
                                       "DELETE User_Order_History_Header_Details WHERE UserId = " + user);
 
                     var line = "<OrderPlacementRequestLineItem><Material materialQualifier=\"OEM\">{0}</Material><Quantity>{1}</Quantity><DeliveryService>" + tag + "</DeliveryService></OrderPlacementRequestLineItem>";
-                    var reply = Post("OrderPlacement", "<OrderPlacementRequest><OrderPlacementRequestHeader><CustomerCode customerCodeQualifier=\"OEM\">" + tag + "</CustomerCode>"
+                    check(Post("OrderPlacement", "<OrderPlacementRequest><OrderPlacementRequestHeader><CustomerCode customerCodeQualifier=\"OEM\">" + tag + "</CustomerCode>"
                         + "<PurchaseOrderNumber>78</PurchaseOrderNumber><PurchaseOrderReference>" + tag + "</PurchaseOrderReference><PurchaseOrderDate><Year>2026</Year><Month>6</Month><Day>1</Day></PurchaseOrderDate>"
                         + "<RequestedDeliveryDate><Year>2026</Year><Month>6</Month><Day>8</Day></RequestedDeliveryDate>"
                         + "<ShipToParty><Party><Street>1 Test Street</Street><City>Town</City><PostalCode>T1 1AA</PostalCode><CountryCode>Q7Q</CountryCode><PhoneNumber>0123</PhoneNumber></Party></ShipToParty>"
                         + "</OrderPlacementRequestHeader><OrderPlacementRequestLineItems>" + string.Format(line, tag + "A", 2) + string.Format(line, tag + "B", 1)
-                        + "</OrderPlacementRequestLineItems></OrderPlacementRequest>", astute.Url);
-
-                    var header = reply.Descendants(T + "OrderPlacementReplyHeader").Single();
-                    Assert.True(header.Element(T + "MessageType").Value != "E", reply.ToString());
-                    // The order, its lines at the products' prices.
-                    const string order = "OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = @p0)";
-                    Assert.Equal(1, Db.Count("User_Order_History_Header_Details", order + " AND GoodsValue = 52.5", user));
-                    Assert.Equal(1, Db.Count("User_Order_History_Line_Details", order + " AND Quantity = 2 AND Price = 20", user));
-                    Assert.Equal(1, Db.Count("User_Order_History_Line_Details", order + " AND Quantity = 1 AND Price = 12.5", user));
-                }
-                finally
-                {
-                    cleanup.ForEach(statement => Db.Sql(statement));
-                }
-            }
-        }
-
-        // Product A (20.00 x 2) at a 20 % tax code and product B (12.50 x 1) without one, 5.00
-        // delivery at the standard rate of 20 %. TaxType H charges the lines' VAT (8.00); with a
-        // VAT registration number in use, the account's VAT amount (10) stands for it once.
-        [Theory]
-        [InlineData("H", 0, null, 9)]
-        [InlineData("N", 1, "10", 11)]
-        public void OrderChargesVatOncePerOrderAndRepliesEachLinesNetPrice(string taxType, int vatRegistrationNumberInUse, string accountVatAmount, decimal vat)
-        {
-            var tag = Guid.NewGuid().ToString("N").Substring(0, 10);
-            var cleanup = new List<string>();
-            Func<string, string, string, object[], int> add = (table, key, insert, values) =>
-            {
-                var id = Db.Sql(insert, values);
-                cleanup.Insert(0, "DELETE " + table + " WHERE " + key + " = " + id);
-                return id;
-            };
-            using (var astute = new FakeEndpoint())
-            {
-                astute.Reply = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetFreeStockByStringResponse xmlns=\"http://tempuri.org/\">"
-                    + "<GetFreeStockByStringResult /></GetFreeStockByStringResponse></soap:Body></soap:Envelope>";
-                try
-                {
-                    var country = add("All_Countries", "CountryId", "INSERT All_Countries (CountryName, ISOCountryCode2, ISOCountryCode3, TaxType, DateTimeStamp, VatRegistrationNumberInUse, ApplyVatToRetailCustomers, " +
-                        "ExtraNoOfDaysRequiredForDelivery, MaximumOrderWeight, AddressValidation, BillToSurcharge, ShipToSurcharge, AlternativeSurcharge, CollectionAddressSurcharge) " +
-                        "VALUES (@p0, 'Q7', 'Q7Q', @p1, GETDATE(), @p2, 0, 0, 0, 0, 0, 0, 0, 0)", new object[] { tag, taxType, vatRegistrationNumberInUse });
-                    var currency = add("All_Currencies", "CurrencyId", "INSERT All_Currencies (CurrencyName, ISOCurrencyCode, DateTimeStamp) VALUES (@p0, 'TST', GETDATE())", new object[] { tag });
-                    if (Db.Count("ECommerce_Control", "1 = 1") == 0)
-                        add("ECommerce_Control", "ControlId", "INSERT ECommerce_Control (NodeKey, CurrencyId, CountryId, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, " +
-                            "CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES ('test', @p0, @p1, GETDATE(), 0, 0, 0, 0, 0)", new object[] { currency, country });
-                    if (Db.Count("Company_Details", "1 = 1") == 0)
-                        add("Company_Details", "CompanyId", "INSERT Company_Details (CompanyName, CountryId, WarehouseCode) VALUES (@p0, @p1, 'W1')", new object[] { tag, country });
-                    Db.Sql("UPDATE System_Configuration SET SystemConfigColumn6 = 'false' WHERE SystemConfigType = 'BasicSiteSettings'");
-                    cleanup.Add("UPDATE System_Configuration SET SystemConfigColumn6 = 'true' WHERE SystemConfigType = 'BasicSiteSettings'");
-                    var taxCode = add("System_Configuration", "SystemConfigID", "INSERT System_Configuration (SystemConfigType, MainCategory, SubCategory, SystemConfigColumn1, SystemConfigColumn2, SystemConfigColumn3, DateTimeStamp) " +
-                        "VALUES ('Tax Codes', 'Pricing and Promotions Settings', 'VAT Settings', @p0, 'Standard', '20', GETDATE())", new object[] { tag });
-                    add("Order_Series", "SeriesId", "INSERT Order_Series (OrderType, SeriesNumber, DateTimeStamp) VALUES (@p0, @p1, GETDATE())", new object[] { (int)eCommerce.Domain.Enums.OrderType.Orders, tag });
-                    var unitGroup = add("UnitOfMeasurement_Group", "UnitOfMeasurementGroupId", "INSERT UnitOfMeasurement_Group (Name) VALUES (@p0)", new object[] { tag });
-                    var unit = add("UnitOfMeasurement", "UnitOfMeasurementId", "INSERT UnitOfMeasurement (Code, Name) VALUES (@p0, @p0)", new object[] { tag });
-                    add("UnitOfMeasurement_Group_Detail", "UnitOfMeasurementGroupDetailId", "INSERT UnitOfMeasurement_Group_Detail (UnitOfMeasurementGroupId, UnitOfMeasurementId, Qty) VALUES (@p0, @p1, 1)", new object[] { unitGroup, unit });
-                    var account = add("Accounts", "AccountId", "INSERT Accounts ([Type], AccountCode, AccountName, VatAmount, PromoAuthorize, PromoOverridePrice, DateTimeStamp) VALUES ('AR Customer', @p0, @p0, @p1, 0, 0, GETDATE())", new object[] { tag, accountVatAmount });
-                    var payment = add("All_Payment_Methods", "PaymentMethodID", "INSERT All_Payment_Methods (PaymentMethodBOCode) VALUES (@p0)", new object[] { tag });
-                    var profile = add("PaymentProfileBO", "PaymentProfileBOID", "INSERT PaymentProfileBO (PaymentProfileBOCode) VALUES (@p0)", new object[] { tag });
-                    add("PaymentProfileBOLines", "PaymentProfileBOLineId", "INSERT PaymentProfileBOLines (PaymentProfileBOID, PaymentMethodID, DefaultPaymentMethod) VALUES (@p0, @p1, 'Y')", new object[] { profile, payment });
-                    var user = add("Users", "UserId", "INSERT Users (UserName, UserTypeFlag, CustomerLookupId, CurrencyId, PaymentProfileBOID, DateTimeStamp) VALUES (@p0, 'C', @p1, @p2, @p3, GETDATE())",
-                        new object[] { tag, account, currency, profile });
-                    foreach (var code in new[] { "Default", "ShipTo" })
-                        add("User_Addresses", "AddressId", "INSERT User_Addresses (UserId, DeliveryCode, UserAdd1, UserTown, UserPostCode, CountryId, DateTimeStamp) VALUES (@p0, @p1, '1 Test Street', 'Town', 'T1 1AA', @p2, GETDATE())", new object[] { user, code, country });
-                    var generic = add("Product_Generic", "ProductGenericId", "INSERT Product_Generic (ProductGenericCode, DateTimeStamp) VALUES (@p0, GETDATE())", new object[] { tag });
-                    foreach (var price in new[] { Tuple.Create("A", 20m, (int?)taxCode), Tuple.Create("B", 12.5m, (int?)null) })
-                    {
-                        var bo = add("Product_BackOffice_Links", "ProductBOId", "INSERT Product_BackOffice_Links (ProductBOCode) VALUES (@p0)", new object[] { tag + price.Item1 });
-                        var product = add("Product_Detail", "ProductDetailId", "INSERT Product_Detail (ProductDetailCode, GtinNumber, ProductGenericId, ProductDetailActiveFlag, ProductDetailAvailableForSaleFlag, ProductBOId, DateTimeStamp, " +
-                            "CreationDate, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId, ProductDetailTaxCodeLookupId) " +
-                            "VALUES (@p0, @p0, @p1, 'Y', 'Y', @p2, GETDATE(), GETDATE(), 0, 0, 0, 0, 0, 0, 0, @p3, @p4, @p5)", new object[] { tag + price.Item1, generic, bo, unitGroup, unit, price.Item3 });
-                        add("Product_Prices", "ProductPriceId", "INSERT Product_Prices (ProductDetailId, UnitType, ProductPriceValue, CurrencyId, DateTimeStamp) VALUES (@p0, '1', @p1, @p2, GETDATE())", new object[] { product, price.Item2, currency });
-                    }
-                    var carrier = add("Carrier", "CarrierId", "INSERT Carrier (CarrierName, IsCarrierOwnTransport, CutOffDespatchTime) VALUES (@p0, 0, '23:59')", new object[] { tag });
-                    var service = add("Services", "ServiceId", "INSERT Services (ServiceCode, Description, OutofStock, DeliverSunFlag, DeliverMonFlag, DeliverTueFlag, DeliverWedFlag, DeliverThurFlag, DeliverFriFlag, " +
-                        "DeliverSatFlag, LeadTime, CutOffTime, AllowFreeDelivery, FreeDeliveryQualifyingValue, CalculationType, CustomerSpecific, CustomerOverride, CarrierServiceCode) " +
-                        "VALUES (@p0, @p0, 'B', 1, 1, 1, 1, 1, 1, 1, 0, '23:59', 0, 0, 1, 0, 0, 'C1')", new object[] { tag });
-                    add("DeliveryCharge", "DeliveryChargeId", "INSERT DeliveryCharge (CarrierId, ServiceId, CountryId, FromValue, FromVolume, FromWeight, BillToDeliveryCharge, ShipToDeliveryCharge, " +
-                        "AlternativeDeliveryCharge, CollectionAddressDeliveryCharge) VALUES (@p0, @p1, @p2, 0, 0, 0, 5, 5, 5, 5)", new object[] { carrier, service, country });
-                    var area = add("Areas", "AreaId", "INSERT Areas (Code, DateTimeStamp, DeliverSunFlag, DeliverMonFlag, DeliverTueFlag, DeliverWedFlag, DeliverThurFlag, DeliverFriFlag, DeliverSatFlag) " +
-                        "VALUES (@p0, GETDATE(), 1, 1, 1, 1, 1, 1, 1)", new object[] { tag });
-                    var group = add("PostCodeGroups", "PostCodeGroupId", "INSERT PostCodeGroups (Code, AreaId, MaximumOrderWeight, DateTimeStamp, BillToSurcharge, ShipToSurcharge, AlternativeSurcharge, CollectionAddressSurcharge) " +
-                        "VALUES (@p0, @p1, 0, GETDATE(), 0, 0, 0, 0)", new object[] { tag, area });
-                    add("PostCodeGroupsLine", "PostCodeGroupLineId", "INSERT PostCodeGroupsLine (FromPostCode, ToPostCode, PostCodeGroupId, NoExtraDaysRequiredForDelivery, DateTimeStamp) VALUES ('T1', 'T9', @p0, 0, GETDATE())", new object[] { group });
-                    add("CarrierAssignmentRules", "CarrierAssignmentRuleId", "INSERT CarrierAssignmentRules (CriteriaSearchOrderNo, IncludeCountries, IncludePostCodeGroups, FromWeight, ToWeight, CarrierId, AvailableServices, DateTimeStamp) " +
-                        "VALUES (1, 'Q7', @p0, 0, 1000, @p1, @p0, GETDATE())", new object[] { tag, carrier });
-                    cleanup.Insert(0, "DELETE Data_Exchange WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
-                                      "DELETE User_Order_History_Line_Details WHERE OrderId IN (SELECT OrderId FROM User_Order_History_Header_Details WHERE UserId = " + user + "); " +
-                                      "DELETE User_Order_History_Header_Details WHERE UserId = " + user);
-
-                    var line = "<OrderPlacementRequestLineItem><Material materialQualifier=\"OEM\">{0}</Material><Quantity>{1}</Quantity><DeliveryService>" + tag + "</DeliveryService></OrderPlacementRequestLineItem>";
-                    var reply = Post("OrderPlacement", "<OrderPlacementRequest><OrderPlacementRequestHeader><CustomerCode customerCodeQualifier=\"OEM\">" + tag + "</CustomerCode>"
-                        + "<PurchaseOrderNumber>79</PurchaseOrderNumber><PurchaseOrderReference>" + tag + "</PurchaseOrderReference><PurchaseOrderDate><Year>2026</Year><Month>6</Month><Day>1</Day></PurchaseOrderDate>"
-                        + "<RequestedDeliveryDate><Year>2026</Year><Month>6</Month><Day>8</Day></RequestedDeliveryDate>"
-                        + "<ShipToParty><Party><Street>1 Test Street</Street><City>Town</City><PostalCode>T1 1AA</PostalCode><CountryCode>Q7Q</CountryCode><PhoneNumber>0123</PhoneNumber></Party></ShipToParty>"
-                        + "</OrderPlacementRequestHeader><OrderPlacementRequestLineItems>" + string.Format(line, tag + "A", 2) + string.Format(line, tag + "B", 1)
-                        + "</OrderPlacementRequestLineItems></OrderPlacementRequest>", astute.Url);
-
-                    Assert.True(reply.Descendants(T + "OrderPlacementReplyHeader").Single().Element(T + "MessageType").Value != "E", reply.ToString());
-                    // The order's VAT and total: goods 52.50, VAT and delivery 5.00.
-                    Assert.Equal(1, Db.Count("User_Order_History_Header_Details", "UserId = @p0 AND VatValue = @p1 AND TotalValue = @p2", user, vat, 52.5m + vat + 5));
-                    // Each reply line's net price is its own price times its quantity.
-                    Assert.Equal(new[] { tag + "A 40", tag + "B 12.5" }, reply.Descendants(T + "OrderPlacementReplyLineItem").Select(l => l.Element(T + "Material").Value + " "
-                        + decimal.Parse(l.Descendants(T + "MonetaryAmount").Single(a => (string)a.Attribute("qualifier") == "LineNetPrice").Value, System.Globalization.CultureInfo.InvariantCulture).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).OrderBy(s => s));
+                        + "</OrderPlacementRequestLineItems></OrderPlacementRequest>", astute.Url), user, tag);
                 }
                 finally
                 {
