@@ -12,7 +12,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
     using System.Data;
     using System.Data.Entity.Core;
     using System.Linq;
-    using System.Transactions;
 
     public partial class ProductSave : ManagementBase
     {
@@ -31,7 +30,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
         {
             var result = false;
 
-            using (var scope = new TransactionScope())
             try
             {
                 // Every existing link for this product is removed and saved before any new link is
@@ -39,8 +37,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 var oldProductLinks = productLinkRepository.Query.Where(pv => pv.ProductDetail.Id == productDetail.Id).ToList();
                 foreach (var item in oldProductLinks)
                     productLinkRepository.Delete(item);
-                // This save runs in the same transaction as the later ones. If a later step throws,
-                // the transaction is not completed and the old links are kept.
+                // This save is separate from the later ones. If a later step throws, the old links
+                // stay deleted and only the links already saved remain.
                 productLinkRepository.SaveChanges();
 
 
@@ -315,7 +313,6 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                 // Reached only when no step threw. An empty TypeOfGoods on the main link does not
                 // make the result false.
                 result = true;
-                scope.Complete();
 
             }
             catch (EntityException ex)
