@@ -1,8 +1,10 @@
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Migrations;
 using System.Data.Entity.ModelConfiguration;
 using System.Linq;
 using NORDEMEX.eCommerce.Repositories.EntityFramework;
+using NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations;
 using Xunit;
 
 namespace NORDEMEX.Tests.Repositories
@@ -24,6 +26,14 @@ namespace NORDEMEX.Tests.Repositories
                 Assert.Empty(configured.Except(entities));
                 Assert.Contains("create table [dbo].[Product_Detail]", context.ObjectContext.CreateDatabaseScript());
             }
+        }
+
+        [Fact]
+        public void FileAltIsSetTo250BeforeItIsWidenedToMax()
+        {
+            // EF applies the migrations in the text order of their Ids.
+            var ids = new DbMigrator(new Configuration()).GetLocalMigrations().ToList();
+            Assert.InRange(ids.FindIndex(id => id.EndsWith("_ALTER_MediaLibrarys_COLUMN_FileAlt_Size")), 0, ids.FindIndex(id => id.EndsWith("_ALTER_MediaLibrarys_COLUMN_Size")));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         
         string IMigrationMetadata.Id
         {
-            get { return "201715061200204_ALTER_MediaLibrarys_COLUMN_FileAlt_Size"; }
+            get { return "201706151200204_ALTER_MediaLibrarys_COLUMN_FileAlt_Size"; }
         }
         
         string IMigrationMetadata.Source
