@@ -36,6 +36,26 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework.Migrations
         public override void Down()
         {
             DropTable("dbo.PostCodeGroups");
+            CreateTable(
+                "dbo.PostCodeGroups",
+                c => new
+                    {
+                        PostCodeGroupId = c.Int(nullable: false, identity: true),
+                        Code = c.String(nullable: false, maxLength: 10),
+                        Name = c.String(maxLength: 50),
+                        AreaId = c.Int(nullable: false),
+                        PostcodesInclude = c.String(nullable: false, maxLength: 10),
+                        PostcodesExclude = c.String(nullable: false, maxLength: 10),
+                        ParcelLimit = c.Int(nullable: false, defaultValue: 0),
+                        ShippingRate = c.Int(nullable: false),
+                        MinFreeDeliveryAmount = c.Decimal(nullable: false, precision: 28, scale: 2, defaultValue: 0m),
+                        MinFreeDeliveryWeight = c.Decimal(nullable: false, precision: 28, scale: 4, defaultValue: 0m),
+                        LastModified = c.DateTime(nullable: false, defaultValueSql: "GetDate()"),
+                    })
+                .PrimaryKey(t => t.PostCodeGroupId, name: "PK_PostCodeGroups")
+                .Index(t => t.Code, unique: true, name: "Index_Area_Code");
+            
+            AddForeignKey("dbo.PostCodeGroups", "AreaId", "dbo.Areas", "AreaId", cascadeDelete: false);
         }
         
         string System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Id
