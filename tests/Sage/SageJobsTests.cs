@@ -96,6 +96,25 @@ namespace NORDEMEX.Tests.Sage
             }
         }
 
+        // Price rows sent newest first move the job's update date to the newest row's, not the last one's.
+        [Fact]
+        public void V2PriceListImportMovesTheJobsUpdateDateToTheNewestRow()
+        {
+            var job = AddJob("Sagev1000v2", "ImportPriceList");
+            Func<string, string> price = changed => "<row><PriceListName>SAGETEST-PL</PriceListName><PriceListCurrency>XXX</PriceListCurrency><ProductCode>SKU-1</ProductCode><ModifiedDate>" + changed + "</ModifiedDate></row>";
+            sage.ReplyTo = request => Reply("GetPriceLists", "priceListResponse", sage.Requests.Count == 1 ? price("2024-05-07 07:08:09") + price("2024-05-06 07:08:09") : "");
+            try
+            {
+                new Sagev1000v2Integration(ConnectionString).ImportPriceLists(null);
+
+                Assert.Equal(1, Count("Service_Configuration", "ServiceConfigurationId = @p0 AND LatestServiceUpdateDateTimeStamp > @p1", job, new DateTime(2024, 5, 7)));
+            }
+            finally
+            {
+                RemoveJob(job);
+            }
+        }
+
         [Fact]
         public void V3OrderHistoryAsksSageForTheCustomersMonthsAndReadsTheHeaders()
         {

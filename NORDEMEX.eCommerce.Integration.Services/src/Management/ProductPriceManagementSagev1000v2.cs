@@ -335,11 +335,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                         }
                                     }
                                 }
-                                // The watermark follows the last row processed, not the newest
-                                // date; an unparsable ModifiedDate sets it to DateTime.MinValue.
+                                // The watermark only moves to a later ModifiedDate; an
+                                // unparsable one (DateTime.MinValue) leaves it where it is.
                                 DateTime plmoddate = new DateTime(1900, 01, 01);
                                 DateTime.TryParse(priceList.ModifiedDate, out plmoddate);
-                                latestServiceDateTime = plmoddate;
+                                if (plmoddate > latestServiceDateTime) latestServiceDateTime = plmoddate;
                                 // One failed row marks the whole run unsuccessful, but later rows
                                 // are still processed.
                                 success = success && bResult;
@@ -427,7 +427,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         dataExchange.Failed = FailedRecords;
 
                         // A batch under 10000 rows is taken to be complete, so the watermark moves
-                        // 10 ms past the last row to avoid fetching it again; a full batch keeps
+                        // 10 ms past the newest row to avoid fetching it again; a full batch keeps
                         // the same timestamp.
                         if (m_getPriceListsResponse != null && m_getPriceListsResponse.GetPriceListsResult != null
                             && m_getPriceListsResponse.GetPriceListsResult.Count() < 10000)
