@@ -115,6 +115,44 @@ namespace NORDEMEX.Tests.Sage
             }
         }
 
+        // A promotional price at a new quantity below the ninth of nine tiers takes its place, and the ninth drops off.
+        [Fact]
+        public void V3PromotionalPriceAtANewQuantityJoinsALineWithNineTiers()
+        {
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var job = AddJob("Sagev1000v3", "ImportPriceList");
+            var id = Sql("SELECT 1000 + (SELECT COALESCE(MAX(ProductBOId), 0) FROM Product_BackOffice_Links) + (SELECT COALESCE(MAX(ProductDetailId), 0) FROM Product_Detail)");
+            Sql("INSERT Company_Details (CompanyName, WarehouseCode) VALUES (@p0, '01'); INSERT ECommerce_Control (NodeKey, DateTimeStamp, DefaultMediaId, IsCreateBrand, EnabledSalesScoreforProducts, CustomerDefaultVisibilityGroupId, ProductDefaultVisibilityGroupId) VALUES (@p0, GETDATE(), 0, 0, 0, 0, 0); " +
+                "INSERT System_Configuration (MainCategory, SubCategory, SystemConfigType, SystemConfigColumn1, DateTimeStamp) VALUES ('ERP System Setup', 'Back Office System Codes', 'Back Office System Codes', @p0, GETDATE()); " +
+                "INSERT All_Currencies (CurrencyName, ISOCurrencyCode, DateTimeStamp) VALUES (@p0, 'TSV', GETDATE()); INSERT UnitOfMeasurement_Group (Name) VALUES (@p0); INSERT UnitOfMeasurement (Code, Name) VALUES (@p0, @p0); " +
+                "INSERT Product_BackOffice_Links (ProductBOId, ProductBOCode) VALUES (@p1, @p0); INSERT Product_Detail (ProductDetailId, ProductDetailCode, ProductBOId, DateTimeStamp, CreationDate, HoldSalesScore, CaseSize, Weight, Height, Volume, Width, Length, UnitOfMeasurementGroupId, UnitOfMeasurementId) " +
+                "SELECT @p1, @p0, @p1, GETDATE(), GETDATE(), 0, 0, 0, 0, 0, 0, 0, (SELECT MAX(UnitOfMeasurementGroupId) FROM UnitOfMeasurement_Group WHERE Name = @p0), MAX(UnitOfMeasurementId) FROM UnitOfMeasurement WHERE Code = @p0; " +
+                "INSERT Price_List (Code, PriceType, FromDate, ToDate, CurrencyId, DateTimeStamp) SELECT @p0, 'P', '2000-01-01', '2100-01-01', MAX(CurrencyId), GETDATE() FROM All_Currencies WHERE CurrencyName = @p0; " +
+                "INSERT Price_Detail (PriceListId, ProductCode, Indicator, PriceType, DateTimeStamp, UnitOfMeasurementId) SELECT MAX(l.PriceListId), @p0, 'P', 'P', GETDATE(), MAX(u.UnitOfMeasurementId) FROM Price_List l, UnitOfMeasurement u WHERE l.Code = @p0 AND u.Code = @p0; " +
+                "INSERT Promotion_Type (Code, Description, DateTimeStamp) VALUES (@p0, 'product', GETDATE()); INSERT Promotion_Offer_Type (Code, Description, DateTimeStamp) VALUES (@p0, 'Special Price', GETDATE()); INSERT Promotion_Price_Offer_Type (Code, Description, DateTimeStamp) VALUES (@p0, 'Price', GETDATE()); " +
+                "INSERT Promotion (PromotionCode, FromDate, ToDate, CurrencyId, DateTimeStamp) SELECT @p0, '2000-01-01', '2100-01-01', MAX(CurrencyId), GETDATE() FROM All_Currencies WHERE CurrencyName = @p0; " +
+                "INSERT Promotion_Header (PromotionId, PromotionTypeId, ProductBOId, CustomerTypeFlag, OverrideSpecialPrices, WebOnly, DateTimeStamp) SELECT MAX(p.PromotionId), MAX(t.PromotionTypeId), @p1, 'U', 0, 0, GETDATE() FROM Promotion p, Promotion_Type t WHERE p.PromotionCode = @p0 AND t.Code = @p0; " +
+                "INSERT Promotion_Line (PromotionHeaderId, PromotionOfferTypeId, ProductBOId, Quantity1, Quantity2, Quantity3, Quantity4, Quantity5, Quantity6, Quantity7, Quantity8, Quantity9, PriceOrDiscount1, PriceOrDiscount2, PriceOrDiscount3, PriceOrDiscount4, " +
+                "PriceOrDiscount5, PriceOrDiscount6, PriceOrDiscount7, PriceOrDiscount8, PriceOrDiscount9, Quantity, Price, Multiples, QuantityLimit, QuantityTaken, DateTimeStamp, UnitOfMeasurementId) SELECT MAX(h.PromotionHeaderId), MAX(o.PromotionOfferTypeId), @p1, " +
+                "1, 2, 3, 4, 5, 6, 7, 8, 10, 9, 9, 9, 9, 9, 9, 9, 9, 9, 0, 0, 0, 0, 0, GETDATE(), MAX(u.UnitOfMeasurementId) FROM Promotion_Header h, Promotion_Offer_Type o, UnitOfMeasurement u WHERE h.ProductBOId = @p1 AND o.Code = @p0 AND u.Code = @p0", tag, id);
+            sage.Reply = Reply("GetPriceLists", "priceListResponse", "<row><ModifiedDate>2024-05-06 07:08:09</ModifiedDate><PriceListName>" + tag + "</PriceListName><PriceListCurrency>TSV</PriceListCurrency><Price>4.5</Price><ProductCode>" + tag +
+                               "</ProductCode><UpdateType>I</UpdateType><PriceType>P</PriceType><Quantity>9</Quantity></row>");
+            try
+            {
+                new Sagev1000v3Integration(ConnectionString).ImportPriceLists(null);
+
+                Assert.Equal(1, Count("Promotion_Line", "ProductBOId = @p0 AND Quantity8 = 8 AND Quantity9 = 9 AND PriceOrDiscount9 = 4.5", id));
+            }
+            finally
+            {
+                RemoveJob(job);
+                Sql("DELETE Promotion_Line WHERE ProductBOId = @p1; DELETE Promotion_Header WHERE ProductBOId = @p1; DELETE Promotion WHERE PromotionCode = @p0; DELETE Promotion_Type WHERE Code = @p0; DELETE Promotion_Offer_Type WHERE Code = @p0; " +
+                    "DELETE Promotion_Price_Offer_Type WHERE Code = @p0; DELETE Price_Break WHERE PriceDetailId IN (SELECT PriceDetailId FROM Price_Detail WHERE ProductCode = @p0); DELETE Price_Detail WHERE ProductCode = @p0; DELETE Price_List WHERE Code = @p0; " +
+                    "DELETE Product_Detail WHERE ProductDetailId = @p1; DELETE Product_BackOffice_Links WHERE ProductBOId = @p1; DELETE UnitOfMeasurement WHERE Code = @p0; DELETE UnitOfMeasurement_Group WHERE Name = @p0; DELETE All_Currencies WHERE CurrencyName = @p0; " +
+                    "DELETE System_Configuration WHERE SystemConfigColumn1 = @p0; DELETE ECommerce_Control WHERE NodeKey = @p0; DELETE Company_Details WHERE CompanyName = @p0", tag, id);
+            }
+        }
+
         [Fact]
         public void V3OrderHistoryAsksSageForTheCustomersMonthsAndReadsTheHeaders()
         {

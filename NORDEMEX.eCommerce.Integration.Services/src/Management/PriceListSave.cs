@@ -798,8 +798,8 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                     // Tiers are scanned from slot 9 down to slot 1, so the zero slots at the top
                     // are skipped first. An equal quantity replaces that tier's price. A new
                     // quantity is placed where it sorts, and every tier above it moves up one
-                    // place. For example, tiers (1, 5, 0,
-                    // …) with qty 3 become (1, 3, 5, 0, …).
+                    // place; with all nine tiers filled, a lower new quantity pushes the ninth
+                    // off. For example, tiers (1, 5, 0, …) with qty 3 become (1, 3, 5, 0, …).
                     bool tierExists = Array.IndexOf(tempQty, qty) >= 0;
                     for (int i = tempQty.Length - 1; i >= 0; i--)
                     {
@@ -816,8 +816,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                         else if (tempQty[i] > qty)
                         {
                             if (tierExists) continue;
-                            tempQty[i + 1] = tempQty[i];
-                            tempPrice[i + 1] = tempPrice[i];
+                            if (i + 1 < tempQty.Length)
+                            {
+                                tempQty[i + 1] = tempQty[i];
+                                tempPrice[i + 1] = tempPrice[i];
+                            }
                             tempQty[i] = qty;
                             tempPrice[i] = productPrice;
                             continue;
