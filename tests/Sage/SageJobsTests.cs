@@ -3,8 +3,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using NORDEMEX.eCommerce.Domain.Entities;
 using NORDEMEX.eCommerce.Domain.Enums;
 using NORDEMEX.eCommerce.Integration.Services;
+using NORDEMEX.eCommerce.Integration.Services.Common;
+using NORDEMEX.eCommerce.Repositories.EntityFramework;
 using Xunit;
 using static NORDEMEX.Tests.Db;
 
@@ -162,6 +165,18 @@ namespace NORDEMEX.Tests.Sage
 
             Assert.Equal("SO1", result.SageResult.Single().OrderNumber);
             Assert.Contains("<CustomerAccount>C1</CustomerAccount><MonthsOfHistory>6</MonthsOfHistory><ContactCode>P1</ContactCode>", sage.Requests[0]);
+        }
+
+        // The site's order id is read from each v3 header's customer code, as the other versions read it.
+        [Fact]
+        public void V3OrderHistoryTakesEachOrdersSiteIdFromItsCustomerCode()
+        {
+            Sql("UPDATE System_Configuration SET SystemConfigColumn1 = 'Sagev1000v3' WHERE SystemConfigID = @p0", credentials);
+            sage.Reply = Reply("GetSalesOrderHeaders", "orderHeaderResponse", "<row><OrderDate>2024-05-04</OrderDate><OrderNumber>SO1</OrderNumber><CustomerCode>123</CustomerCode><OrderTotal>1</OrderTotal></row>");
+
+            var orders = new GetServiceOrders().GetSalesOrders(new User { UserName = "P1" }, "6", "", new UserOrderHistoryHeaderRepository(new NORDEMEXDbContext()), null, false, "C1");
+
+            Assert.Equal(123, orders.Single().Id);
         }
 
         // A despatch of an Amazon order sets it complete on ChannelUnity (the FakeEndpoint at

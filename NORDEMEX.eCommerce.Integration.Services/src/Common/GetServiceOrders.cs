@@ -1262,6 +1262,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Common
                         int ecommerceOrderId = 0;
                         decimal orderTotal;
                         decimal.TryParse(sageOrder.OrderTotal, out orderTotal);
+                        int.TryParse(sageOrder.CustomerCode, out ecommerceOrderId);
                         // This version links a row to a site order by matching CustomerCode
                         // against the stored OrderReference as text, case- and
                         // space-insensitively, not by numeric id. An empty code is never linked,
