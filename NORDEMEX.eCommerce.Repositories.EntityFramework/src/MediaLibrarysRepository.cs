@@ -99,8 +99,8 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
         }
         /// <summary>
         /// Moves a folder under a new parent. The int IDs are sent as BigInt, so every int value
-        /// fits. Here all three paths, including NewFullPath, are NVarChar capped at 200
-        /// characters.
+        /// fits. The old path and name are NVarChar capped at 200 characters, the new full path at
+        /// 2000, as the procedure takes them.
         /// </summary>
         public void UpdateMovedirParentIdAndPath(int SourceMediaId, int desMediaId, string OldPath,string NewName,string NewFullPath)
         {
@@ -118,7 +118,7 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         cmd.Parameters.Add(new SqlParameter("@desMediaId", SqlDbType.BigInt) { Value = desMediaId });
                         cmd.Parameters.Add(new SqlParameter("@OldPath", SqlDbType.NVarChar,200) { Value = OldPath });
                         cmd.Parameters.Add(new SqlParameter("@NewName", SqlDbType.NVarChar,200) { Value = NewName });
-                        cmd.Parameters.Add(new SqlParameter("@NewFullPath", SqlDbType.NVarChar,200) { Value = NewFullPath });
+                        cmd.Parameters.Add(new SqlParameter("@NewFullPath", SqlDbType.NVarChar,2000) { Value = NewFullPath });
                         cmd.ExecuteNonQuery();
 
 

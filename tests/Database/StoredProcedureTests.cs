@@ -98,14 +98,15 @@ namespace NORDEMEX.Tests.Database
             var file = Sql(insert, "File", root + "/a/b/f.jpg", "f.jpg", child, false);
             var system = Sql(insert, "Folder", root + "/a/s", "s", folder, true);
             var other = Sql(insert, "Folder", root + "/a-copy", "a-copy", null, false);
+            var moved = root + "/" + new string('x', 200); // a new path past 200 characters
             try
             {
                 var repository = new MediaLibrarysRepository(new NORDEMEXDbContext());
-                repository.UpdateMovedirParentIdAndPath(folder, 0, root + "/a", "x", root + "/x");
+                repository.UpdateMovedirParentIdAndPath(folder, 0, root + "/a", "x", moved);
 
-                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", folder, root + "/x"));
-                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", file, root + "/x/b/f.jpg"));
-                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", system, root + "/x/s"));
+                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", folder, moved));
+                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", file, moved + "/b/f.jpg"));
+                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", system, moved + "/s"));
                 Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", other, root + "/a-copy"));
 
                 repository.DeleteFolder(folder);
