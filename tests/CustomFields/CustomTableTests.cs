@@ -84,16 +84,14 @@ namespace NORDEMEX.Tests.CustomFields
                 Assert.Equal(new[] { "U_Colour int 0 U_T023Colour", "U_Size nvarchar 40 " }, helper.Detail(table).Columns.Select(c => c.ColumnName + " " + c.DataType + " " + c.MaxLength + " " + c.LinkTable));
                 Func<string> shop = () => string.Join(", ", helper.GetLinkTableRecords(table, "", null, false, 1, 10).UpdateRecordModelInput.Records.Select(r => string.Join(" ", r.Values.Skip(1))));
                 Assert.Equal(red + " L Red,  XL ", shop());
-                // A new or changed default makes the column anew (its rows take the default), an
-                // unchanged one is added by name, and a removed one leaves the rows as they are.
+                // A new, changed, unchanged or removed default leaves the rows' values as they are.
                 foreach (var dflt in new[] { "M", "S", "S", "" })
                 {
                     item.Columns[1].DataType = "nvarchar"; // Update wrote the length into it
                     item.Columns[1].DefaultValue = dflt;
                     helper.Update(item);
-                    var size = dflt == "" ? "S" : dflt;
-                    Assert.Equal(red + " " + size + " Red,  " + size + " ", shop());
-                    Assert.Equal(dflt == "" ? 0 : 1, Db.Count("INFORMATION_SCHEMA.COLUMNS", "TABLE_NAME = @p0 AND COLUMN_DEFAULT IS NOT NULL", table));
+                    Assert.Equal(red + " L Red,  XL ", shop());
+                    Assert.Equal(dflt == "" ? 0 : 1, Db.Count("INFORMATION_SCHEMA.COLUMNS", "TABLE_NAME = @p0 AND COLUMN_DEFAULT LIKE @p1", table, "%'" + dflt + "'%"));
                 }
             }
             finally

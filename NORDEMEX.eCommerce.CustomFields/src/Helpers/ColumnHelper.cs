@@ -181,8 +181,8 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
 
             if (linkColumnChanged) DropConstraints(customColumn);
 
-            // Passed by ref because re-adding a column with a default drops it, which also removes
-            // its foreign key, so the link must then be rebuilt.
+            // Passed by ref because a column added with its default has no foreign key yet, so the
+            // link must then be built.
             UpdateColumn(customColumn, ref linkColumnChanged, defaultValueChanged);
 
             UpdateLinkTable(customColumn, linkColumnChanged);
@@ -191,7 +191,7 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
         }
 
         /// <summary>
-        /// Three paths: a numbered computed column, a column re-added with a new default, or an
+        /// Three paths: a numbered computed column, a new column added with its default, or an
         /// in-place change of type and default.
         /// </summary>
         private void UpdateColumn(CustomColumn customColumn, ref bool linkColumnChanged, bool defaultValueChanged)
@@ -231,13 +231,15 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
 
                 if (defaultValueChanged)
                 {
-                    if (!string.IsNullOrEmpty(customColumn.DefaultValue))
+                    // Only a column not there yet is added with its default; an existing one
+                    // keeps its values, and only its default changes.
+                    if (!string.IsNullOrEmpty(customColumn.DefaultValue) && !Exists(customColumn.TableName, customColumn.ColumnName))
                     {
                         Drop(customColumn);
                         linkColumnChanged = true;
 
                         // WITH VALUES fills the default into existing rows. Without it, the
-                        // re-added nullable column would stay NULL in every row.
+                        // new nullable column would stay NULL in every row.
                         sql = "ALTER TABLE [dbo]." + QuoteName(customColumn.TableName) + " ADD " + QuoteName(customColumn.ColumnName) + " " + QuoteDataType(customColumn.DataType) + " NULL DEFAULT('" + customColumn.DefaultValue.Replace("'", "''") + "') WITH VALUES";
                         dbContextReadOnly.Database.ExecuteSqlCommand(sql);
                     }
@@ -245,6 +247,8 @@ namespace NORDEMEX.eCommerce.CustomFields.Helpers
                     {
                         AlterColumn(customColumn);
                         DropDefaultConstraint(customColumn);
+                        if (!string.IsNullOrEmpty(customColumn.DefaultValue))
+                            dbContextReadOnly.Database.ExecuteSqlCommand("ALTER TABLE [dbo]." + QuoteName(customColumn.TableName) + " ADD CONSTRAINT " + QuoteName("df_" + customColumn.TableName + customColumn.ColumnName) + " DEFAULT '" + customColumn.DefaultValue.Replace("'", "''") + "' FOR " + QuoteName(customColumn.ColumnName));
                     }
                 }
                 else
