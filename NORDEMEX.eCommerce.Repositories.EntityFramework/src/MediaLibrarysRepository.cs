@@ -42,12 +42,11 @@ namespace NORDEMEX.eCommerce.Repositories.EntityFramework
                         // procedure waits with no limit.
                         cmd.CommandTimeout = 0;
                         cmd.Parameters.Add(new SqlParameter("@MediaId", SqlDbType.Int) { Value = MediaId });
-                        // Names are sent as non-Unicode VarChar and cut to 200 characters, while
-                        // the full path may be up to 2000. Characters outside the server code page
-                        // may not survive.
-                        cmd.Parameters.Add(new SqlParameter("@OldName", SqlDbType.VarChar,200) { Value = OldName });
-                        cmd.Parameters.Add(new SqlParameter("@NewName", SqlDbType.VarChar,200) { Value = NewName });
-                        cmd.Parameters.Add(new SqlParameter("@NewFullPath", SqlDbType.VarChar,2000) { Value = NewFullPath });
+                        // Names are sent as NVarChar cut to 200 characters and the full path to
+                        // 2000, as the procedure takes them.
+                        cmd.Parameters.Add(new SqlParameter("@OldName", SqlDbType.NVarChar,200) { Value = OldName });
+                        cmd.Parameters.Add(new SqlParameter("@NewName", SqlDbType.NVarChar,200) { Value = NewName });
+                        cmd.Parameters.Add(new SqlParameter("@NewFullPath", SqlDbType.NVarChar,2000) { Value = NewFullPath });
                         rows=cmd.ExecuteNonQuery();
 
 

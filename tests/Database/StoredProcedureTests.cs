@@ -109,6 +109,11 @@ namespace NORDEMEX.Tests.Database
                 Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", system, moved + "/s"));
                 Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", other, root + "/a-copy"));
 
+                // A name outside the server's code page is kept as given, in the subtree's paths too.
+                repository.RenameFileOrFolder(child, "b", "北京", moved + "/北京");
+                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND Name = @p1 AND FolderPath = @p2", child, "北京", moved + "/北京"));
+                Assert.Equal(1, Count("MediaLibrarys", "MediaId = @p0 AND FolderPath = @p1", file, moved + "/北京/f.jpg"));
+
                 repository.DeleteFolder(folder);
 
                 Assert.Equal(0, Count("MediaLibrarys", "MediaId IN (@p0, @p1, @p2)", folder, child, file));
