@@ -282,10 +282,10 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     
 
                             }
-                            // The ModifiedDate of the last row that has one is the value kept. A
-                            // value that fails to parse leaves it unchanged.
+                            // The newest ModifiedDate is the value kept, whatever the order of
+                            // the rows. A value that fails to parse leaves it unchanged.
                             DateTime modifiedDate;
-                            if (!string.IsNullOrEmpty(sapProductAttribute.ModifiedDate) && DateTime.TryParse(sapProductAttribute.ModifiedDate, out modifiedDate))
+                            if (!string.IsNullOrEmpty(sapProductAttribute.ModifiedDate) && DateTime.TryParse(sapProductAttribute.ModifiedDate, out modifiedDate) && modifiedDate > latestServiceConfigurationDate)
                                 latestServiceConfigurationDate = modifiedDate;
                         }
                     }
