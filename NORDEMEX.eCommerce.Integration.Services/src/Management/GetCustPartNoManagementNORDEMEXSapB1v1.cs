@@ -271,11 +271,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                             // rows are still imported.
                             bProceed = bProceed && bSingleItemSuccess;
 
-                            // The update timestamp ends as the ModifiedDate of the last row with a
-                            // parsable value, in the order the service returns them, not the
-                            // latest date. A value that does not parse leaves it unchanged.
+                            // The update timestamp ends as the latest parsable ModifiedDate,
+                            // whatever the order the service returns the rows in. A value that
+                            // does not parse leaves it unchanged.
                             DateTime modifiedDate;
-                            if (!string.IsNullOrEmpty(_nordemexProduct.ModifiedDate) && DateTime.TryParse(_nordemexProduct.ModifiedDate, out modifiedDate))
+                            if (!string.IsNullOrEmpty(_nordemexProduct.ModifiedDate) && DateTime.TryParse(_nordemexProduct.ModifiedDate, out modifiedDate) && modifiedDate > ServiceConfigurationUpdate)
                                 ServiceConfigurationUpdate = modifiedDate;
 
                         }
