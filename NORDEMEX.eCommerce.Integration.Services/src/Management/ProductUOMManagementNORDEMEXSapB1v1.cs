@@ -288,11 +288,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     successMethodState &= bContinue;
                                 }
 
-                                // The last parsable ModifiedDate in reply order wins, not the
-                                // latest one. A row with an unparsable date leaves the value
+                                // The latest parsable ModifiedDate wins, whatever the reply
+                                // order. A row with an unparsable date leaves the value
                                 // unchanged.
                                 DateTime modifiedDate;
-                                if (!string.IsNullOrEmpty(uom.ModifiedDate) && DateTime.TryParse(uom.ModifiedDate, out modifiedDate))
+                                if (!string.IsNullOrEmpty(uom.ModifiedDate) && DateTime.TryParse(uom.ModifiedDate, out modifiedDate) && modifiedDate > latestServiceUpdateDate)
                                     latestServiceUpdateDate = modifiedDate;
                             }
                         }
