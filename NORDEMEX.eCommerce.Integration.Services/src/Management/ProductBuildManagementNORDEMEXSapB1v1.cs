@@ -319,7 +319,7 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
 
                             //Obteniendo la fecha de modificacion
                             DateTime dtItemModifiedDate;
-                            if (!string.IsNullOrEmpty(item.ModifiedDate) && DateTime.TryParse(item.ModifiedDate, out dtItemModifiedDate))
+                            if (!string.IsNullOrEmpty(item.ModifiedDate) && DateTime.TryParse(item.ModifiedDate, out dtItemModifiedDate) && dtItemModifiedDate > dtLastUpdateDate)
                                 dtLastUpdateDate = dtItemModifiedDate;
                         }
 
