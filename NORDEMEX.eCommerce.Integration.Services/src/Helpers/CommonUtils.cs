@@ -160,19 +160,22 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
             // Any other flag means the job repeats every IntervalMinutes after its last run.
             if (serviceConfiguration.Flag.Trim() == "T")
             {
-                // AM/PM is only stripped, never converted, so "2:30PM" becomes hour 2, not 14. The
-                // value is written back onto the entity, so a later save stores the stripped
-                // string.
-                serviceConfiguration.IntervalHours = serviceConfiguration.IntervalHours.Replace("AM", "").Replace("PM", "");
-                var timeParts = serviceConfiguration.IntervalHours.Split(':').ToArray();
-                // The hour is passed as the minutes argument and the minute as the seconds
-                // argument. Int32.Parse throws on a non-numeric part, and a value with no ':'
-                // throws IndexOutOfRange. Nothing in this method catches either.
-                TimeSpan jobStartTime = new TimeSpan(0, Int32.Parse(timeParts[0]),
+                // AM/PM is stripped for parsing only, so the entity keeps its stored value; a PM
+                // hour below 12 gets 12 added and 12AM is hour 0, so "2:30PM" becomes hour 14.
+                var timeParts = serviceConfiguration.IntervalHours.Replace("AM", "").Replace("PM", "").Split(':').ToArray();
+                int hour = Int32.Parse(timeParts[0]);
+                if (serviceConfiguration.IntervalHours.Contains("PM") && hour < 12)
+                    hour += 12;
+                else if (serviceConfiguration.IntervalHours.Contains("AM") && hour == 12)
+                    hour = 0;
+                // The arguments are days, hours, minutes and seconds. Int32.Parse throws on a
+                // non-numeric part, and a value with no ':' throws IndexOutOfRange. Nothing in
+                // this method catches either.
+                TimeSpan jobStartTime = new TimeSpan(0, hour,
                                                         Int32.Parse(timeParts[1]), 0);
 
-                // Worked example: IntervalHours "14:30" gives a TimeSpan of 14 minutes 30 seconds,
-                // so jobStart is today at 00:14:30.
+                // Worked example: IntervalHours "14:30" or "2:30PM" gives a TimeSpan of 14 hours
+                // 30 minutes, so jobStart is today at 14:30.
                 DateTime jobStart = DateTime.Now.Date + jobStartTime;
                 // The job runs once per day. It fires when the start time for today has passed and
                 // the last run stamp is still before it. After the run, DateTimeStamp moves past
