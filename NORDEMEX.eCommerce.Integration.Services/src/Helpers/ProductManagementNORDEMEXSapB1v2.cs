@@ -1180,7 +1180,9 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                 if (!string.IsNullOrEmpty(sapProductDetail.U_AType3)) productDetail.TypeOfGoods3 = sapProductDetail.U_AType3;
 
                 if (!string.IsNullOrEmpty(sapProductDetail.U_GtinNumber)) productDetail.GtinNumber = sapProductDetail.U_GtinNumber;
-                // New products start as out of stock and not on promotion.
+                // New products start as out of stock and not on promotion; a product already in
+                // the shop (matched by code as the save matches it) keeps its stock flag.
+                bProductAlreadyExistsInECom = productDetailRepository.Query.Any(p => p.ProductDetailCode.ToUpper() == productDetail.ProductDetailCode.ToUpper());
                 if (!bProductAlreadyExistsInECom)
                 {
                     productDetail.ProductDetailStockAvailableFlag = "N";
