@@ -310,12 +310,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                             }
 
                                             DateTime modifiedDate;
-                                            if (!string.IsNullOrEmpty(pricePointer.ModifiedDate) && DateTime.TryParse(pricePointer.ModifiedDate, out modifiedDate))
+                                            if (!string.IsNullOrEmpty(pricePointer.ModifiedDate) && DateTime.TryParse(pricePointer.ModifiedDate, out modifiedDate) && modifiedDate > maxdatetimeStamp)
                                             {
-                                                // Each parsed date overwrites the last rather than
-                                                // keeping the maximum, so the stored timestamp comes
-                                                // from the last row in customer-code order. A date
-                                                // that fails to parse leaves it unchanged.
+                                                // The newest parsed date is kept, whatever the
+                                                // customer-code order of the rows. A date that fails
+                                                // to parse leaves it unchanged.
                                                 maxdatetimeStamp = modifiedDate;
                                             }
                                             // One row that fails to continue makes the run report
