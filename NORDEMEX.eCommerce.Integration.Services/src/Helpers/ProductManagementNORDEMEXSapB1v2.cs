@@ -459,12 +459,12 @@ namespace NORDEMEX.eCommerce.Integration.Services.Helpers
                                         logger.Error("Failed to update product EcommerceProductCode can not empty: " + getProductsResponseType?.U_EcomProductCode);
                                         MessageLog.AppendLine("<b style='color: red;'>Failed to update product  EcommerceProductCode can not empty: " + getProductsResponseType?.U_EcomProductCode + "</b><br>");
                                     }
-                                    // Each processed row with a modified date replaces the stored
-                                    // timestamp. The value handed on is the one from the last such
-                                    // row in response order, not the greatest.
-                                    if (!string.IsNullOrEmpty(getProductsResponseType.U_ModifiedDate))
+                                    // A processed row with a later modified date moves the stored
+                                    // timestamp on, so the value handed on is the greatest.
+                                    DateTime modifiedDate;
+                                    if (!string.IsNullOrEmpty(getProductsResponseType.U_ModifiedDate) && DateTime.TryParse(getProductsResponseType.U_ModifiedDate, out modifiedDate) && modifiedDate > LatestServiceUpdateDateTimeStamp)
                                     {
-                                        DateTime.TryParse(getProductsResponseType.U_ModifiedDate, out LatestServiceUpdateDateTimeStamp);
+                                        LatestServiceUpdateDateTimeStamp = modifiedDate;
                                     }
                                     // A single failed save makes the whole run unsuccessful, while
                                     // the remaining rows are still processed.

@@ -488,11 +488,11 @@ namespace NORDEMEX.eCommerce.Integration.Services.Management
                                     }
                                     // Record the latest modification date of this set
                                     DateTime modifiedDate;
-                                    if (!string.IsNullOrEmpty(responseRow.ModifiedDate) && DateTime.TryParse(responseRow.ModifiedDate, out modifiedDate))
+                                    if (!string.IsNullOrEmpty(responseRow.ModifiedDate) && DateTime.TryParse(responseRow.ModifiedDate, out modifiedDate) && modifiedDate > latestUpdateDateTime)
                                     {
-                                        // Each row overwrites the value, so the date kept is the
-                                        // last parsable row's, not the latest one. A row whose
-                                        // date does not parse leaves it unchanged.
+                                        // Only a later date replaces the value, so the date kept is
+                                        // the latest one. A row whose date does not parse leaves it
+                                        // unchanged.
                                         latestUpdateDateTime = modifiedDate;
                                     }
                                 }
