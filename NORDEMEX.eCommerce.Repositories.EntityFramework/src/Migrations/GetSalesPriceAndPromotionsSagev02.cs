@@ -582,7 +582,7 @@ PriceBreakLoop:
 					END
 					ELSE
 					BEGIN
-						SET @PromoPrice = @NewPrice
+						SET @PromoPrice = @MyTestPrice
 						SET @PromotionPriceFound = 'N'
 						set @PricePromotionId = 0
 						set @PricePromotionHeaderId = 0
