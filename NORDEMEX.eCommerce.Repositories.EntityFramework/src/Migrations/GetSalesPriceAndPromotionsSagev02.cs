@@ -774,7 +774,7 @@ PriceBreakLoop:
 			select @PromoPrice = MAX(Price_Break.Value)
 			from Price_Break where PriceDetailId = @PromPriceDetailId
 		
-			SET @PromoPrice = @NewPrice
+			SET @PromoPrice = isnull(@PromoPrice, @NewPrice)
 		
 			SET @PromotionPriceFound = 'Y'
 			SET @PricePromotionHeaderId = @PromotionHeaderId
