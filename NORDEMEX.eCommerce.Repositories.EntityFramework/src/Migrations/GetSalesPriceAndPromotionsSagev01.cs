@@ -469,6 +469,7 @@ FoundAQPromotion:
 			SET @LoopCount = 0
 			
 			IF @Quantity1 = 0 SET @Quantity1 = 1
+			IF @QuantityOrdered < @Quantity1 goto NextProductPromotion
 				
 			
 				

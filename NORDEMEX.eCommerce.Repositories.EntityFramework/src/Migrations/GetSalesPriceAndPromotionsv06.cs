@@ -730,6 +730,7 @@ GotExchangeRate2:
 			SET @LoopCount = 0
 			
 			IF @Quantity1 = 0 SET @Quantity1 = 1
+			IF @QuantityOrdered < @Quantity1 goto NextProductPromotion
 				
 			
 				
