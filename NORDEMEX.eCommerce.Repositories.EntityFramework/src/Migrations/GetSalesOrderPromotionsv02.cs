@@ -329,6 +329,7 @@ AS BEGIN
 			SELECT @MaxQtyOrderedInPromotion = sum(Quantity) -- 6
 			FROM User_Order_Basket_Line_Details
 			WHERE OrderId = @OrderId and OrderSubLineNo = 0 and ParentOrderLineId is null
+			SET @MultiplesFactor = convert(int, @MaxQtyOrderedInPromotion)
 			/* Apply to all lines */
 			insert #tmpOrderLinesToUpdate(OrderLineId) 
 			select OrderlineId from User_Order_Basket_Line_Details a
