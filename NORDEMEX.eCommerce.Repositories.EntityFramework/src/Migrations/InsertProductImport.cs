@@ -778,6 +778,7 @@ BEGIN
 				Return -1
 		End
 			
+		set @ProductBOId = null
 		select @ProductBOId = ProductBOId from Product_BackOffice_Links where ProductBOCode = @ProductBOCode
 		
 		Update Product_Detail
