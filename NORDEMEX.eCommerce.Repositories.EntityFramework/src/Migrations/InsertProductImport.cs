@@ -611,6 +611,7 @@ BEGIN
 		
 		IF LEN(ISNULL(@Astute_Short_Description,'')) = 0 PRINT 'Invalid Astute Short Description - At Line Number ' + convert(char,@ExcelLineNo)
 
+		select @ProductBOGroupId = null, @ProductBOSupplierId = null, @ProductBOManagerId = null, @ProductBOAnalysisCode0Id = null, @ProductBOAnalysisCode1Id = null, @ProductBOAnalysisCode2Id = null, @ProductBOAnalysisCode3Id = null, @ProductBOAnalysisCode4Id = null, @ProductBOAnalysisCode5Id = null, @ProductBOAnalysisCode6Id = null, @ProductBOAnalysisCode7Id = null, @ProductBOAnalysisCode8Id = null, @ProductBOAnalysisCode9Id = null
 		select @ProductBOGroupId = DictionaryId from Dictionary_Lookup 
 		where DictionaryType = 'Group'
 		and DictionaryColumn1 = @Astute_Product_Group
