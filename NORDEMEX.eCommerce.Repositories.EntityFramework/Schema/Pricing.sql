@@ -180,7 +180,7 @@ AS BEGIN
 					@PromoPrice = CASE WHEN @OfferCode = 'P' THEN @Work ELSE @PromoPrice END, @PromoDiscount = CASE WHEN @OfferCode = 'P' THEN @PromoDiscount ELSE @Work END
 			ELSE
 				SELECT @PromotionPriceFound = 'N', @PricePromotionOfferType = @OfferCode, @PricePromotionId = 0, @PricePromotionHeaderId = 0,
-					@PricePromotionLineId = 0, @PromoPrice = CASE WHEN @OfferCode = 'P' THEN @NewPrice ELSE @PromoPrice END
+					@PricePromotionLineId = 0, @PromoPrice = CASE WHEN @OfferCode = 'P' THEN @TestPrice ELSE @PromoPrice END
 		END
 
 		/* L: a promotional price list, the one the line names (its PriceUnitCode), else the special price. */
