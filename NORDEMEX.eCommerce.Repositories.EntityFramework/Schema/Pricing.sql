@@ -160,9 +160,9 @@ AS BEGIN
 	FETCH NEXT FROM promheader_cursor INTO @PromotionId, @PromotionHeaderId, @PromotionLineId, @OfferCode, @PromotionCurrency
 	WHILE @@FETCH_STATUS = 0
 	BEGIN
-		IF @OfferCode IN ('P', 'D', 'V')
+		IF @OfferCode IN ('P', 'D', 'V') AND EXISTS (SELECT * FROM Promotion_Line WHERE PromotionLineId = @PromotionLineId AND @QuantityOrdered >= Quantity1)
 		BEGIN
-			/* P a price, D a discount %, V a discount value: the line's last break that the quantity reaches. */
+			/* P a price, D a discount %, V a discount value, once the quantity reaches the line's first break: the last break it reaches. */
 			SELECT @Work = CASE WHEN Quantity9 <> 0 AND Quantity9 <= @QuantityOrdered THEN PriceOrDiscount9 WHEN Quantity8 <> 0 AND Quantity8 <= @QuantityOrdered THEN PriceOrDiscount8
 				WHEN Quantity7 <> 0 AND Quantity7 <= @QuantityOrdered THEN PriceOrDiscount7 WHEN Quantity6 <> 0 AND Quantity6 <= @QuantityOrdered THEN PriceOrDiscount6
 				WHEN Quantity5 <> 0 AND Quantity5 <= @QuantityOrdered THEN PriceOrDiscount5 WHEN Quantity4 <> 0 AND Quantity4 <= @QuantityOrdered THEN PriceOrDiscount4
